@@ -38,8 +38,8 @@ namespace SierraVersionTool
         public static bool   flags       = false;
        
         /// <summary>
-        /// Fixed from MainFrm.gamePath at first use of the class; a game folder chosen afterwards
-        /// still writes to the first path.
+        /// Built from MainFrm.gamePath at first use of the class; WriteConf builds it again for the
+        /// game folder chosen since.
         /// </summary>
         private static string dosboxconfPath = MainFrm.gamePath + @"\dosbox.conf";
         private static string flagsConfPath  = MainFrm.gamePath + @"\flags.conf";
@@ -114,6 +114,7 @@ namespace SierraVersionTool
             string resourceFile = string.Empty;
             string tempSoundDriver = string.Empty;
             string mountCMD = string.Empty;
+            dosboxconfPath = MainFrm.gamePath + @"\dosbox.conf";
 
             if (isLSCI == true)
             {

@@ -125,6 +125,49 @@ namespace SierraVersionTool
             return sciWinEXE;
         }
 
+        /// <summary>
+        /// Full path of the folder's readme (README, README.TXT, READ.ME and the like, in any
+        /// letter case), or null when there is none.
+        /// </summary>
+        public static string GetREADME(string path)
+        {
+            ArrayList readmeNames = new ArrayList { "README", "README.TXT", "READ.ME", "README.DOC", "README.1ST", "READ_ME.TXT" };
+
+            if (Directory.Exists(path))
+            {
+                foreach (string file in Directory.GetFiles(path))
+                {
+                    if (readmeNames.Contains(Path.GetFileName(file).ToUpper()))
+                    {
+                        return file;
+                    }
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Full path of the folder's readme in Windows Write format (README.WRI, READ.WRI and the
+        /// like), or null when there is none.
+        /// </summary>
+        public static string GetReadmeWri(string path)
+        {
+            if (Directory.Exists(path))
+            {
+                foreach (string file in Directory.GetFiles(path))
+                {
+                    string fileName = Path.GetFileName(file).ToUpper();
+                    if (fileName.StartsWith("READ") && Path.GetExtension(fileName) == ".WRI")
+                    {
+                        return file;
+                    }
+                }
+            }
+
+            return null;
+        }
+
         public static void GetSCIDOSTerp()
         {           
             // Every match overwrites dosTerp, so the last matching file in enumeration order is

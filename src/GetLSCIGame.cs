@@ -109,6 +109,7 @@ namespace SierraVersionTool
             if (interpVer == "x.yyy.zzz")
                 return gameMatches;
 
+            lsciInterpVersion = interpVer;
             GetMachedGames();
 
             List<Game> gamelist = GameDefs.gameList;
@@ -265,11 +266,11 @@ namespace SierraVersionTool
             // File.Exists check.
             DecompressInterp(fbd.FileName);
 
-            // The version just read is discarded here, so only the values already in
-            // lsciDOSInterpVersion and lsciWinInterpVersion are passed on.
-            lsciInterpVersion = string.Empty;
-
+            // The version just read goes into the submission form's box and is then cleared, so
+            // only the values already in lsciDOSInterpVersion and lsciWinInterpVersion are passed on.
             SubmissionFrm submit = (SubmissionFrm)Application.OpenForms["SubmissionFrm"];
+            submit.interpVerTxtBox.Text = lsciInterpVersion;
+            lsciInterpVersion = string.Empty;
 
             MainFrm.lsciDOSInterpVersion = lsciDOSInterpVersion;
             MainFrm.lsciWinInterpVersion = lsciWinInterpVersion;

@@ -238,7 +238,7 @@ namespace SierraVersionTool
             {
                 gameBottomInfo = "Please report the above information and any missing fields you can supply," +
                     "along with the following information:\r\n\r\n" +
-                    GetLSCIGame.checkedFile + ": " + GetLSCIGame.fileHash;
+                    GetGame.checkedFile + ": " + GetGame.fileHash;
             }
 
             if (game.HashTarget != null)
@@ -342,10 +342,11 @@ namespace SierraVersionTool
             MatchGames();
         }
         /// <summary>
-        /// Fills the form for a GOB game. It collects a note for every field missing from the
-        /// database and combines them into one report request in the notes.
+        /// Fills the form for an SCI game from its DOS and Windows interpreters and version files.
+        /// It collects a note for every field missing from the database and combines them into one
+        /// report request in the notes.
         /// </summary>
-        private void GetGOBInfo()
+        private void GetSCIInfo()
         {
             EnableControls();
 
@@ -808,7 +809,7 @@ namespace SierraVersionTool
             }
         }
         /// <summary>
-        /// Fills the form for games handled by neither the LSCI nor the GOB path. The release is
+        /// Fills the form for games handled by neither the LSCI nor the SCI path. The release is
         /// detected again from gamePath.
         /// </summary>
         private void GetOtherGameInfo()
@@ -947,10 +948,10 @@ namespace SierraVersionTool
 
             else
             {
-                // The file name and hash reported here come from GetSCIGame.
+                // The file name and hash reported here come from GetGame, which hashed the file.
                 gameBottomInfo = "Please report the above information and any missing fields you can supply," +
                     "along with the following information:\r\n\r\n" +
-                    GetSCIGame.checkedFile + ": " + GetSCIGame.fileHash;
+                    GetGame.checkedFile + ": " + GetGame.fileHash;
             }
 
             if (theGame.HashTarget != null)

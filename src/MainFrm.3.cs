@@ -86,9 +86,9 @@ namespace SierraVersionTool
 
                             #region - Known Good DOS Flags
 
-                            // QueryDOSTokens reads this static gamePath, so it must be set before
+                            // QueryTokens reads this static gamePath, so it must be set before
                             // Query runs.
-                            QueryDOSTokens.gamePath = gamePath;
+                            QueryTokens.gamePath = gamePath;
                             sciDOSFlagsPath = gamePath + "\\Flags.txt";
 
                             flagsTxtBox.Text = null;
@@ -112,7 +112,7 @@ namespace SierraVersionTool
                             if (!File.Exists(sciDOSFlagsTXT))
                             {
                                 gameEXEName = Path.GetFileName(GetSCIGame.sciDOSInterp);
-                                var interp = new QueryDOSTokens();
+                                var interp = new QueryTokens();
                                 interp.Query();
                             }
 
@@ -482,7 +482,7 @@ namespace SierraVersionTool
                 {
                     if (inputEXE == lsciDOSInterp)
                     {
-                        QueryDOSTokens.gamePath = gamePath;
+                        QueryTokens.gamePath = gamePath;
 
                         flagsTxtBox.Text = null;
                         lsciDOSFlagsPath = gamePath + "\\Flags.txt";
@@ -503,7 +503,7 @@ namespace SierraVersionTool
                         if (!File.Exists(lsciDOSFlagsTXT))
                         {
                             gameEXEName = Path.GetFileName(GetLSCIGame.lsciDOSInterp);
-                            var interp = new QueryDOSTokens();
+                            var interp = new QueryTokens();
                             interp.Query();
 
                         }

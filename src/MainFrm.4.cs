@@ -23,7 +23,7 @@ namespace SierraVersionTool
         /// turns them back into spaces so the folder can be used as a file-system path.
         /// </summary>
         static string assemblyPath = Path.GetDirectoryName(assemblyEXE).Replace("%20", " ");
-        static string appTitle = "Sierra Version Tool";
+        internal static string appTitle = "Sierra Version Tool";
         /// <summary>
         /// Built from the executable's own folder, so the Tools\WineVDM tree must sit next to the
         /// executable.

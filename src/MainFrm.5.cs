@@ -902,127 +902,12 @@ namespace SierraVersionTool
 		{ 
 		}
 
-		//Copies key_value text on demand
-		private void ReleaseNameTxtBox_KeyUp(Object sender, KeyEventArgs e)
-		{
-			// KeyData must equal exactly Ctrl+C, so Ctrl+Shift+C and other combinations do nothing
-			// here.
-			if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.releaseNameTxtBox.SelectedText))
-			{
-				try
-				{
-					// Clipboard.SetText can throw when another program holds the clipboard. The
-					// copy is then skipped without notice.
-					Clipboard.SetText(this.releaseNameTxtBox.SelectedText);
-				}
-				catch
-				{}
-			}
-		}
-
-		//Copies key_value text on demand
-		private void LocalizationTxtBox_KeyUp(Object sender, KeyEventArgs e)
-		{
-			if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.localizationTxtBox.SelectedText))
-			{
-				try
-				{
-					Clipboard.SetText(this.localizationTxtBox.SelectedText);
-				}
-				catch
-				{}
-			}
-		}
-
-		//Copies key_value text on demand
-		private void PlatformTxtBox_KeyUp(Object sender, KeyEventArgs e)
-		{
-			if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.platformTxtBox.SelectedText))
-			{
-				try
-				{
-					Clipboard.SetText(this.platformTxtBox.SelectedText);
-				}
-				catch
-				{}
-			}
-		}
-
-		//Copies key_value text on demand
-		private void MediaTxtBox_KeyUp(Object sender, KeyEventArgs e)
-		{
-			if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.mediaTxtBox.SelectedText))
-			{
-				try
-				{
-					Clipboard.SetText(this.mediaTxtBox.SelectedText);
-				}
-				catch
-				{}
-			}
-		}
-
-		//Copies key_value text on demand
-		private void GameVerTxtBox_KeyUp(Object sender, KeyEventArgs e)
-		{
-			if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.gameVerTxtBox.SelectedText))
-			{
-				try
-				{
-					Clipboard.SetText(this.gameVerTxtBox.SelectedText);
-				}
-				catch
-				{}
-			}
-		}
-
 		private void InterpVerTxtBox_TextChanged(object sender, EventArgs e)
 		{
 		}
-		//Copies key_value text on demand
-		private void InterpVerTxtBox_KeyUp(Object sender, KeyEventArgs e)
-		{
-			if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.interpVerTxtBox.SelectedText))
-			{
-				try
-				{
-					Clipboard.SetText(this.interpVerTxtBox.SelectedText);
-				}
-				catch
-				{}
-			}
-		}
-
 		private void WinInterpVerTxtBox_TextChanged(object sender, EventArgs e)
 		{
 		}
 
-		//Copies key_value text on demand
-		private void WinInterpVerTxtBox_KeyUp(Object sender, KeyEventArgs e)
-		{
-			if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.winInterpVerTxtBox.SelectedText))
-			{
-				try
-				{
-					Clipboard.SetText(this.winInterpVerTxtBox.SelectedText);
-				}
-				catch
-				{ }
-			}
-		}
-
-		//Copy key_value text on demand
-		private void DateTxtBox_KeyUp(Object sender, KeyEventArgs e)
-		{
-			if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.dateTxtBox.SelectedText))
-			{
-				try
-				{
-					Clipboard.SetText(this.dateTxtBox.SelectedText);
-				}
-				catch
-				{}
-			}
-		}
 	}
 }

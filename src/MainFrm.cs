@@ -174,9 +174,9 @@ namespace SierraVersionTool
             }
 
             if (Properties.Settings.Default.MainFrmLocation.X < 0 ||
-                Properties.Settings.Default.MainFrmLocation.X > Screen.FromControl(this).Bounds.X ||
+                Properties.Settings.Default.MainFrmLocation.X > Screen.FromControl(this).Bounds.Right ||
                 Properties.Settings.Default.MainFrmLocation.Y < 0 ||
-                Properties.Settings.Default.MainFrmLocation.Y > Screen.FromControl(this).Bounds.Y)
+                Properties.Settings.Default.MainFrmLocation.Y > Screen.FromControl(this).Bounds.Bottom)
             {
                 StartPosition = FormStartPosition.CenterScreen;
             }
@@ -941,6 +941,598 @@ namespace SierraVersionTool
         private void MainTabCntrl_SelectedIndexChanged(object sender, EventArgs e)
         {
 
+        }
+
+        //Copies key_value text on demand
+        private void ReleaseNameTxtBox_KeyUp(Object sender, KeyEventArgs e)
+        {
+            // KeyData must equal exactly Ctrl+C, so Ctrl+Shift+C and other combinations do nothing
+            // here.
+            if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.releaseNameTxtBox.SelectedText))
+            {
+                try
+                {
+                    // Clipboard.SetText can throw when another program holds the clipboard. The
+                    // copy is then skipped without notice.
+                    Clipboard.SetText(this.releaseNameTxtBox.SelectedText);
+                }
+                catch
+                {}
+            }
+        }
+
+        //Copies key_value text on demand
+        private void LocalizationTxtBox_KeyUp(Object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.localizationTxtBox.SelectedText))
+            {
+                try
+                {
+                    Clipboard.SetText(this.localizationTxtBox.SelectedText);
+                }
+                catch
+                {}
+            }
+        }
+
+        //Copies key_value text on demand
+        private void PlatformTxtBox_KeyUp(Object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.platformTxtBox.SelectedText))
+            {
+                try
+                {
+                    Clipboard.SetText(this.platformTxtBox.SelectedText);
+                }
+                catch
+                {}
+            }
+        }
+
+        //Copies key_value text on demand
+        private void MediaTxtBox_KeyUp(Object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.mediaTxtBox.SelectedText))
+            {
+                try
+                {
+                    Clipboard.SetText(this.mediaTxtBox.SelectedText);
+                }
+                catch
+                {}
+            }
+        }
+
+        //Copies key_value text on demand
+        private void GameVerTxtBox_KeyUp(Object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.gameVerTxtBox.SelectedText))
+            {
+                try
+                {
+                    Clipboard.SetText(this.gameVerTxtBox.SelectedText);
+                }
+                catch
+                {}
+            }
+        }
+
+        //Copies key_value text on demand
+        private void InterpVerTxtBox_KeyUp(Object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.interpVerTxtBox.SelectedText))
+            {
+                try
+                {
+                    Clipboard.SetText(this.interpVerTxtBox.SelectedText);
+                }
+                catch
+                {}
+            }
+        }
+
+        //Copies key_value text on demand
+        private void WinInterpVerTxtBox_KeyUp(Object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.winInterpVerTxtBox.SelectedText))
+            {
+                try
+                {
+                    Clipboard.SetText(this.winInterpVerTxtBox.SelectedText);
+                }
+                catch
+                { }
+            }
+        }
+
+        //Copy key_value text on demand
+        private void DateTxtBox_KeyUp(Object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == (Keys.C | Keys.Control) && !string.IsNullOrEmpty(this.dateTxtBox.SelectedText))
+            {
+                try
+                {
+                    Clipboard.SetText(this.dateTxtBox.SelectedText);
+                }
+                catch
+                {}
+            }
+        }
+
+        private void QueryDOSBtn_Click(object sender, EventArgs e)
+        {
+            QueryFlags(isLSCI ? lsciDOSInterp : sciDOSInterp);
+        }
+
+        private void ExtractDOSBtn_Click(object sender, EventArgs e)
+        {
+            ExtractFlags(isLSCI ? lsciDOSInterp : sciDOSInterp);
+        }
+
+        private void QueryWinBtn_Click(object sender, EventArgs e)
+        {
+            QueryFlags(isLSCI ? lsciWinInterp : sciWinInterp);
+        }
+
+        private void ExtractWinBtn_Click(object sender, EventArgs e)
+        {
+            ExtractFlags(isLSCI ? lsciWinInterp : sciWinInterp);
+        }
+
+        private void GetGamesBtn_Click(object sender, EventArgs e)
+        {
+            MatchGames();
+        }
+
+        private void CopyBtn_Click(object sender, EventArgs e)
+        {
+            CopyVerString();
+        }
+
+        private void WriteVERSIONFileBtn_Click(object sender, EventArgs e)
+        {
+            WriteVERSIONFile();
+        }
+
+        private void CloseBtn_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void EditMenuUndo_Click(object sender, EventArgs e)
+        {
+            FocusedTextBox()?.Undo();
+        }
+
+        private void EditMenuRedo_Click(object sender, EventArgs e)
+        {
+            (FocusedTextBox() as RichTextBox)?.Redo();
+        }
+
+        private void EditMenuCut_Click(object sender, EventArgs e)
+        {
+            FocusedTextBox()?.Cut();
+        }
+
+        private void EditMenuCopy_Click(object sender, EventArgs e)
+        {
+            FocusedTextBox()?.Copy();
+        }
+
+        private void EditMenuPaste_Click(object sender, EventArgs e)
+        {
+            FocusedTextBox()?.Paste();
+        }
+
+        private void EditMenuDelete_Click(object sender, EventArgs e)
+        {
+            TextBoxBase focusedTextBox = FocusedTextBox();
+            if (focusedTextBox != null)
+            {
+                focusedTextBox.SelectedText = string.Empty;
+            }
+        }
+
+        private void EditMenuClear_Click(object sender, EventArgs e)
+        {
+            FocusedTextBox()?.Clear();
+        }
+
+        private void EditMenuSelectAll_Click(object sender, EventArgs e)
+        {
+            FocusedTextBox()?.SelectAll();
+        }
+
+        private void CntxtMenuUndo_Click(object sender, EventArgs e)
+        {
+            notesRichTxtBox.Undo();
+        }
+
+        private void CntxtMenuCut_Click(object sender, EventArgs e)
+        {
+            notesRichTxtBox.Cut();
+        }
+
+        private void CntxtMenuCopy_Click(object sender, EventArgs e)
+        {
+            notesRichTxtBox.Copy();
+        }
+
+        private void CntxtMenuPaste_Click(object sender, EventArgs e)
+        {
+            notesRichTxtBox.Paste();
+        }
+
+        private void CntxtMenuDelete_Click(object sender, EventArgs e)
+        {
+            notesRichTxtBox.SelectedText = string.Empty;
+        }
+
+        private void CntxtMenuSelectAll_Click(object sender, EventArgs e)
+        {
+            notesRichTxtBox.SelectAll();
+        }
+
+        #endregion //////////////////////////////////////////////////////////////////////////////*/
+
+        #region METHODS /////////////////////////////////////////////////////////////////////////
+
+        /// <summary>
+        /// Identifies the release in gamePath, copies the engine that GetGame found and fills the
+        /// form through the path for that engine: LSCI, SCI, or the one for AGI and the rest.
+        /// </summary>
+        private void GetSelectedGame()
+        {
+            game = GetGame.game = GetGame.DetectAndReturn(gamePath);
+            GetGame.GetEngine();
+            isAGI = GetGame.isAGI;
+            isSCI = GetGame.isSCI;
+            isLSCI = GetGame.isLSCI;
+            isOther = GetGame.isOther;
+
+            if (isLSCI)
+            {
+                GetLSCIInfo();
+            }
+            else if (isSCI)
+            {
+                GetSCIInfo();
+            }
+            else
+            {
+                // GetOtherGameInfo shows otherInterpVersion. A folder without the file the reader
+                // expects leaves it empty, and the database value is shown instead.
+                try
+                {
+                    if (isAGI)
+                    {
+                        GetAGIGame.GetAGIVersion(gamePath);
+                        agiInterpVersion = GetAGIGame.agiInterpVersion;
+                        otherInterpVersion = agiInterpVersion;
+                    }
+                    else
+                    {
+                        GetOtherGame.GetOtherVersion(gamePath);
+                        otherInterpVersion = GetOtherGame.otherInterpVersion;
+                    }
+                }
+                catch { }
+
+                GetOtherGameInfo();
+            }
+        }
+
+        /// <summary>
+        /// Empties the form, disables what needs a release and resets the scan state that this
+        /// form and the detector classes keep in static fields, so nothing of one release carries
+        /// into the next.
+        /// </summary>
+        private void UnloadGame()
+        {
+            foreach (TextBoxBase box in new TextBoxBase[] { releaseNameTxtBox, gameVerTxtBox, localizationTxtBox, platformTxtBox, mediaTxtBox, interpVerTxtBox, winInterpVerTxtBox, dateTxtBox, designerTxtBox, notesRichTxtBox, flagsTxtBox, winFlagsTxtBox, matchedGamesListTxtBox })
+            {
+                box.Text = string.Empty;
+            }
+
+            dosFlagsTabPg.Text = "Interpreter Flags";
+            EnableControls(false);
+            wininterpLbl.Enabled = winInterpVerTxtBox.Enabled = false;
+
+            game = new Game();
+            gameID = variant = gameName = localization = platform = mediaType = gameVERSION = string.Empty;
+            releaseDate = designer = notes = editorNotes = hashTarget = hash = currTarget = currHash = string.Empty;
+            isPreAGI = isAGI = isSCI = isLSCI = isPostSCI = isOther = hasSCIWinInt = hasLSCIWinInt = missingData = false;
+            agiInterpVersion = otherInterpVersion = sciDOSInterpVersion = sciWinInterpVersion = string.Empty;
+            lsciDOSInterpVersion = lsciWinInterpVersion = sciDOSInterp = sciWinInterp = lsciDOSInterp = lsciWinInterp = string.Empty;
+            sciDOSFlagsTXT = sciWinFlagsTXT = lsciDOSFlagsTXT = lsciWinFlagsTXT = string.Empty;
+
+            GetGame.isPreAGI = GetGame.isAGI = GetGame.isSCI = GetGame.isLSCI = GetGame.isPostSCI = GetGame.isOther = false;
+            GetGame.hasDOSInt = GetGame.hasWinInt = GetGame.isDOS = GetGame.isWin = false;
+            GetGame.game = new Game();
+
+            GetSCIGame.hasDOSInt = GetSCIGame.hasWinInt = false;
+            GetSCIGame.sciDOSInterp = GetSCIGame.sciWinInterp = string.Empty;
+            GetSCIGame.sciInterpVersion = GetSCIGame.sciDOSInterpVersion = GetSCIGame.sciWinInterpVersion = string.Empty;
+            GetSCIGame.flagList.Clear();
+            GetSCIGame.configs.Clear();
+
+            GetLSCIGame.hasDOSInt = GetLSCIGame.hasWinInt = false;
+            GetLSCIGame.lsciDOSInterp = GetLSCIGame.lsciWinInterp = string.Empty;
+            GetLSCIGame.lsciInterpVersion = GetLSCIGame.lsciDOSInterpVersion = GetLSCIGame.lsciWinInterpVersion = string.Empty;
+            GetLSCIGame.flagList.Clear();
+
+            GetAGIGame.agiInterpVersion = GetOtherGame.otherInterpVersion = string.Empty;
+            GetGameVer.gameVERSIONFile = GetGameVer.qaFile = GetGameVer.infFile = GetGameVer.verFilePath = string.Empty;
+            GetGameVer.gameVERSION = GetGameVer.date = GetGameVer.getVerNotes = string.Empty;
+            GetGameVer.linesToRead = 0;
+        }
+
+        /// <summary>
+        /// Deletes the helper files that querying the interpreter flags writes into the game
+        /// folder.
+        /// </summary>
+        private void CleanUp()
+        {
+            if (!Directory.Exists(gamePath))
+            {
+                return;
+            }
+
+            foreach (string helperFile in new[] { "flags.bat", "flags.conf", "Flags.txt", "WinFlags.bat", "WinFlags.txt" })
+            {
+                try
+                {
+                    File.Delete(gamePath + "\\" + helperFile);
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Enables what a loaded release offers, or disables it all with false. The flag buttons
+        /// of an interpreter are offered only when GetGame found one of that kind.
+        /// </summary>
+        private void EnableControls(bool enabled = true)
+        {
+            copyBtn.Enabled = writeVERSIONFileBtn.Enabled = getGamesBtn.Enabled = enabled;
+            queryDOSBtn.Enabled = extractDOSBtn.Enabled = enabled && GetGame.hasDOSInt;
+            queryWinBtn.Enabled = extractWinBtn.Enabled = enabled && GetGame.hasWinInt;
+
+            foreach (ToolStripItem item in new ToolStripItem[] { fileMenuUnload, unloadGameBtn, openGameFolderBtn, openREADMEBtn, openVerFileBtn, previewGameBtn, viewImportFileBtn, viewMenuOpenGameFolder, viewMenuOpenREADME, viewMenuOpenVERSIONFile, toolStripMenuItem1, toolsMenuPreview, toolsMenuSubmission, submissionBtn, editMenuOpenSubmissionsEditor })
+            {
+                item.Enabled = enabled;
+            }
+        }
+
+        /// <summary>
+        /// Offers the submission editor; GetGame calls this for a release whose hash is unknown.
+        /// </summary>
+        public void EnableSubmissionBtn()
+        {
+            submissionBtn.Enabled = toolsMenuSubmission.Enabled = editMenuOpenSubmissionsEditor.Enabled = true;
+        }
+
+        /// <summary>
+        /// areFieldsNull: every shown field is empty; isVarNull: at least one is.
+        /// </summary>
+        private void NullCheck()
+        {
+            string[] fields = { releaseNameTxtBox.Text, gameVerTxtBox.Text, localizationTxtBox.Text, platformTxtBox.Text, mediaTxtBox.Text, interpVerTxtBox.Text, dateTxtBox.Text, designerTxtBox.Text };
+            areFieldsNull = fields.All(string.IsNullOrEmpty);
+            isVarNull = fields.Any(string.IsNullOrEmpty);
+        }
+
+        /// <summary>
+        /// Builds verString from the shown fields, one "Label: value" line each. The Windows
+        /// interpreter line is there only when that box is in use.
+        /// </summary>
+        private void BuildVerString()
+        {
+            verString = "Name: " + releaseNameTxtBox.Text + "\r\n"
+                + "Version: " + gameVerTxtBox.Text + "\r\n"
+                + "Localization: " + localizationTxtBox.Text + "\r\n"
+                + "Platform: " + platformTxtBox.Text + "\r\n"
+                + "Media: " + mediaTxtBox.Text + "\r\n"
+                + "Interpreter: " + interpVerTxtBox.Text + "\r\n"
+                + (winInterpVerTxtBox.Enabled ? "Windows Interpreter: " + winInterpVerTxtBox.Text + "\r\n" : string.Empty)
+                + "Date: " + dateTxtBox.Text + "\r\n"
+                + "Designer: " + designerTxtBox.Text + "\r\n";
+        }
+
+        private void CopyVerString()
+        {
+            BuildVerString();
+            try
+            {
+                Clipboard.SetText(verString);
+            }
+            catch { }
+        }
+
+        private void WriteVERSIONFile()
+        {
+            BuildVerString();
+            newVerFile = gamePath + @"\SVTVersion.txt";
+            File.WriteAllText(newVerFile, verString);
+        }
+
+        private void OpenVerFile()
+        {
+            try
+            {
+                Process.Start(newVerFile);
+            }
+            catch { }
+        }
+
+        private void OpenGameFolder()
+        {
+            try
+            {
+                Process.Start(gamePath);
+            }
+            catch { }
+        }
+
+        private void OpenREADME()
+        {
+            try
+            {
+                Process.Start(GetFiles.GetREADME(gamePath));
+            }
+            catch { }
+        }
+
+        private void OpenVERSIONFile()
+        {
+            try
+            {
+                Process.Start(GetGameVer.verFilePath);
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// Hands the shown release to the submission editor. A release whose hash is not in the
+        /// table hands the file and hash that GetGame computed.
+        /// </summary>
+        private void SubmissionEditor()
+        {
+            SubmissionFrm.caller = "MainFrm";
+            SubmissionFrm.gameName = releaseNameTxtBox.Text;
+            SubmissionFrm.gamePath = gamePath;
+            SubmissionFrm.hashTarget = string.IsNullOrEmpty(hashTarget) ? currTarget : hashTarget;
+            SubmissionFrm.hash = string.IsNullOrEmpty(hash) ? currHash : hash;
+            SubmissionFrm.interpVer = interpVerTxtBox.Text;
+            SubmissionFrm.winInterpVer = winInterpVerTxtBox.Text;
+            SubmissionFrm.verFilePath = GetGameVer.verFilePath;
+            SubmissionFrm.isPreAGI = isPreAGI;
+            SubmissionFrm.isAGI = isAGI;
+            SubmissionFrm.isSCI = isSCI;
+            SubmissionFrm.isLSCI = isLSCI;
+            SubmissionFrm.isPostSCI = isPostSCI;
+            SubmissionFrm.isOther = isOther;
+            SubmissionFrm.hasDOSInt = GetGame.hasDOSInt;
+            SubmissionFrm.hasWinInt = GetGame.hasWinInt;
+            SubmissionFrm.isDOS = GetGame.isDOS;
+            SubmissionFrm.isWin = GetGame.isWin;
+            SubmissionFrm.isImage = isImage;
+            SubmissionFrm submissionFrm = new SubmissionFrm();
+            submissionFrm.Show();
+        }
+
+        /// <summary>
+        /// Opens the SVTImport.txt that the submission editor saved in the game folder.
+        /// </summary>
+        private void ReadIDFile()
+        {
+            string importFile = gamePath + @"\SVTImport.txt";
+            if (File.Exists(importFile))
+            {
+                try
+                {
+                    Process.Start(importFile);
+                }
+                catch { }
+            }
+            else
+            {
+                MessageBox.Show("No import file found in the game folder.", "Import File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        /// <summary>
+        /// Writes dosbox.conf for the release and starts DOSBox on it. The executable is the
+        /// interpreter GetFiles finds when exeAutoSelect is on; otherwise, or when none is found,
+        /// the user picks it.
+        /// </summary>
+        private void PreviewGame()
+        {
+            gameEXEName = null;
+            if (Settings.Default.exeAutoSelect)
+            {
+                gameEXEName = isLSCI ? GetFiles.LSCIGameEXE(gamePath) : GetFiles.SCIGameEXE(gamePath);
+            }
+
+            if (string.IsNullOrEmpty(gameEXEName))
+            {
+                using (OpenFileDialog openEXE = new OpenFileDialog())
+                {
+                    openEXE.InitialDirectory = gamePath;
+                    openEXE.Filter = "Programs (*.EXE;*.COM;*.BAT)|*.EXE;*.COM;*.BAT|All files|*.*";
+                    openEXE.Title = "Select the game's executable";
+                    if (openEXE.ShowDialog() != DialogResult.OK)
+                    {
+                        return;
+                    }
+
+                    gameEXEName = openEXE.FileName;
+                }
+            }
+
+            gameEXEName = Path.GetFileName(gameEXEName);
+            DOSBoxRun.isAGI = isAGI;
+            DOSBoxRun.isSCI = isSCI;
+            DOSBoxRun.isLSCI = isLSCI;
+            DOSBoxRun.isOther = isOther;
+            DOSBoxRun.gameEXEName = gameEXEName;
+            new DOSBoxRun().Run();
+        }
+
+        /// <summary>
+        /// Lets the user pick the XML editor and stores it, unless the system's default is used.
+        /// </summary>
+        private void GetXMLEditor()
+        {
+            if (Settings.Default.useSystemXMLDefault)
+            {
+                return;
+            }
+
+            using (OpenFileDialog openEditor = new OpenFileDialog())
+            {
+                openEditor.Filter = "Programs (*.exe)|*.exe|All files|*.*";
+                openEditor.Title = "Select an XML editor";
+                if (openEditor.ShowDialog() == DialogResult.OK)
+                {
+                    xmlEditor = Settings.Default.xmlEditor = openEditor.FileName;
+                    Settings.Default.Save();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the user's settings file in the XML editor, or in the system's default program.
+        /// </summary>
+        private void OpenConfig()
+        {
+            string configFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+            try
+            {
+                if (Settings.Default.useSystemXMLDefault)
+                {
+                    Process.Start(configFile);
+                }
+                else
+                {
+                    Process.Start(xmlEditor, "\"" + configFile + "\"");
+                }
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// The text box that has the focus, looked for through the nested containers, or null.
+        /// </summary>
+        private TextBoxBase FocusedTextBox()
+        {
+            Control control = ActiveControl;
+            while (control is ContainerControl)
+            {
+                control = ((ContainerControl)control).ActiveControl;
+            }
+
+            return control as TextBoxBase;
         }
 
         #endregion //////////////////////////////////////////////////////////////////////////////*/

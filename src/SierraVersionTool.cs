@@ -316,7 +316,7 @@ namespace SierraVersionTool
             MainFrm.sciDOSInterpVersion = sciDOSInterpVersion;
             MainFrm.sciWinInterpVersion = sciWinInterpVersion;
             SubmissionFrm.interpVer = sciInterpVersion;
-            subFrm.interpVerTxtBox.Text = sciDOSInterpVersion;
+            subFrm.interpVerTxtBox.Text = sciInterpVersion;
         }
         #endregion
 
