@@ -63,7 +63,7 @@ namespace SierraVersionTool
 
             if (Directory.Exists(path))
             {
-                foreach (string file in Directory.GetFiles(path, "*.exe"))
+                foreach (string file in Directory.GetFiles(path, "*.EXE"))
                 {
                     string fileName = Path.GetFileName(file);
 

@@ -682,7 +682,7 @@ namespace SierraVersionTool
                 {
                     return;
                 }
-                var files = System.IO.Directory.GetFiles(gamePath, "*.exe");
+                var files = System.IO.Directory.GetFiles(gamePath, "*.EXE");
                 foreach (var item in files)
                 {
                     var otherFileName = Path.GetFileName(item).ToUpper();

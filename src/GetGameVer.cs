@@ -373,7 +373,7 @@ namespace SierraVersionTool
 
             getVerNotes = string.Empty;
 
-            var game1 = game.Title;
+            var game1 = game.Title ?? string.Empty;
 
             if (!string.IsNullOrEmpty(game1))
             {

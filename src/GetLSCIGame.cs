@@ -152,7 +152,7 @@ namespace SierraVersionTool
             if (Directory.Exists(gamePath))
             {
                 // look in games directory
-                string[] gameExes = Directory.GetFiles(gamePath, "*.exe");
+                string[] gameExes = Directory.GetFiles(gamePath, "*.EXE");
 
                 string foundInt = String.Empty;
 

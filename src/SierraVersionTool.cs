@@ -212,7 +212,7 @@ namespace SierraVersionTool
                 // Find the DOS and Window interpreters, if present.
                 if (Directory.Exists(gamePath))
                 {
-                    string[] exeFiles = Directory.GetFiles(gamePath, "*.exe");
+                    string[] exeFiles = Directory.GetFiles(gamePath, "*.EXE");
                     // Check to see which kind, 16-bit DOS or 32-bit Windows
                     if (exeFiles != null)
                     {

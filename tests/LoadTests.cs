@@ -1,0 +1,135 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SierraVersionTool.Tests
+{
+    public class LoadTests
+    {
+        private static string[] Row(string id, string title, string engine, string interpVer, string hashTarget, string hash, string date = "1990-05-12")
+        {
+            return new[] { id, "", title, "1.0", "German", "MS-DOS", "3.5\" Floppy", date, engine, "", interpVer, "", hashTarget, hash, "Test Designer", "" };
+        }
+
+        [Fact]
+        public void FolderArgumentOfAKnownAGIReleaseFillsTheRowAndTheInterpreterReadFromAGIDATA()
+        {
+            string folder = Games.Agi();
+            using (Games.Known(Row("agitest", "Test AGI Quest", "AGI", "", "LOGDIR", Games.Hash(Path.Combine(folder, "LOGDIR")))))
+            {
+                Ui.WithMainFrm(folder, mainFrm =>
+                {
+                    Assert.Equal(folder, mainFrm.pathTxtBox.Text);
+                    Assert.Equal("Test AGI Quest", Ui.Text(mainFrm, "releaseNameTxtBox"));
+                    Assert.Equal("German", Ui.Text(mainFrm, "localizationTxtBox"));
+                    Assert.Equal("MS-DOS", Ui.Text(mainFrm, "platformTxtBox"));
+                    Assert.Equal("3.5\" Floppy", Ui.Text(mainFrm, "mediaTxtBox"));
+                    Assert.Equal("1990/05/12", Ui.Text(mainFrm, "dateTxtBox"));
+                    Assert.Equal("Test Designer", Ui.Text(mainFrm, "designerTxtBox"));
+                    Assert.Equal("2.917", Ui.Text(mainFrm, "interpVerTxtBox"));
+                    Assert.True(MainFrm.isAGI);
+                    Assert.True(Ui.Get<Button>(mainFrm, "copyBtn").Enabled);
+                });
+            }
+        }
+
+        [Fact]
+        public void TypedPathOfAKnownSCIReleaseReadsInterpreterAndVersionFromItsFiles()
+        {
+            string folder = Games.Sci();
+            using (Games.Known(Row("scitest", "Test SCI Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(folder, "RESOURCE.MAP")))))
+            {
+                Ui.WithMainFrm(null, mainFrm =>
+                {
+                    mainFrm.pathTxtBox.Text = folder;
+                    Assert.Equal("Test SCI Quest", Ui.Text(mainFrm, "releaseNameTxtBox"));
+                    Assert.Equal("1.000.060", Ui.Text(mainFrm, "interpVerTxtBox"));
+                    Assert.Equal("1.100", Ui.Text(mainFrm, "gameVerTxtBox"));
+                    Assert.True(MainFrm.isSCI);
+                    Assert.False(MainFrm.isAGI);
+                });
+            }
+        }
+
+        [Fact]
+        public void UnknownReleaseAsksForAFileToHashAndOpensTheSubmissionFormWithItsHash()
+        {
+            string folder = Games.Sci();
+            string target = Path.Combine(folder, "RESOURCE.000");
+            string missingDate = null;
+            Ui.WithMainFrm(null, mainFrm =>
+            {
+                mainFrm.pathTxtBox.Text = folder;
+                Form submissionFrm = Application.OpenForms["SubmissionFrm"];
+                Assert.NotNull(submissionFrm);
+                Assert.Equal("resource.000", Ui.Text(submissionFrm, "hashTargetTxtBox"));
+                Assert.Equal(Games.Hash(target), Ui.Text(submissionFrm, "hashTxtBox"));
+                Assert.Equal("SCI", Ui.Text(submissionFrm, "engineTxtBox"));
+                Assert.True(Ui.Get<ToolStripButton>(mainFrm, "submissionBtn").Enabled);
+            }, Ui.PickFile(target), Ui.Read(box => missingDate = Ui.Message(box)));
+            Assert.Equal("Release date is missing from database", missingDate);
+        }
+
+        [Fact]
+        public void LSCIAndOtherEngineFoldersTakeTheirOwnPaths()
+        {
+            string lsci = Games.Folder("LSCIV.EXE", "RESOURCE.MAP");
+            File.WriteAllBytes(Path.Combine(lsci, "TSNEXEC.EXE"), Games.DosProgram("LSCI 1.000.200\r\nTOKENS\r\nCOMMAND-LINE ARGUMENTS\r\n"));
+            string other = Games.Folder("TROLL.IMG");
+            using (Games.Known(
+                Row("lscitest", "Test Network", "LSCI", "", "RESOURCE.MAP", Games.Hash(Path.Combine(lsci, "RESOURCE.MAP"))),
+                Row("othertest", "Test Booter", "PreAGI", "1.25", "TROLL.IMG", Games.Hash(Path.Combine(other, "TROLL.IMG")))))
+            {
+                Ui.WithMainFrm(null, mainFrm =>
+                {
+                    mainFrm.pathTxtBox.Text = lsci;
+                    Assert.True(MainFrm.isLSCI);
+                    Assert.Equal("Test Network", Ui.Text(mainFrm, "releaseNameTxtBox"));
+                    Assert.Equal("1.000.200", Ui.Text(mainFrm, "interpVerTxtBox"));
+                    Assert.Contains("COMMAND-LINE ARGUMENTS", Ui.Text(mainFrm, "flagsTxtBox"));
+
+                    mainFrm.pathTxtBox.Text = other;
+                    Assert.True(MainFrm.isOther);
+                    Assert.False(MainFrm.isLSCI);
+                    Assert.Equal("Test Booter", Ui.Text(mainFrm, "releaseNameTxtBox"));
+                    Assert.Equal("1.25 (from database)", Ui.Text(mainFrm, "interpVerTxtBox"));
+                });
+            }
+        }
+
+        [Fact]
+        public void ASecondLoadShowsNothingOfTheFirstAndUnloadEmptiesTheWindow()
+        {
+            string sci = Games.Sci();
+            string agi = Games.Agi();
+            using (Games.Known(
+                Row("scitest", "Test SCI Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(sci, "RESOURCE.MAP"))),
+                Row("agitest", "Test AGI Quest", "AGI", "", "LOGDIR", Games.Hash(Path.Combine(agi, "LOGDIR")))))
+            {
+                Ui.WithMainFrm(sci, mainFrm =>
+                {
+                    Assert.NotEmpty(Ui.Get<TextBox>(mainFrm, "flagsTxtBox").Text);
+                    mainFrm.pathTxtBox.Text = agi;
+                    Assert.Equal("Test AGI Quest", Ui.Text(mainFrm, "releaseNameTxtBox"));
+                    Assert.Equal("2.917", Ui.Text(mainFrm, "interpVerTxtBox"));
+                    Assert.Empty(Ui.Get<TextBox>(mainFrm, "flagsTxtBox").Text);
+                    Assert.DoesNotContain("1.100", Ui.Text(mainFrm, "gameVerTxtBox"));
+                    Assert.False(MainFrm.isSCI);
+                    Assert.Empty(MainFrm.sciDOSInterp);
+
+                    Ui.Click(mainFrm, "fileMenuUnload");
+                    Assert.Equal(string.Empty, mainFrm.pathTxtBox.Text);
+                    foreach (string box in new[] { "releaseNameTxtBox", "interpVerTxtBox", "dateTxtBox", "notesRichTxtBox", "matchedGamesListTxtBox" })
+                    {
+                        Assert.Equal(string.Empty, Ui.Text(mainFrm, box));
+                    }
+
+                    Assert.False(Ui.Get<Button>(mainFrm, "copyBtn").Enabled);
+                    Assert.False(Ui.Get<ToolStripButton>(mainFrm, "previewGameBtn").Enabled);
+                    Assert.False(MainFrm.isAGI);
+                });
+            }
+        }
+    }
+}
