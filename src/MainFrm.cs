@@ -462,7 +462,13 @@ namespace SierraVersionTool
         private void ToolsMenuGetHash_Click(object sender, EventArgs e)
         {
             string gameTarget = gamePath;
+            // BrowseHashTarget sets the path only when a file is picked, so Cancel shows nothing.
+            GetGame.hashTargetPath = null;
             GetGame.BrowseHashTarget(gameTarget);
+            if (GetGame.hashTargetPath != null)
+            {
+                MessageBox.Show(GetGame.hashTarget + "\r\n" + GetGame.fileHash, "Hash", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
 
         private void ToolsMenuSubmission_Click(object sender, EventArgs e)
@@ -1263,7 +1269,7 @@ namespace SierraVersionTool
 
             GetAGIGame.agiInterpVersion = GetOtherGame.otherInterpVersion = string.Empty;
             GetGameVer.gameVERSIONFile = GetGameVer.qaFile = GetGameVer.infFile = GetGameVer.verFilePath = string.Empty;
-            GetGameVer.gameVERSION = GetGameVer.date = GetGameVer.getVerNotes = string.Empty;
+            GetGameVer.gameVERSION = GetGameVer.date = GetGameVer.getVerNotes = SubmissionFrm.verFilePath = string.Empty;
             GetGameVer.linesToRead = 0;
         }
 
@@ -1394,7 +1400,7 @@ namespace SierraVersionTool
 
         /// <summary>
         /// Hands the shown release to the submission editor. A release whose hash is not in the
-        /// table hands the file and hash that GetGame computed.
+        /// table hands the file and hash that GetGame computed; GetGameVer hands the version file.
         /// </summary>
         private void SubmissionEditor()
         {
@@ -1405,7 +1411,6 @@ namespace SierraVersionTool
             SubmissionFrm.hash = string.IsNullOrEmpty(hash) ? currHash : hash;
             SubmissionFrm.interpVer = interpVerTxtBox.Text;
             SubmissionFrm.winInterpVer = winInterpVerTxtBox.Text;
-            SubmissionFrm.verFilePath = GetGameVer.verFilePath;
             SubmissionFrm.isPreAGI = isPreAGI;
             SubmissionFrm.isAGI = isAGI;
             SubmissionFrm.isSCI = isSCI;
