@@ -141,6 +141,14 @@ namespace SierraVersionTool.Tests
         public static readonly Action<Form> Cancel = dialog => dialog.Close();
 
         /// <summary>
+        /// An answer that presses the button of a dialog with that text.
+        /// </summary>
+        public static Action<Form> Press(string button)
+        {
+            return dialog => dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+        }
+
+        /// <summary>
         /// The text of a message box.
         /// </summary>
         public static string Message(Form messageBox)
