@@ -128,7 +128,6 @@ namespace SierraVersionTool
             this.Controls.Add(this.okBtn);
             this.Controls.Add(this.cancelBtn);
             this.Name = "OptionsFrm";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Options";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OptionsFrm_FormClosing);
             this.Load += new System.EventHandler(this.OptionsFrm_Load);

@@ -72,7 +72,7 @@ namespace SierraVersionTool.Tests
         }
 
         [Fact]
-        public void LSCIAndOtherEngineFoldersTakeTheirOwnPaths()
+        public void LSCIAndDroppedOtherEngineFoldersTakeTheirOwnPaths()
         {
             string lsci = Games.Folder("LSCIV.EXE", "RESOURCE.MAP");
             File.WriteAllBytes(Path.Combine(lsci, "TSNEXEC.EXE"), Games.DosProgram("LSCI 1.000.200\r\nTOKENS\r\nCOMMAND-LINE ARGUMENTS\r\n"));
@@ -89,7 +89,9 @@ namespace SierraVersionTool.Tests
                     Assert.Equal("1.000.200", Ui.Text(mainFrm, "interpVerTxtBox"));
                     Assert.Contains("COMMAND-LINE ARGUMENTS", Ui.Text(mainFrm, "flagsTxtBox"));
 
-                    mainFrm.pathTxtBox.Text = other;
+                    DataObject droppedFile = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(other, "TROLL.IMG") });
+                    Ui.Call(mainFrm, "OnDragDrop", new DragEventArgs(droppedFile, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                    Assert.Equal(other, mainFrm.pathTxtBox.Text);
                     Assert.True(MainFrm.isOther);
                     Assert.False(MainFrm.isLSCI);
                     Assert.Equal("Test Booter", Ui.Text(mainFrm, "releaseNameTxtBox"));
