@@ -73,10 +73,10 @@ namespace SierraVersionTool.Tests
         [Fact]
         public void ResetRestoresTheDefaultsAndStartsTheProgramAgain()
         {
-            Settings.Default.exeAutoSelect = false;
-            Settings.Default.Save();
             Ui.WithMainFrm(null, mainFrm =>
             {
+                Settings.Default.exeAutoSelect = false;
+                Settings.Default.Save();
                 Ui.Click(mainFrm, "toolsMenuOptions");
                 Form optionsFrm = Application.OpenForms["OptionsFrm"];
                 Ui.Get<CheckBox>(optionsFrm, "resetAppChkBox").Checked = true;

@@ -11,11 +11,15 @@ namespace SierraVersionTool.Tests
             return new[] { "previewtest", "", "Preview Quest", "1.0", "English", "MS-DOS", "Floppy", "1990-05-12", engine, "", "1.000.060", "", "RESOURCE.MAP", Games.Hash(Path.Combine(folder, "RESOURCE.MAP")), "", "" };
         }
 
-        private static string Preview(string folder, string engine, params System.Action<System.Windows.Forms.Form>[] answers)
+        private static string Preview(string folder, string engine, bool exeAutoSelect, params System.Action<System.Windows.Forms.Form>[] answers)
         {
             using (Games.Known(Row(engine, folder)))
             {
-                Ui.WithMainFrm(folder, mainFrm => Ui.Click(mainFrm, "toolsMenuPreview"), answers);
+                Ui.WithMainFrm(folder, mainFrm =>
+                {
+                    Settings.Default.exeAutoSelect = exeAutoSelect;
+                    Ui.Click(mainFrm, "toolsMenuPreview");
+                }, answers);
             }
 
             return File.ReadAllText(Path.Combine(folder, "dosbox.conf"));
@@ -24,8 +28,7 @@ namespace SierraVersionTool.Tests
         [Fact]
         public void PreviewOfAnSCIReleaseRunsItsInterpreterWithTheDOSBoxSettings()
         {
-            Settings.Default.exeAutoSelect = true;
-            string conf = Preview(Games.Sci(), "SCI");
+            string conf = Preview(Games.Sci(), "SCI", true);
             Assert.Contains("[sdl]\r\nfulldouble= False\r\nfullresolution=original\r\nwindowresolution= 640x480\r\noutput= surface\r\n", conf);
             Assert.Contains("\r\n[dosbox]\r\nmachine = svga_s3\r\nmemsize = 16\r\n", conf);
             Assert.Contains("\r\n[render]\r\nframeskip = 0\r\naspect= False\r\nscaler= normal2x\r\n", conf);
@@ -38,10 +41,9 @@ namespace SierraVersionTool.Tests
         [Fact]
         public void PreviewOfAnLSCIReleaseAddsTheModemLine()
         {
-            Settings.Default.exeAutoSelect = true;
             string folder = Games.Folder("LSCIV.EXE", "RESOURCE.MAP");
             File.WriteAllBytes(Path.Combine(folder, "TSNEXEC.EXE"), Games.DosProgram("LSCI 1.000.060\r\nTOKENS\r\nCOMMAND-LINE ARGUMENTS\r\n"));
-            string conf = Preview(folder, "LSCI");
+            string conf = Preview(folder, "LSCI", true);
             Assert.Contains("cycledown = 20\n\r\n\r[serial]\nserial1= modem\r\n", conf);
             Assert.Contains("\r\nTSNEXEC.EXE\r\nexit\r\n", conf);
         }
@@ -49,21 +51,13 @@ namespace SierraVersionTool.Tests
         [Fact]
         public void AnMT32DriverAddsTheMidiSectionAndWithoutAutoSelectTheUserPicksTheExecutable()
         {
-            Settings.Default.exeAutoSelect = false;
             string folder = Games.Sci();
             File.WriteAllText(Path.Combine(folder, "RESOURCE.CFG"), "videoDrv = VGA320.DRV\r\nsoundDrv = MT32.DRV\r\n");
             string game = Path.Combine(folder, "GAME.BAT");
             File.WriteAllText(game, "SCIV.EXE\r\n");
-            try
-            {
-                string conf = Preview(folder, "SCI", Ui.PickFile(game));
-                Assert.Contains("cycledown = 20\r\n\r\n[midi]\r\nmpu401 = intelligent \r\nmididevice = mt32 \r\n", conf);
-                Assert.Contains("\r\nGAME.BAT\r\nexit\r\n", conf);
-            }
-            finally
-            {
-                Settings.Default.exeAutoSelect = true;
-            }
+            string conf = Preview(folder, "SCI", false, Ui.PickFile(game));
+            Assert.Contains("cycledown = 20\r\n\r\n[midi]\r\nmpu401 = intelligent \r\nmididevice = mt32 \r\n", conf);
+            Assert.Contains("\r\nGAME.BAT\r\nexit\r\n", conf);
         }
     }
 }

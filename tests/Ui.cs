@@ -27,6 +27,9 @@ namespace SierraVersionTool.Tests
             // QueryTokens and DOSBoxRun start Tools\DOSBoxECE\dosbox.exe relative to the working
             // directory, as the program does from its own folder.
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            // Every run starts from the default settings; Mono also drops a value assigned before
+            // the settings were first loaded.
+            Properties.Settings.Default.Reset();
             Thread thread = new Thread(() =>
             {
                 foreach (Action action in work.GetConsumingEnumerable())

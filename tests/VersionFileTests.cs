@@ -29,6 +29,7 @@ namespace SierraVersionTool.Tests
                     Assert.Equal(expected, File.ReadAllText(versionFile));
                     editMenu.ShowDropDown();
                     Assert.True(openVerFile.Enabled);
+                    editMenu.HideDropDown();
                 });
             }
         }
