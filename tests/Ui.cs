@@ -42,7 +42,7 @@ namespace SierraVersionTool.Tests
             thread.Start();
         }
 
-        public static void Run(Action body)
+        private static void Run(Action body)
         {
             ExceptionDispatchInfo error = null;
             using (ManualResetEventSlim done = new ManualResetEventSlim())
@@ -162,21 +162,15 @@ namespace SierraVersionTool.Tests
 
         public static T Get<T>(object target, string name)
         {
-            return (T)Field(target is Type ? (Type)target : target.GetType(), name).GetValue(target is Type ? null : target);
-        }
-
-        public static void Set(object target, string name, object value)
-        {
-            Field(target is Type ? (Type)target : target.GetType(), name).SetValue(target is Type ? null : target, value);
+            return (T)Field(target.GetType(), name).GetValue(target);
         }
 
         public static object Call(object target, string name, params object[] args)
         {
-            Type type = target is Type ? (Type)target : target.GetType();
-            MethodInfo method = type.GetMethod(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
             try
             {
-                return method.Invoke(target is Type ? null : target, args);
+                return method.Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
@@ -210,7 +204,7 @@ namespace SierraVersionTool.Tests
         {
             for (; type != null; type = type.BaseType)
             {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 if (field != null)
                 {
                     return field;
