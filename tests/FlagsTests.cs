@@ -55,6 +55,23 @@ namespace SierraVersionTool.Tests
         }
 
         [Fact]
+        public void ExtractReadsTheOptionsOfAWindowsInterpreter()
+        {
+            string folder = Games.Folder("RESOURCE.MAP");
+            File.WriteAllBytes(Path.Combine(folder, "SCIW.EXE"), Games.Exe("SCI 1.000.060\0\x20\x09\x3D\x3B\x2C\0winaudiosize\0videodrv\0Out of configuration storage"));
+            string[] row = Row("wintest", "Windows Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(folder, "RESOURCE.MAP")));
+            row[11] = "1.000.060";
+            using (Games.Known(row))
+            {
+                Ui.WithMainFrm(folder, mainFrm =>
+                {
+                    Assert.Equal("1.000.060", Ui.Text(mainFrm, "winInterpVerTxtBox"));
+                    Assert.Equal(" videoDrv\r\n winaudioSize\r\n", Ui.Text(mainFrm, "winFlagsTxtBox"));
+                });
+            }
+        }
+
+        [Fact]
         public void MatchedGamesListsTheTableReleasesOfTheSameInterpreterByCategory()
         {
             string sci = Games.Sci();
