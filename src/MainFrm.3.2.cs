@@ -736,7 +736,7 @@ namespace SierraVersionTool
             if (File.Exists(mapFile))
             {
                 DateTime dt = File.GetLastWriteTime(mapFile);
-                mapDate = dt.ToString("yyyy /MM/dd");
+                mapDate = dt.ToString("yyyy/MM/dd");
             }
         }
     }

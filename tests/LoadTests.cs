@@ -67,6 +67,8 @@ namespace SierraVersionTool.Tests
                 Assert.Equal(Games.Hash(target), Ui.Text(submissionFrm, "hashTxtBox"));
                 Assert.Equal("SCI", Ui.Text(submissionFrm, "engineTxtBox"));
                 Assert.True(Ui.Get<ToolStripButton>(mainFrm, "submissionBtn").Enabled);
+                string mapDate = File.GetLastWriteTime(Path.Combine(folder, "RESOURCE.MAP")).ToString("yyyy/MM/dd");
+                Assert.Equal(mapDate + "  ( file date)", Ui.Text(mainFrm, "dateTxtBox"));
             }, Ui.PickFile(target), Ui.Read(box => missingDate = Ui.Message(box)));
             Assert.Equal("Release date is missing from database", missingDate);
         }
