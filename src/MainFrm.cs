@@ -1494,15 +1494,11 @@ namespace SierraVersionTool
                 return;
             }
 
-            using (OpenFileDialog openEditor = new OpenFileDialog())
+            string editor = OptionsFrm.PickXMLEditor();
+            if (editor != null)
             {
-                openEditor.Filter = "Programs (*.exe)|*.exe|All files|*.*";
-                openEditor.Title = "Select an XML editor";
-                if (openEditor.ShowDialog() == DialogResult.OK)
-                {
-                    xmlEditor = Settings.Default.xmlEditor = openEditor.FileName;
-                    Settings.Default.Save();
-                }
+                xmlEditor = Settings.Default.xmlEditor = editor;
+                Settings.Default.Save();
             }
         }
 

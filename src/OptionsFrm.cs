@@ -36,17 +36,22 @@ namespace SierraVersionTool
             }
         }
 
-        private void BrowseXMLEditorBtn_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Lets the user pick the XML editor; null on Cancel.
+        /// </summary>
+        internal static string PickXMLEditor()
         {
             using (OpenFileDialog openEditor = new OpenFileDialog())
             {
                 openEditor.Filter = "Programs (*.exe)|*.exe|All files|*.*";
                 openEditor.Title = "Select an XML editor";
-                if (openEditor.ShowDialog() == DialogResult.OK)
-                {
-                    xmlEditorTxtBox.Text = openEditor.FileName;
-                }
+                return openEditor.ShowDialog() == DialogResult.OK ? openEditor.FileName : null;
             }
+        }
+
+        private void BrowseXMLEditorBtn_Click(object sender, EventArgs e)
+        {
+            xmlEditorTxtBox.Text = PickXMLEditor() ?? xmlEditorTxtBox.Text;
         }
 
         private void OkBtn_Click(object sender, EventArgs e)
