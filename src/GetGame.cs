@@ -204,8 +204,7 @@ namespace SierraVersionTool
         }
 
         /// <summary>
-        /// Asks the user which file to fingerprint. On Cancel nothing is stored, so hashTargetPath,
-        /// hashTarget and fileHash keep their earlier values.
+        /// Asks the user which file to fingerprint. On Cancel nothing is stored.
         /// </summary>
         public static void BrowseHashTarget(string directory)
         {

@@ -718,7 +718,10 @@ namespace SierraVersionTool
         /// </summary>
         public static void ParseInfFile()
         {
-            verFilePath = infFile;
+            if (File.Exists(infFile))
+            {
+                verFilePath = infFile;
+            }
 
             var game1 = game.Title;
 

@@ -809,8 +809,8 @@ namespace SierraVersionTool
             }
         }
         /// <summary>
-        /// Fills the form for games handled by neither the LSCI nor the SCI path. The release is
-        /// detected again from gamePath.
+        /// Fills the form for games handled by neither the LSCI nor the SCI path, from the release
+        /// GetSelectedGame detected.
         /// </summary>
         private void GetOtherGameInfo()
         {
@@ -820,13 +820,7 @@ namespace SierraVersionTool
             winInterpVerTxtBox.Enabled = false;
             winInterpVerTxtBox.Text = null;
 
-            // When the folder is missing, an empty Game keeps the property reads below from
-            // failing on null.
-            Game theGame = new Game();
-            if (Directory.Exists(gamePath))
-            {
-                theGame = GetGame.DetectAndReturn(gamePath);
-            }
+            Game theGame = game;
 
             gameID = theGame.ID;
             variant = theGame.Variant;
@@ -835,7 +829,7 @@ namespace SierraVersionTool
             platform = theGame.Platform;
 
             GetGameVer.GetGameVersion();
-            gameVERSION = GetGameVer.gameVERSION;
+            gameVERSION = GetGameVer.gameVERSION?.TrimEnd((char)0x0D, (char)0x0A);
 
             if (string.IsNullOrEmpty(gameVERSION))
             {

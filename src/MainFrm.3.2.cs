@@ -694,7 +694,7 @@ namespace SierraVersionTool
 
         /// <summary>
         /// Reads the write time of the LOGDIR file in the game folder. If the file is absent,
-        /// dirDate is left unchanged and keeps any earlier value.
+        /// dirDate stays empty.
         /// </summary>
         private void GetDIRFileDate()
         {
@@ -732,7 +732,7 @@ namespace SierraVersionTool
                 mapFile = gamePath + @"\Data1";
             }
 
-            // When no candidate exists, mapDate is left unchanged and keeps any earlier value.
+            // When no candidate exists, mapDate stays empty.
             if (File.Exists(mapFile))
             {
                 DateTime dt = File.GetLastWriteTime(mapFile);

@@ -772,9 +772,14 @@ namespace SierraVersionTool
             CleanUp();
             UnloadGame();
             // Paths copied as text often arrive wrapped in double quotes. When any are removed,
-            // this assignment raises TextChanged again, and the nested call loads the unquoted
-            // folder before this call goes on.
-            pathTxtBox.Text = pathTxtBox.Text.Replace("\"", null);
+            // this assignment raises TextChanged again, the nested call loads the unquoted folder
+            // and this call stops.
+            if (pathTxtBox.Text.Contains("\""))
+            {
+                pathTxtBox.Text = pathTxtBox.Text.Replace("\"", null);
+                return;
+            }
+
             if (Directory.Exists(pathTxtBox.Text))
             {
                 UnloadGame();
@@ -1245,6 +1250,8 @@ namespace SierraVersionTool
             wininterpLbl.Enabled = winInterpVerTxtBox.Enabled = false;
 
             game = new Game();
+            gamePath = null;
+            dirDate = mapDate = hashString = string.Empty;
             gameID = variant = gameName = localization = platform = mediaType = gameVERSION = string.Empty;
             releaseDate = designer = notes = editorNotes = hashTarget = hash = currTarget = currHash = string.Empty;
             isPreAGI = isAGI = isSCI = isLSCI = isPostSCI = isOther = hasSCIWinInt = hasLSCIWinInt = missingData = false;
@@ -1255,6 +1262,7 @@ namespace SierraVersionTool
             GetGame.isPreAGI = GetGame.isAGI = GetGame.isSCI = GetGame.isLSCI = GetGame.isPostSCI = GetGame.isOther = false;
             GetGame.hasDOSInt = GetGame.hasWinInt = GetGame.isDOS = GetGame.isWin = false;
             GetGame.game = new Game();
+            GetGame.hashTargetPath = GetGame.hashTarget = GetGame.fileHash = GetGame.checkedFile = null;
 
             GetSCIGame.hasDOSInt = GetSCIGame.hasWinInt = false;
             GetSCIGame.sciDOSInterp = GetSCIGame.sciWinInterp = string.Empty;
@@ -1270,6 +1278,7 @@ namespace SierraVersionTool
             GetAGIGame.agiInterpVersion = GetOtherGame.otherInterpVersion = string.Empty;
             GetGameVer.gameVERSIONFile = GetGameVer.qaFile = GetGameVer.infFile = GetGameVer.verFilePath = string.Empty;
             GetGameVer.gameVERSION = GetGameVer.date = GetGameVer.getVerNotes = SubmissionFrm.verFilePath = string.Empty;
+            SubmissionFrm.hashTarget = SubmissionFrm.interpVer = SubmissionFrm.winInterpVer = string.Empty;
             GetGameVer.linesToRead = 0;
         }
 
@@ -1411,6 +1420,7 @@ namespace SierraVersionTool
             SubmissionFrm.hash = string.IsNullOrEmpty(hash) ? currHash : hash;
             SubmissionFrm.interpVer = interpVerTxtBox.Text;
             SubmissionFrm.winInterpVer = winInterpVerTxtBox.Text;
+            SubmissionFrm.verFilePath = GetGameVer.verFilePath;
             SubmissionFrm.isPreAGI = isPreAGI;
             SubmissionFrm.isAGI = isAGI;
             SubmissionFrm.isSCI = isSCI;

@@ -51,14 +51,17 @@ namespace SierraVersionTool
             if (isAGI)
             {
                 engineTxtBox.Text = "AGI";
+                platformTxtBox.Text = GetAGIGame.Platform(gamePath);
             }
             else if (isSCI)
             {
                 engineTxtBox.Text = "SCI";
+                platformTxtBox.Text = GetSCIGame.Platform(gamePath);
             }
             else if (isLSCI)
             {
                 engineTxtBox.Text = "LSCI";
+                platformTxtBox.Text = GetLSCIGame.Platform(gamePath);
             }
             else if (isPreAGI)
             {
@@ -67,6 +70,7 @@ namespace SierraVersionTool
             else if (isOther)
             {
                 engineTxtBox.Text = "Other";
+                platformTxtBox.Text = GetOtherGame.Platform(gamePath);
             }
         }
 
@@ -84,6 +88,12 @@ namespace SierraVersionTool
 
         private void SaveBtn_Click(object sender, EventArgs e)
         {
+            if (!Directory.Exists(gamePathTxtBox.Text))
+            {
+                MessageBox.Show("Directory entered was not found");
+                return;
+            }
+
             TextBox[] columns = { idTxtBox, variantTxtBox, titleTxtBox, gameVerTxtBox, localizationTxtBox, platformTxtBox, mediaTxtBox, dateTxtBox, engineTxtBox, majorInterpVerTxtBox, interpVerTxtBox, winInterpVerTxtBox, hashTargetTxtBox, hashTxtBox, designerTxtBox, notesTxtBox };
             string entry = "{ " + string.Join(", ", columns.Select(box => "\"" + box.Text.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"")) + " },";
 

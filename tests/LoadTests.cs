@@ -57,6 +57,7 @@ namespace SierraVersionTool.Tests
         {
             string folder = Games.Sci();
             string target = Path.Combine(folder, "RESOURCE.000");
+            string agi = Games.Agi();
             string missingDate = null;
             Ui.WithMainFrm(null, mainFrm =>
             {
@@ -69,7 +70,14 @@ namespace SierraVersionTool.Tests
                 Assert.True(Ui.Get<ToolStripButton>(mainFrm, "submissionBtn").Enabled);
                 string mapDate = File.GetLastWriteTime(Path.Combine(folder, "RESOURCE.MAP")).ToString("yyyy/MM/dd");
                 Assert.Equal(mapDate + "  ( file date)", Ui.Text(mainFrm, "dateTxtBox"));
-            }, Ui.PickFile(target), Ui.Read(box => missingDate = Ui.Message(box)));
+
+                // A quoted AGI path: one hash dialog, one Submission form.
+                submissionFrm.Close();
+                mainFrm.pathTxtBox.Text = "\"" + agi + "\"";
+                Assert.Single(Application.OpenForms.Cast<Form>().Where(form => form.Name == "SubmissionFrm"));
+                Assert.Equal(Games.Hash(Path.Combine(agi, "LOGDIR")), Ui.Text(Application.OpenForms["SubmissionFrm"], "hashTxtBox"));
+                Assert.Equal("MS-DOS", Ui.Text(Application.OpenForms["SubmissionFrm"], "platformTxtBox"));
+            }, Ui.PickFile(target), Ui.Read(box => missingDate = Ui.Message(box)), Ui.PickFile(Path.Combine(agi, "LOGDIR")));
             Assert.Equal("Release date is missing from database", missingDate);
         }
 
@@ -106,14 +114,27 @@ namespace SierraVersionTool.Tests
         public void ASecondLoadShowsNothingOfTheFirstAndUnloadEmptiesTheWindow()
         {
             string sci = Games.Sci();
+            string sciHash = Games.Hash(Path.Combine(sci, "RESOURCE.MAP"));
+            string bare = Games.Folder();
+            File.WriteAllBytes(Path.Combine(bare, "SCIV.EXE"), Games.Exe(string.Empty));
             string agi = Games.Agi();
+            string notFound = null;
             using (Games.Known(
-                Row("scitest", "Test SCI Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(sci, "RESOURCE.MAP"))),
+                Row("scitest", "Test SCI Quest", "SCI", "1.000.060", "RESOURCE.MAP", sciHash, ""),
                 Row("agitest", "Test AGI Quest", "AGI", "", "LOGDIR", Games.Hash(Path.Combine(agi, "LOGDIR")))))
             {
                 Ui.WithMainFrm(sci, mainFrm =>
                 {
                     Assert.NotEmpty(Ui.Get<TextBox>(mainFrm, "flagsTxtBox").Text);
+                    Assert.NotEmpty(Ui.Text(mainFrm, "dateTxtBox"));
+                    Assert.Contains(sciHash, Ui.Text(mainFrm, "notesRichTxtBox"));
+
+                    // An unknown SCI release without a map file or interpreter version.
+                    mainFrm.pathTxtBox.Text = bare;
+                    Assert.Equal(string.Empty, Ui.Text(Application.OpenForms["SubmissionFrm"], "interpVerTxtBox"));
+                    Assert.Equal(string.Empty, Ui.Text(mainFrm, "dateTxtBox"));
+                    Assert.DoesNotContain(sciHash, Ui.Text(mainFrm, "notesRichTxtBox"));
+
                     mainFrm.pathTxtBox.Text = agi;
                     Assert.Equal("Test AGI Quest", Ui.Text(mainFrm, "releaseNameTxtBox"));
                     Assert.Equal("2.917", Ui.Text(mainFrm, "interpVerTxtBox"));
@@ -132,8 +153,12 @@ namespace SierraVersionTool.Tests
                     Assert.False(Ui.Get<Button>(mainFrm, "copyBtn").Enabled);
                     Assert.False(Ui.Get<ToolStripButton>(mainFrm, "previewGameBtn").Enabled);
                     Assert.False(MainFrm.isAGI);
-                });
+                    Ui.Call(mainFrm, "FileMenu_DropDownOpening", mainFrm, System.EventArgs.Empty);
+                    Assert.False(Ui.Get<ToolStripMenuItem>(mainFrm, "fileMenuExploreFolder").Enabled);
+                }, Ui.Cancel, Ui.Cancel, Ui.Read(box => notFound = Ui.Message(box)), Ui.Cancel);
             }
+
+            Assert.Equal("File not found", notFound);
         }
     }
 }
