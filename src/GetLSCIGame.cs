@@ -707,7 +707,7 @@ namespace SierraVersionTool
             // 13 HASH, 10 VERSION, 4 LANG
             for (int i = 0; i < GameDefs.GameDefinitions.GetLength(0); i++)
             {
-                if (GameDefs.GameDefinitions[i, 8] == "LSCI" || GameDefs.GameDefinitions[i, 8] == "SCI")
+                if ((GameDefs.GameDefinitions[i, 8] == "LSCI" || GameDefs.GameDefinitions[i, 8] == "SCI") && !string.IsNullOrEmpty(GameDefs.GameDefinitions[i, 10]))
                 {
                     string version = Regex.Replace(GameDefs.GameDefinitions[i, 10], "[^0-9.]", "");
 

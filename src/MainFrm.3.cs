@@ -297,6 +297,7 @@ namespace SierraVersionTool
 
                         key.SetValue(sciWinInterp, "~ 256COLOR");
                         sciWinFlagsPath = gamePath + "\\WinFlags.txt";
+                        sciWinFlagsTXT = string.Empty;
 
                         // Executables without a 32-bit PE header are run through a batch file
                         // instead of directly.
@@ -333,7 +334,7 @@ namespace SierraVersionTool
                                 p.WaitForExit();
 
                                 // Starting, waiting and reading share one try block. Any failure
-                                // leaves sciWinFlagsTXT with its previous value.
+                                // leaves sciWinFlagsTXT empty.
                                 sciWinFlagsTXT = File.ReadAllText(sciWinFlagsPath);
                             }
                             catch
@@ -343,7 +344,14 @@ namespace SierraVersionTool
                         }
                         else
                         {
-                            Process.Start(sciWinInterp, " - >WinFlags.TXT");
+                            try
+                            {
+                                Process.Start(sciWinInterp, " - >WinFlags.TXT");
+                            }
+                            catch
+                            {
+                                // ignored
+                            }
                         }
 
                         if (!string.IsNullOrEmpty(sciWinFlagsTXT))
@@ -487,9 +495,7 @@ namespace SierraVersionTool
                         flagsTxtBox.Text = null;
                         lsciDOSFlagsPath = gamePath + "\\Flags.txt";
                         batchFilePath = gamePath + "\\flags.bat";
-                        // The batch names TSNEXEC.EXE directly rather than the file name of
-                        // lsciDOSInterp.
-                        batchContents = "TSNEXEC.EXE - >flags.txt";
+                        batchContents = Path.GetFileName(lsciDOSInterp) + " - >flags.txt";
 
                         try
                         {

@@ -159,6 +159,7 @@ namespace SierraVersionTool
             {
                 return knownGamesList;
             }
+            sciInterpVersion = interpVer;
             GetMachedGames();
             List<Game> SCIGamesList = GameDefs.gameList;
             return knownGamesList;
@@ -500,6 +501,8 @@ namespace SierraVersionTool
             }
             else if (MainFrm.isSCI == true)
             {
+                configs.Clear();
+                flagList.Clear();
                 Match m = null;
                 string flags = null;
                 bool parseBackwards = false;
@@ -763,8 +766,6 @@ namespace SierraVersionTool
                         return String.Compare(a.option, b.option);
                     });
 
-                    // configs and flagList are static and are not cleared in this method, so
-                    // entries from earlier calls stay in them.
                     foreach (Configs c in configs)
                     {
                         if (!string.IsNullOrEmpty(c.option))
@@ -849,7 +850,6 @@ namespace SierraVersionTool
                     // DOS versions
                     if (isDOSMatch == true)
                     {
-                        sciInterpVersion = game.InterpVer;
                         if (!string.IsNullOrEmpty(GameDefinitions[i, 10]))
                         {
                             // Drops a leading letter plus the next letter or digit before
@@ -907,7 +907,6 @@ namespace SierraVersionTool
                     // Windows versions
                     if (isWinMatch == true)
                     {
-                        sciInterpVersion = game.WinInterpVer;
                         if (!string.IsNullOrEmpty(GameDefinitions[i, 11]))
                         {
                             if (Regex.Replace(GameDefinitions[i, 11], @"^[a-zA-Z][a-zA-Z0-9]", "") == sciInterpVersion)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace SierraVersionTool.Tests
@@ -55,18 +56,27 @@ namespace SierraVersionTool.Tests
         }
 
         [Fact]
-        public void ExtractReadsTheOptionsOfAWindowsInterpreter()
+        public void ADOSAndAPE32WindowsInterpreterKeepTheirOptionListsAndAFailedWindowsQueryFallsBackToExtract()
         {
-            string folder = Games.Folder("RESOURCE.MAP");
-            File.WriteAllBytes(Path.Combine(folder, "SCIW.EXE"), Games.Exe("SCI 1.000.060\0\x20\x09\x3D\x3B\x2C\0winaudiosize\0videodrv\0Out of configuration storage"));
+            string folder = Games.Sci();
+            string sciw = Path.Combine(folder, "SCIW.EXE");
+            byte[] pe32 = Games.Exe("PE\0\0" + new string('\0', 20) + "\x0B\x01SCI 2.100.002\0\x20\x09\x3D\x3B\x2C\0winaudiosize\0videodrv\0Out of configuration storage");
+            pe32[0x3C] = 0x40;
+            File.WriteAllBytes(sciw, pe32);
             string[] row = Row("wintest", "Windows Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(folder, "RESOURCE.MAP")));
-            row[11] = "1.000.060";
+            row[11] = "2.100.002";
             using (Games.Known(row))
             {
                 Ui.WithMainFrm(folder, mainFrm =>
                 {
-                    Assert.Equal("1.000.060", Ui.Text(mainFrm, "winInterpVerTxtBox"));
+                    Assert.Equal("2.100.002", Ui.Text(mainFrm, "winInterpVerTxtBox"));
+                    Assert.Equal(" videoDrv\r\n soundDrv\r\n custom\r\n minmemoryMinimum memory  (in K)\r\n", Ui.Text(mainFrm, "flagsTxtBox"));
                     Assert.Equal(" videoDrv\r\n winaudioSize\r\n", Ui.Text(mainFrm, "winFlagsTxtBox"));
+
+                    Ui.Get<TabControl>(mainFrm, "mainTabCntrl").SelectedIndex = 2;
+                    Ui.Click(mainFrm, "queryWinBtn");
+                    Assert.Equal(" videoDrv\r\n winaudioSize\r\n", Ui.Text(mainFrm, "winFlagsTxtBox"));
+                    Assert.Null(Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion\\AppCompatFlags\\Layers").GetValue(sciw));
                 });
             }
         }
@@ -76,7 +86,9 @@ namespace SierraVersionTool.Tests
         {
             string sci = Games.Sci();
             string agi = Games.Agi();
-            string alone = Games.Sci();
+            string alone = Games.Folder("RESOURCE.MAP");
+            File.WriteAllBytes(Path.Combine(alone, "SCIV.EXE"), Games.Exe("SCI interpreter 1.000.999\0"));
+            string unknown = Games.Sci();
             using (Games.Known(
                 Row("matchtest", "Match Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(sci, "RESOURCE.MAP"))),
                 Row("official", "Other Quest", "SCI", "1.000.060"),
@@ -106,7 +118,10 @@ namespace SierraVersionTool.Tests
                     mainFrm.pathTxtBox.Text = alone;
                     Ui.Click(mainFrm, "getGamesBtn");
                     Assert.Equal(" No other games identified that use this interpreter.", Ui.Text(mainFrm, "matchedGamesListTxtBox"));
-                });
+
+                    mainFrm.pathTxtBox.Text = unknown;
+                    Assert.Contains(" Match Quest 1.0\r\n Other Quest 1.0", Ui.Text(mainFrm, "matchedGamesListTxtBox"));
+                }, Ui.PickFile(Path.Combine(unknown, "RESOURCE.MAP")), Ui.Cancel);
             }
         }
 
