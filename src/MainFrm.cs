@@ -360,8 +360,8 @@ namespace SierraVersionTool
             }
 
             // This tests the xmlEditor field, not the setting checked above, because GetXMLEditor
-            // sits between the two checks.
-            if (File.Exists(xmlEditor))
+            // sits between the two checks. The system's default program needs no editor.
+            if (Settings.Default.useSystemXMLDefault || File.Exists(xmlEditor))
             {
                 OpenConfig();
             }
@@ -1112,7 +1112,7 @@ namespace SierraVersionTool
 
         private void EditMenuUndo_Click(object sender, EventArgs e)
         {
-            FocusedTextBox()?.Undo();
+            FocusedTextBox(true)?.Undo();
         }
 
         private void EditMenuRedo_Click(object sender, EventArgs e)
@@ -1122,7 +1122,7 @@ namespace SierraVersionTool
 
         private void EditMenuCut_Click(object sender, EventArgs e)
         {
-            FocusedTextBox()?.Cut();
+            FocusedTextBox(true)?.Cut();
         }
 
         private void EditMenuCopy_Click(object sender, EventArgs e)
@@ -1132,12 +1132,12 @@ namespace SierraVersionTool
 
         private void EditMenuPaste_Click(object sender, EventArgs e)
         {
-            FocusedTextBox()?.Paste();
+            FocusedTextBox(true)?.Paste();
         }
 
         private void EditMenuDelete_Click(object sender, EventArgs e)
         {
-            TextBoxBase focusedTextBox = FocusedTextBox();
+            TextBoxBase focusedTextBox = FocusedTextBox(true);
             if (focusedTextBox != null)
             {
                 focusedTextBox.SelectedText = string.Empty;
@@ -1146,7 +1146,7 @@ namespace SierraVersionTool
 
         private void EditMenuClear_Click(object sender, EventArgs e)
         {
-            FocusedTextBox()?.Clear();
+            FocusedTextBox(true)?.Clear();
         }
 
         private void EditMenuSelectAll_Click(object sender, EventArgs e)
@@ -1393,7 +1393,7 @@ namespace SierraVersionTool
         {
             try
             {
-                Process.Start(GetFiles.GetREADME(gamePath));
+                Process.Start(GetFiles.GetREADME(gamePath) ?? GetFiles.GetReadmeWri(gamePath));
             }
             catch { }
         }
@@ -1518,6 +1518,12 @@ namespace SierraVersionTool
         private void OpenConfig()
         {
             string configFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+            if (!File.Exists(configFile))
+            {
+                // Mono's settings provider saves to another file than the one reported; it holds that path.
+                configFile = typeof(LocalFileSettingsProvider).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider")?.GetProperty("UserLocalFullPath", BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null) as string ?? configFile;
+            }
+
             try
             {
                 if (Settings.Default.useSystemXMLDefault)
@@ -1533,9 +1539,10 @@ namespace SierraVersionTool
         }
 
         /// <summary>
-        /// The text box that has the focus, looked for through the nested containers, or null.
+        /// The text box that has the focus, looked for through the nested containers, or null;
+        /// for editing, a read-only box counts as none.
         /// </summary>
-        private TextBoxBase FocusedTextBox()
+        private TextBoxBase FocusedTextBox(bool editing = false)
         {
             Control control = ActiveControl;
             while (control is ContainerControl)
@@ -1543,7 +1550,8 @@ namespace SierraVersionTool
                 control = ((ContainerControl)control).ActiveControl;
             }
 
-            return control as TextBoxBase;
+            TextBoxBase textBox = control as TextBoxBase;
+            return editing && textBox != null && textBox.ReadOnly ? null : textBox;
         }
 
         #endregion //////////////////////////////////////////////////////////////////////////////*/

@@ -37,6 +37,18 @@ namespace SierraVersionTool.Tests
                 Assert.Equal("Quest", name.Text);
                 Assert.Equal("King's ", Clipboard.GetText());
 
+                // A read-only box is left alone, but can be copied from.
+                Ui.Get<TabControl>(mainFrm, "mainTabCntrl").SelectedIndex = 1;
+                TextBox flags = Ui.Get<TextBox>(mainFrm, "flagsTxtBox");
+                flags.Text = "flags";
+                flags.Select();
+                flags.SelectAll();
+                Ui.Click(mainFrm, "editMenuPaste");
+                Ui.Click(mainFrm, "editMenuClear");
+                Assert.Equal("flags", flags.Text);
+                Ui.Click(mainFrm, "editMenuCopy");
+                Assert.Equal("flags", Clipboard.GetText());
+
                 RichTextBox notes = Ui.Get<RichTextBox>(mainFrm, "notesRichTxtBox");
                 notes.Text = "a note";
                 Ui.Click(mainFrm, "cntxtMenuSelectAll");

@@ -64,10 +64,10 @@ namespace SierraVersionTool.Tests
                 Thread.Sleep(100);
             }
 
-            // The path System.Configuration gives for the program's per-user settings file.
+            // The per-user settings file the editor just picked was saved to.
             string configFile = File.ReadAllText(seen);
             Assert.EndsWith("/user.config", configFile);
-            Assert.Contains("/SierraVersionTool_", configFile);
+            Assert.Contains(editor, File.ReadAllText(configFile));
         }
 
         [Fact]

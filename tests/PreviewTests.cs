@@ -22,13 +22,21 @@ namespace SierraVersionTool.Tests
                 }, answers);
             }
 
+            // DOSBox runs on a thread of the program's own until it closes.
+            for (int i = 0; i < 100 && !DOSBoxRun.done; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+
             return File.ReadAllText(Path.Combine(folder, "dosbox.conf"));
         }
 
         [Fact]
         public void PreviewOfAnSCIReleaseRunsItsInterpreterWithTheDOSBoxSettings()
         {
-            string conf = Preview(Games.Sci(), "SCI", true);
+            string folder = Games.Sci();
+            File.WriteAllBytes(Path.Combine(folder, "SCIV.EXE"), Games.DosProgram("SCI interpreter 1.000.060\r\n"));
+            string conf = Preview(folder, "SCI", true);
             Assert.Contains("[sdl]\r\nfulldouble= False\r\nfullresolution=original\r\nwindowresolution= 640x480\r\noutput= surface\r\n", conf);
             Assert.Contains("\r\n[dosbox]\r\nmachine = svga_s3\r\nmemsize = 16\r\n", conf);
             Assert.Contains("\r\n[render]\r\nframeskip = 0\r\naspect= False\r\nscaler= normal2x\r\n", conf);
@@ -49,15 +57,18 @@ namespace SierraVersionTool.Tests
         }
 
         [Fact]
-        public void AnMT32DriverAddsTheMidiSectionAndWithoutAutoSelectTheUserPicksTheExecutable()
+        public void AnMT32DriverAddsTheMidiSectionAndWithoutAutoSelectTheUserPicksTheExecutableThatDOSBoxRuns()
         {
             string folder = Games.Sci();
             File.WriteAllText(Path.Combine(folder, "RESOURCE.CFG"), "videoDrv = VGA320.DRV\r\nsoundDrv = MT32.DRV\r\n");
             string game = Path.Combine(folder, "GAME.BAT");
-            File.WriteAllText(game, "SCIV.EXE\r\n");
+            File.WriteAllText(game, "echo started> STARTED.TXT\r\nexit\r\n");
             string conf = Preview(folder, "SCI", false, Ui.PickFile(game));
             Assert.Contains("cycledown = 20\r\n\r\n[midi]\r\nmpu401 = intelligent \r\nmididevice = mt32 \r\n", conf);
             Assert.Contains("\r\nGAME.BAT\r\nexit\r\n", conf);
+
+            // DOSBox, started on that dosbox.conf in the game folder, ran the picked batch file.
+            Assert.True(File.Exists(Path.Combine(folder, "STARTED.TXT")));
         }
     }
 }
