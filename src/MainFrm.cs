@@ -1313,7 +1313,7 @@ namespace SierraVersionTool
             queryDOSBtn.Enabled = extractDOSBtn.Enabled = enabled && GetGame.hasDOSInt;
             queryWinBtn.Enabled = extractWinBtn.Enabled = enabled && GetGame.hasWinInt;
 
-            foreach (ToolStripItem item in new ToolStripItem[] { fileMenuUnload, unloadGameBtn, openGameFolderBtn, openREADMEBtn, openVerFileBtn, previewGameBtn, viewImportFileBtn, viewMenuOpenGameFolder, viewMenuOpenREADME, viewMenuOpenVERSIONFile, toolStripMenuItem1, toolsMenuPreview, toolsMenuSubmission, submissionBtn, editMenuOpenSubmissionsEditor })
+            foreach (ToolStripItem item in new ToolStripItem[] { fileMenuUnload, unloadGameBtn, openGameFolderBtn, openREADMEBtn, openVerFileBtn, previewGameBtn, viewImportFileBtn, viewMenuOpenGameFolder, viewMenuOpenREADME, viewMenuOpenVERSIONFile, toolStripMenuItem1, toolsMenuPreview, toolsMenuSubmission, submissionBtn, editMenuOpenSubmissionsEditor, editMenuWriteVerFile })
             {
                 item.Enabled = enabled;
             }

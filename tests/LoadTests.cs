@@ -143,7 +143,13 @@ namespace SierraVersionTool.Tests
                     Assert.False(MainFrm.isSCI);
                     Assert.Empty(MainFrm.sciDOSInterp);
 
+                    ToolStripMenuItem editMenu = Ui.Get<ToolStripMenuItem>(mainFrm, "editMenu");
+                    editMenu.ShowDropDown();
+                    editMenu.HideDropDown();
                     Ui.Click(mainFrm, "fileMenuUnload");
+                    editMenu.ShowDropDown();
+                    Assert.False(Ui.Get<ToolStripMenuItem>(mainFrm, "editMenuWriteVerFile").Enabled);
+                    editMenu.HideDropDown();
                     Assert.Equal(string.Empty, mainFrm.pathTxtBox.Text);
                     foreach (string box in new[] { "releaseNameTxtBox", "interpVerTxtBox", "dateTxtBox", "notesRichTxtBox", "matchedGamesListTxtBox" })
                     {
