@@ -30,7 +30,7 @@ namespace SierraVersionTool.Tests
             string folder = Games.Folder();
             string seen = Path.Combine(folder, "seen.txt");
             string viewer = Path.Combine(folder, "viewer.sh");
-            File.WriteAllText(viewer, "#!/bin/sh\nprintf '%s' \"$1\" > " + seen + "\n");
+            File.WriteAllText(viewer, "#!/bin/sh\nprintf '%s' \"$1\" > " + seen + ".part && mv " + seen + ".part " + seen + "\n");
             Process.Start("chmod", "+x " + viewer).WaitForExit();
             Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
             string helpPage = null;
