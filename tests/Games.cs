@@ -1,8 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading;
 
 namespace SierraVersionTool.Tests
 {
@@ -21,6 +23,33 @@ namespace SierraVersionTool.Tests
             }
 
             return folder;
+        }
+
+        /// <summary>
+        /// A shell script in a new folder that records the argument it is started with.
+        /// </summary>
+        public static string Recorder()
+        {
+            string seen = Path.Combine(Folder(), "seen.txt");
+            string recorder = Path.ChangeExtension(seen, "sh");
+            // Written aside and moved in whole, so Recorded never reads it half written.
+            File.WriteAllText(recorder, "#!/bin/sh\nprintf '%s' \"$1\" > " + seen + ".part && mv " + seen + ".part " + seen + "\n");
+            Process.Start("chmod", "+x " + recorder).WaitForExit();
+            return recorder;
+        }
+
+        /// <summary>
+        /// The argument the recorder was started with, waiting up to five seconds for it to run.
+        /// </summary>
+        public static string Recorded(string recorder)
+        {
+            string seen = Path.ChangeExtension(recorder, "txt");
+            for (int i = 0; i < 50 && !File.Exists(seen); i++)
+            {
+                Thread.Sleep(100);
+            }
+
+            return File.ReadAllText(seen);
         }
 
         public static string Agi()

@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,11 +25,7 @@ namespace SierraVersionTool.Tests
         [Fact]
         public void HelpContentsShowsTheHelpPageShippedBesideTheProgram()
         {
-            string folder = Games.Folder();
-            string seen = Path.Combine(folder, "seen.txt");
-            string viewer = Path.Combine(folder, "viewer.sh");
-            File.WriteAllText(viewer, "#!/bin/sh\nprintf '%s' \"$1\" > " + seen + ".part && mv " + seen + ".part " + seen + "\n");
-            Process.Start("chmod", "+x " + viewer).WaitForExit();
+            string viewer = Games.Recorder();
             Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
             string helpPage = null;
             Ui.WithMainFrm(null, mainFrm =>
@@ -42,12 +36,7 @@ namespace SierraVersionTool.Tests
 
             Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(helpPage), "SierraVersionTool.exe")));
             Assert.Contains("<h1>Sierra Version Tool</h1>", File.ReadAllText(helpPage));
-            for (int i = 0; i < 50 && !File.Exists(seen); i++)
-            {
-                Thread.Sleep(100);
-            }
-
-            Assert.Contains(helpPage, File.ReadAllText(seen));
+            Assert.Contains(helpPage, Games.Recorded(viewer));
         }
     }
 }

@@ -43,11 +43,7 @@ namespace SierraVersionTool.Tests
         public void OpenConfigurationAsksForAnEditorAndThenStartsItWithTheUserSettingsFile()
         {
             Settings.Default.Reset();
-            string folder = Games.Folder();
-            string seen = Path.Combine(folder, "seen.txt");
-            string editor = Path.Combine(folder, "editor.sh");
-            File.WriteAllText(editor, "#!/bin/sh\nprintf '%s' \"$1\" > " + seen + "\n");
-            Process.Start("chmod", "+x " + editor).WaitForExit();
+            string editor = Games.Recorder();
 
             Ui.WithMainFrm(null, mainFrm =>
             {
@@ -59,13 +55,8 @@ namespace SierraVersionTool.Tests
                 Ui.Click(mainFrm, "fileMenuOpenConf");
             }, Ui.Cancel, Ui.Press("OK"), Ui.PickFile(editor));
 
-            for (int i = 0; i < 50 && !File.Exists(seen); i++)
-            {
-                Thread.Sleep(100);
-            }
-
             // The per-user settings file the editor just picked was saved to.
-            string configFile = File.ReadAllText(seen);
+            string configFile = Games.Recorded(editor);
             Assert.EndsWith("/user.config", configFile);
             Assert.Contains(editor, File.ReadAllText(configFile));
         }
