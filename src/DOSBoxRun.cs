@@ -22,10 +22,10 @@ namespace SierraVersionTool
         private MainFrm mainFrm = (MainFrm)Application.OpenForms["MainFrm"];
 
         /// <summary>
-        /// CodeBase is a URI, so spaces come back escaped as %20 and are undone on the next line.
+        /// CodeBase is a URI, so its escapes (%20 for a space) are undone on the next line.
         /// </summary>
         public static string programEXE  = new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
-        public static string programPath = Path.GetDirectoryName(programEXE).Replace("%20", " ");
+        public static string programPath = Uri.UnescapeDataString(Path.GetDirectoryName(programEXE));
         /// <summary>
         /// These copies are read once, when the class is first touched, so later changes to the
         /// MainFrm flags are not seen here.
@@ -89,9 +89,8 @@ namespace SierraVersionTool
 
         public void Run()
         {
-            // Relative path, so it resolves against the current directory of this process, not the
-            // game folder.
-            dosbox = @"Tools\DOSBoxECE\dosbox.exe";
+            // The bundled emulator sits in the program's own folder, whatever the current directory.
+            dosbox = programPath + @"\Tools\DOSBoxECE\dosbox.exe";
             WriteConf();
 
             // If the emulator is missing, the config is still written but nothing is launched and
@@ -177,7 +176,7 @@ namespace SierraVersionTool
                 isMT = true;
             }
 
-            dosbox = @"Tools\DOSBoxECE\dosbox.exe";
+            dosbox = programPath + @"\Tools\DOSBoxECE\dosbox.exe";
 
             string midiConfigSetting = null;
 
@@ -234,9 +233,9 @@ namespace SierraVersionTool
 
             if (isImage == true)
             {
-                // The image branch always sets pcjr, and this change persists in the static field
-                // for any later non-image write.
-                machineType = "pcjr";
+                // The image branch always boots a pcjr; the saved machineType stays for any later
+                // non-image write.
+                string imageMachineType = "pcjr";
 
                 // The boot path has no memsize line and a fixed cycle count, and it leaves out the
                 // MIDI and serial sections.
@@ -254,7 +253,7 @@ namespace SierraVersionTool
                 + "autolock = " + autoLock.ToString() + nl
                 + nl
                 + "[dosbox]" + nl
-                + "machine = " + machineType + nl
+                + "machine = " + imageMachineType + nl
                 + "captures = " + capturesFolder.ToString() + nl
                 + nl
                 + "[render]" + nl                
@@ -337,10 +336,10 @@ namespace SierraVersionTool
             try
             {
                 done = false;
-                dosbox = @"Tools\DOSBoxECE\dosbox.exe";
+                dosbox = programPath + @"\Tools\DOSBoxECE\dosbox.exe";
                 string arguments = @"-conf " + "\"" + dosboxconfPath + "\"" + @" -noconsole";
                 // Adds to the environment of the child process only, not of this process.
-                db.StartInfo.EnvironmentVariables.Add("SDL_VIDEO", "SDL_VIDEO_CENTERED=1");
+                db.StartInfo.EnvironmentVariables["SDL_VIDEO_CENTERED"] = "1";
                 db.StartInfo.FileName         = dosbox;
                 db.StartInfo.Arguments        = arguments;
                 db.StartInfo.LoadUserProfile  = true;
@@ -365,6 +364,7 @@ namespace SierraVersionTool
             }
             catch (Exception ex)
             {
+                done = true;
                 string Message = "Error: " + ex.Message;
                 MessageBox.Show(Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 ErrorLogging.WriteLog("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + Message);

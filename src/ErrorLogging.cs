@@ -35,8 +35,14 @@ namespace SierraVersionTool
         public static void WriteLog(string strComments)
         {
             OpenFile();
-            streamWriter.WriteLine(strComments);
-            CloseFile();
+            try
+            {
+                streamWriter.WriteLine(strComments);
+            }
+            finally
+            {
+                CloseFile();
+            }
         }
 
         public static void CloseFile()

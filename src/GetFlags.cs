@@ -13,10 +13,10 @@ namespace SierraVersionTool
         MainFrm mainFrm = (MainFrm)Application.OpenForms["MainFrm"];
 
         public static string programEXE = (new Uri(Assembly.GetExecutingAssembly().CodeBase)).AbsolutePath;
-        public static string programPath = Path.GetDirectoryName(programEXE).Replace("%20", " ");
+        public static string programPath = Uri.UnescapeDataString(Path.GetDirectoryName(programEXE));
         /// <summary>
-        /// Built once when the class is first used, so a later change to MainFrm.gamePath is not
-        /// picked up here.
+        /// Built when the class is first used; WriteFlagsConf builds it again for the game folder
+        /// chosen since.
         /// </summary>
         static string flagsConfPath = MainFrm.gamePath + "\\flags.conf";
         static string dosbox = @"Tools\DOSBoxECE\dosbox.exe";
@@ -36,8 +36,9 @@ namespace SierraVersionTool
                                      "mount c \"" + MainFrm.gamePath + "\"" + "\r\n" +
                                      "c:" + "\r\n" +
                                      @"cd \" + "\r\n" +
-                                     MainFrm.gameEXEName + " - >flags.txt\"" + "\r\n" +
+                                     MainFrm.gameEXEName + " - >flags.txt" + "\r\n" +
                                      "exit" + "\r\n";
+            flagsConfPath = MainFrm.gamePath + "\\flags.conf";
             // An old file is removed first so each run starts from a fresh config.
             if (File.Exists(flagsConfPath)) File.Delete(flagsConfPath);
             File.WriteAllText(flagsConfPath, flagsConfBody);
@@ -46,13 +47,12 @@ namespace SierraVersionTool
         public void FlagsRun()
         {
             WriteFlagsConf();
-            // The relative path resolves against the current working directory, not programPath.
-            dosbox = @"Tools\DOSBoxECE\dosbox.exe";
+            // The bundled emulator sits in the program's own folder, whatever the current directory.
+            dosbox = programPath + @"\Tools\DOSBoxECE\dosbox.exe";
             string flagsConfs = "-conf \"" + flagsConfPath + "\"";
             string param = flagsConfs + " -noconsole";
-            // Process.Start does not wait, so the deletes below run while the emulator may still
-            // need the config.
-            Process.Start(dosbox, param);
+            // The deletes below run once the emulator has closed and no longer needs the config.
+            Process.Start(dosbox, param).WaitForExit();
             try
             {
                 File.Delete(flagsConfPath);

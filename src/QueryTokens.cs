@@ -16,10 +16,11 @@ namespace SierraVersionTool
         private MainFrm mainFrm = (MainFrm)System.Windows.Forms.Application.OpenForms["MainFrm"];
 
         /// <summary>
-        /// CodeBase is a URI whose path escapes spaces as %20. Only that escape is undone here.
+        /// CodeBase is a URI whose path escapes spaces as %20 and other characters alike. Its
+        /// escapes are undone here.
         /// </summary>
         public static string programEXE = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath,
-            programPath = Path.GetDirectoryName(programEXE).Replace("%20", " ");
+            programPath = Uri.UnescapeDataString(Path.GetDirectoryName(programEXE));
         public static string gamePath = null;
 
         public static string flagsConfPath = MainFrm.gamePath + @"\flags.conf";
@@ -81,7 +82,7 @@ namespace SierraVersionTool
                     // decides.
                     if (str.ToLower().Contains("music"))
                     {
-                        sfxDrv = str.ToUpper().Replace("music", null);
+                        sfxDrv = str.ToUpper().Replace("MUSIC", null);
                         sfxDrv = sfxDrv.Replace("=", null);
                         sfxDrv = sfxDrv.Trim();
                     }
@@ -94,8 +95,8 @@ namespace SierraVersionTool
             if ((!String.IsNullOrEmpty(sfxDrv)) && (sfxDrv.ToUpper().Contains("MT")))
                 mt32sFile = true;
 
-            // Relative path, so it depends on the working directory when Query starts the process.
-            dosbox = @"Tools\DOSBoxECE\dosbox.exe";
+            // The bundled emulator sits in the program's own folder, whatever the working directory.
+            dosbox = programPath + @"\Tools\DOSBoxECE\dosbox.exe";
 
             string midi = null;
 

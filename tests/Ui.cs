@@ -24,9 +24,9 @@ namespace SierraVersionTool.Tests
 
         static Ui()
         {
-            // QueryTokens and DOSBoxRun start Tools\DOSBoxECE\dosbox.exe relative to the working
-            // directory, as the program does from its own folder.
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            // Started from another folder than its own, as from a shortcut: QueryTokens and DOSBoxRun
+            // still find Tools\DOSBoxECE\dosbox.exe in the program's folder.
+            Environment.CurrentDirectory = Path.GetTempPath();
             // Every run starts from the default settings; Mono also drops a value assigned before
             // the settings were first loaded.
             Properties.Settings.Default.Reset();
