@@ -120,10 +120,7 @@ namespace SierraVersionTool
 
                 string line;
 
-                // This reader is never disposed, so the file stays open until the reader is
-                // collected.
-                StreamReader allLines = new StreamReader(@directory);
-
+                using (StreamReader allLines = new StreamReader(@directory))
                 while ((line = allLines.ReadLine()) != null)
                 {
                     if (line.Contains("Version"))
@@ -152,8 +149,7 @@ namespace SierraVersionTool
                     // .sys16 path when nothing matched.
                     directory = sys16;
                     string line;
-                    StreamReader allLines = new StreamReader(@directory);
-
+                    using (StreamReader allLines = new StreamReader(@directory))
                     while ((line = allLines.ReadLine()) != null)
                     {
                         if (line.Contains("Version"))
@@ -237,8 +233,7 @@ namespace SierraVersionTool
             {
                 string line;
 
-                StreamReader allLines = new StreamReader(@directory);
-
+                using (StreamReader allLines = new StreamReader(@directory))
                 while ((line = allLines.ReadLine()) != null)
                 {
                     if (line.Contains("Version"))
@@ -285,18 +280,11 @@ namespace SierraVersionTool
         }
 
         /// <summary>
-        /// The order matters: any existing folder without SIERRASTANDARD counts as MS-DOS first, so
-        /// the later checks only run for folders that are missing or hold that marker.
+        /// The order matters: the Atari ST, Apple IIgs and Amiga files are looked for first, and
+        /// any other existing folder without SIERRASTANDARD then counts as MS-DOS.
         /// </summary>
         public static string Platform(string directory)
         {
-            // MS-DOS
-            if (Directory.Exists(directory) && !File.Exists(directory + @"\SIERRASTANDARD"))
-            {
-                platform = "MS-DOS";
-                return platform;
-            }
-
             // Atari ST
             if (File.Exists(directory + @"\SIERRA.PRG"))
             {
@@ -335,6 +323,13 @@ namespace SierraVersionTool
                 platform = "Amiga";
                 return platform;
             }           
+
+            // MS-DOS
+            if (Directory.Exists(directory) && !File.Exists(directory + @"\SIERRASTANDARD"))
+            {
+                platform = "MS-DOS";
+                return platform;
+            }
 
             // With no match this returns whatever platform was stored by an earlier call.
             return platform;

@@ -152,10 +152,12 @@ namespace SierraVersionTool
                         if ((numFileLoops > numFiles))
                         {
                             noMatch = true;
+                            hashTargetPath = null;
                             BrowseHashTarget(directory);
+                            // If the dialog was cancelled, there is nothing to hash or submit.
+                            if (hashTargetPath == null)
+                                return new Game();
                             hashTarget = Path.GetFileName(hashTargetPath);
-                            // If the dialog was cancelled, hashTargetPath keeps its old value,
-                            // which may be null.
                             fileHash = GetTargetMD5Hash(hashTargetPath).ToLower();
 
                             SubmissionFrm.gameName = Path.GetFileName(Path.GetDirectoryName(hashTargetPath));
@@ -271,12 +273,15 @@ namespace SierraVersionTool
                 //  hashes for a game file hash.
                 try
                 {
-                    // A failed read is ignored, and the zero-filled buffer is still hashed. A
-                    // short read also leaves zeros at the end.
+                    // A short read leaves zeros at the end.
                     using (BinaryReader br = new BinaryReader(new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                         br.Read(bytesToCheck, 0, filesizecheck);
                 }
-                catch { }
+                catch
+                {
+                    MessageBox.Show("File could not be read", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return @"No hash generated, file could not be read";
+                }
 
                 // create an instance of the md5CryptoServiceProvider and create
                 // an MD5 hash out of the bytes we read from the file.
@@ -492,6 +497,9 @@ namespace SierraVersionTool
         /// </summary>
         public static void GetEngine()
         {
+            // the flags of an earlier folder are cleared first
+            isAGI = isSCI = isLSCI = isOther = false;
+            hasDOSInt = hasWinInt = isDOS = isWin = false;
             try
             {
 

@@ -156,7 +156,13 @@ namespace SierraVersionTool
                     {
                         
                         noMatch = true;
+                        hashTargetPath = null;
                         BrowseHashTarget(directory);
+                        // Cancel picks no file, so there is nothing to hash or submit.
+                        if (hashTargetPath == null)
+                        {
+                            return new Game();
+                        }
                         hashTarget = Path.GetFileName(hashTargetPath);
 
                         fileHash = GetTargetMD5Hash(hashTargetPath).ToLower();
@@ -233,7 +239,8 @@ namespace SierraVersionTool
         /// The fingerprint is the MD5 of the first 5000 bytes only, or of the whole file when it is
         /// shorter. A 12,000-byte file hashes bytes 0 to 4999; a 3,000-byte file hashes all 3,000.
         /// The result is 32 lowercase hex digits without dashes, the form the database stores. A
-        /// missing file shows a warning and returns a message string that matches no entry.
+        /// missing or unreadable file shows a warning and returns a message string that matches no
+        /// entry.
         /// </summary>
         public static string GetTargetMD5Hash(string filePath)
         {
@@ -257,7 +264,11 @@ namespace SierraVersionTool
                         sizeOfFile.Read(data, 0, blockSize);
                     }
                 }
-                catch { }
+                catch
+                {
+                    MessageBox.Show("File could not be read", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return "No hash generated, file could not be read";
+                }
 
                 using (MD5 md5 = MD5.Create())
                 {
@@ -317,7 +328,8 @@ namespace SierraVersionTool
             // before the keyword search.
             if (string.IsNullOrEmpty(locale) && File.Exists(readMe))
             { 
-                byte[] bytes = null;
+                // A readme that cannot be read counts as an empty one.
+                byte[] bytes = new byte[0];
                 try
                 {
                     bytes = File.ReadAllBytes(readMe);
@@ -614,11 +626,13 @@ namespace SierraVersionTool
 
         /// <summary>
         /// Checks AGI, then SCI, then LSCI, and stops at the first hit. isOther is set only when
-        /// none of them matched. Every exception from these checks is caught here, so engine
-        /// detection does not throw to the caller.
+        /// none of them matched. The flags of an earlier folder are cleared first. Every exception
+        /// from these checks is caught here, so engine detection does not throw to the caller.
         /// </summary>
         public static void GetEngine()
         {
+            isAGI = isSCI = isLSCI = isOther = false;
+            hasDOSInt = hasWinInt = isDOS = isWin = false;
             try
             {
                 IsAGI();

@@ -47,8 +47,8 @@ namespace SierraVersionTool
 
                 if (File.Exists(directory + @"\VERSION"))
                 {
-                    verFilePath = gameVERSIONFile;
                     gameVERSIONFile = directory + @"\VERSION";
+                    verFilePath = gameVERSIONFile;
 
                     if (File.Exists(gameVERSIONFile))
                     {
@@ -70,9 +70,8 @@ namespace SierraVersionTool
                             if (!String.IsNullOrEmpty(version))
                                 version = version.Trim();
 
-                            // Appends to any earlier gameVERSION. A null left side concatenates as
-                            // empty.
-                            gameVERSION += version;
+                            // Replaces any earlier gameVERSION.
+                            gameVERSION = version;
                         }
 
                         SubmissionFrm.verFilePath = gameVERSIONFile;
@@ -94,7 +93,7 @@ namespace SierraVersionTool
                         if (!String.IsNullOrEmpty(version))
                             version = version.Trim();
 
-                        gameVERSION += version;
+                        gameVERSION = version;
                         SubmissionFrm.verFilePath = qaFile;
 
                         return;
@@ -126,8 +125,9 @@ namespace SierraVersionTool
             {
                 gameVERSIONFile = gamePath + @"\VERSION";
 
-                // infFile is only assigned on a match, so a value found on an earlier path stays
-                // set when this folder has no Sierra.inf.
+                // Cleared first, so a value found on an earlier path does not stay set when this
+                // folder has no Sierra.inf.
+                infFile = null;
                 foreach (var file in Directory.GetFiles(gamePath, "Sierra.inf"))
                     infFile = file;
 
@@ -177,8 +177,8 @@ namespace SierraVersionTool
 
                         versionFile.Close();
                         // Replaces rather than appends. gameVERSION becomes the whole kept text
-                        // with the 0x1A characters removed.
-                        gameVERSION = versionFileContents.Replace(((char)0x001A).ToString(), "");
+                        // with the 0x1A characters removed, or null when no line was kept.
+                        gameVERSION = versionFileContents?.Replace(((char)0x001A).ToString(), "");
                         verFilePath = gameVERSIONFile;
 
                         return;
@@ -277,7 +277,7 @@ namespace SierraVersionTool
             GetVersionFile(gamePath);
 
             addNotes = String.Empty;
-            string notFile = game.Title;
+            string notFile = game.Title ?? String.Empty;
 
             if (!String.IsNullOrEmpty(notFile))
             {

@@ -53,8 +53,9 @@ namespace SierraVersionTool
 
         /// <summary>
         /// Scans gamePath for .qa files and the setup .inf file, then reads a file named VERSION
-        /// from directory and joins its lines with " | ". Lines "1.000" and an empty one give
-        /// "1.000 |  |". Without a VERSION file in directory, gameVERSION is left unchanged.
+        /// from directory and joins its lines with " | " into gameVERSION, replacing what it held.
+        /// Lines "1.000" and an empty one give "1.000 |  |". Without a VERSION file in directory,
+        /// gameVERSION is left unchanged.
         /// </summary>
         public static void GetVersionFile(string directory)
         {
@@ -80,8 +81,8 @@ namespace SierraVersionTool
 
                 if (File.Exists(directory + "\\VERSION"))
                 {
-                    verFilePath = gameVERSIONFile;
                     gameVERSIONFile = directory + "\\VERSION"; // If found, set VERSION file path
+                    verFilePath = gameVERSIONFile;
 
 					if (File.Exists(gameVERSIONFile))
 					{
@@ -102,8 +103,8 @@ namespace SierraVersionTool
 						}
 
 						outputContents = outputContents.Trim();
-						// Appended, so repeated calls add to whatever gameVERSION already holds.
-						gameVERSION = gameVERSION + outputContents;
+						// Replaces whatever gameVERSION held before.
+						gameVERSION = outputContents;
 
 						SubmissionFrm.verFilePath = gameVERSIONFile;
 						return;
@@ -127,7 +128,7 @@ namespace SierraVersionTool
 						}
 
 						outputContents = outputContents.Trim();
-						gameVERSION = gameVERSION + outputContents;
+						gameVERSION = outputContents;
 						SubmissionFrm.verFilePath = qaFile;
 						return;
 					}
@@ -164,7 +165,7 @@ namespace SierraVersionTool
                     gameVERSIONFile = gamePath + "\\VERSION";
                 }
 
-                else if ((File.Exists(gamePath + "\\VERSION.TXT")) && (File.ReadLines(gamePath + "\\VERSION.TXT").First().Contains("Sierra Version Tool Results") == false))
+                else if ((File.Exists(gamePath + "\\VERSION.TXT")) && ((File.ReadLines(gamePath + "\\VERSION.TXT").FirstOrDefault() ?? string.Empty).Contains("Sierra Version Tool Results") == false))
                 {
 					// VERSION.TXT is used only when its first line lacks the "Sierra Version Tool
 					// Results" header, so a results file with that header is never taken as
@@ -310,9 +311,9 @@ namespace SierraVersionTool
                             /* Reads KQ5 .qa file type */
                             while ((line = reader.ReadLine()) != null)
                             {
-                                if (!string.IsNullOrEmpty(line))
+                                if (string.IsNullOrEmpty(line))
                                 {
-                                    return;
+                                    continue;
                                 }
 
                                 versionFileContents = versionFileContents + line + System.Environment.NewLine;
@@ -412,7 +413,7 @@ namespace SierraVersionTool
                             {
                                 /* Filter out large block of equal signs typically at beginning of some version files
                                  * Filter out DSound if game doesn't use it. Game version found? Don't check for version. Prevents data trash, releasing */
-                                if ((!string.IsNullOrEmpty(line) || !line.StartsWith(";")) || !line.ToLower().Contains("dsound"))
+                                if ((string.IsNullOrEmpty(line) || !line.StartsWith(";")) && !line.ToLower().Contains("dsound"))
                                 {
                                     releaseVersionByLine = line.Trim(); // New releaseVersion string that will go through as many times as there are lines, replacing previous attempt each time
                                     // These two characters become dots, so a version written with
@@ -579,13 +580,14 @@ namespace SierraVersionTool
 
                                     if (!string.IsNullOrEmpty(releaseVersionByLine))
                                     {
-                                        // Strips ordinal suffixes so "March 3rd, 1992" becomes
-                                        // "March 3, 1992" for DateTime.Parse. Matching is
+                                        // Strips ordinal suffixes after a digit so "March 3rd,
+                                        // 1992" becomes "March 3, 1992" for DateTime.Parse, and
+                                        // "August" or "Sunday" keep their letters. Matching is
                                         // case-sensitive, so "3RD" is left as it is.
-                                        cleanDate = releaseVersionByLine.Replace("st", string.Empty);
-                                        cleanDate = cleanDate.Replace("nd", string.Empty);
-                                        cleanDate = cleanDate.Replace("rd", string.Empty);
-                                        cleanDate = cleanDate.Replace("th", string.Empty);
+                                        cleanDate = Regex.Replace(releaseVersionByLine, @"(\d)st\b", "$1");
+                                        cleanDate = Regex.Replace(cleanDate, @"(\d)nd\b", "$1");
+                                        cleanDate = Regex.Replace(cleanDate, @"(\d)rd\b", "$1");
+                                        cleanDate = Regex.Replace(cleanDate, @"(\d)th\b", "$1");
                                     }
 
                                     /* Check if date parsing is not yet completed or isn't occured yet */

@@ -255,9 +255,9 @@ namespace SierraVersionTool
             // Get version for other non-specific game / interpreter version
             if (Directory.Exists(directory))
             {
-                // This condition is true unless all three marker files exist, so almost any folder
-                // reaches OtherDATA.OVL. StreamReader throws if that file is missing.
-                if ((!File.Exists(directory + @"\SIERRASTANDARD")) || (!File.Exists(directory + @"\startup-sequence")) || (!File.Exists(directory + @"\DDPG.IMG")))
+                // Only a folder with none of the three marker files reaches OtherDATA.OVL.
+                // StreamReader throws if that file is missing.
+                if ((!File.Exists(directory + @"\SIERRASTANDARD")) && (!File.Exists(directory + @"\startup-sequence")) && (!File.Exists(directory + @"\DDPG.IMG")))
                 {
                     using (StreamReader sr = new StreamReader(directory + @"\OtherDATA.OVL"))
                     {
@@ -285,17 +285,6 @@ namespace SierraVersionTool
         /// </summary>
         public static string Platform(string directory)
         {
-            if (Directory.Exists(directory))
-            {
-                // Any existing folder without SIERRASTANDARD is reported as MS-DOS before the
-                // other platforms are checked.
-                if (!File.Exists(directory + @"\SIERRASTANDARD"))
-                {
-                    platform = "MS-DOS";
-                    return platform;
-                }
-            }
-
             if (File.Exists(directory + @"\SIERRA.PRG"))
             {
                 platform = "Atari ST";
@@ -321,6 +310,17 @@ namespace SierraVersionTool
             {
                 platform = "Amiga";
                 return platform;
+            }
+
+            if (Directory.Exists(directory))
+            {
+                // Any other existing folder without SIERRASTANDARD is reported as MS-DOS, after
+                // the other platforms are checked.
+                if (!File.Exists(directory + @"\SIERRASTANDARD"))
+                {
+                    platform = "MS-DOS";
+                    return platform;
+                }
             }
 
             return platform;

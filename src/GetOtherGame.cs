@@ -84,7 +84,7 @@ namespace SierraVersionTool
             {
                 directory = directory + "\\SIERRA.PRG";
                 string currentLine;
-                StreamReader file = new StreamReader(directory);
+                using (StreamReader file = new StreamReader(directory))
 
                 while ((currentLine = file.ReadLine()) != null)
                 {
@@ -111,7 +111,7 @@ namespace SierraVersionTool
                 {
                     directory = file;
                     string currentLine;
-                    StreamReader sys16file = new StreamReader(directory);
+                    using (StreamReader sys16file = new StreamReader(directory))
 
                     while ((currentLine = sys16file.ReadLine()) != null)
                     {
@@ -183,7 +183,7 @@ namespace SierraVersionTool
             if (File.Exists(directory))
             {
                 string currentLineApple;
-                StreamReader appleFile = new StreamReader(directory);
+                using (StreamReader appleFile = new StreamReader(directory))
 
                 while ((currentLineApple = appleFile.ReadLine()) != null)
                 {
@@ -200,11 +200,11 @@ namespace SierraVersionTool
             }
 
 
-            // DOS fallback. OtherDATA.OVL must exist in the folder, because StreamReader throws
-            // when the file is missing.
+            // DOS fallback for a folder with none of the marker files. OtherDATA.OVL must exist in
+            // the folder, because StreamReader throws when the file is missing.
             if (System.IO.Directory.Exists(directory))
             {
-                if(!(File.Exists(directory + "\\SIERRASTANDARD")) || !(File.Exists(directory + "\\startup-sequence")) || !(File.Exists(directory + "\\DDPG.IMG")))
+                if(!(File.Exists(directory + "\\SIERRASTANDARD")) && !(File.Exists(directory + "\\startup-sequence")) && !(File.Exists(directory + "\\DDPG.IMG")))
                 {
                     using (StreamReader sr = new StreamReader(directory + "\\OtherDATA.OVL"))
                     {
@@ -225,22 +225,13 @@ namespace SierraVersionTool
         }
 
         /// <summary>
-        /// The order decides the answer. Any existing folder without SIERRASTANDARD is reported as
-        /// MS-DOS, so the Atari ST, Apple IIgs and Amiga checks are reached only when that file is
-        /// present or the folder does not exist. With no match, the stored platform value from an
-        /// earlier call is returned unchanged, and that value may be null.
+        /// The order decides the answer. The Atari ST, Apple IIgs and Amiga files are looked for
+        /// first, and any other existing folder without SIERRASTANDARD is reported as MS-DOS. With
+        /// no match, the stored platform value from an earlier call is returned unchanged, and
+        /// that value may be null.
         /// </summary>
         public static string Platform(string directory)
         {
-            if (System.IO.Directory.Exists(directory))
-            {
-                if (!(File.Exists(directory + "\\SIERRASTANDARD")))
-                {
-                    platform = "MS-DOS";
-                    return platform;
-                }
-            }
-
             if (File.Exists(directory + "\\SIERRA.PRG"))
             {
                 platform = "Atari ST";
@@ -258,6 +249,14 @@ namespace SierraVersionTool
             {
                 platform = "Amiga";
                 return platform;
+            }
+            if (System.IO.Directory.Exists(directory))
+            {
+                if (!(File.Exists(directory + "\\SIERRASTANDARD")))
+                {
+                    platform = "MS-DOS";
+                    return platform;
+                }
             }
             return platform;
         }

@@ -53,6 +53,36 @@ namespace SierraVersionTool.Tests
         }
 
         [Fact]
+        public void VersionsComeFromAQaFileDatesWithTheirMonthNamedAndALockedReadmeOrEmptyVersionTxtStopsNothing()
+        {
+            string qa = Games.Agi();
+            File.WriteAllText(Path.Combine(qa, "KQ5.qa"), "\r\n1.000\r\n");
+            string dated = Games.Sci();
+            File.WriteAllText(Path.Combine(dated, "VERSION"), "1.100\r\nAugust 4th, 1992\r\n");
+            File.WriteAllText(Path.Combine(dated, "README"), "Welcome");
+            string emptyTxt = Games.Folder("RESOURCE.MAP", "VERSION.TXT");
+            File.WriteAllText(Path.Combine(emptyTxt, "VERSION.TXT"), string.Empty);
+            using (Games.Known(
+                Row("qatest", "Test QA Quest", "AGI", "", "LOGDIR", Games.Hash(Path.Combine(qa, "LOGDIR"))),
+                Row("datetest", "Test Dated Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(dated, "RESOURCE.MAP"))),
+                Row("txttest", "Test Txt Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(emptyTxt, "RESOURCE.MAP")))))
+            {
+                Ui.WithMainFrm(qa, mainFrm =>
+                {
+                    Assert.Equal("1.000", Ui.Text(mainFrm, "gameVerTxtBox"));
+                    using (new FileStream(Path.Combine(dated, "README"), FileMode.Open, FileAccess.Read, FileShare.None))
+                    {
+                        mainFrm.pathTxtBox.Text = dated;
+                    }
+
+                    Assert.Equal("1992/08/04", Ui.Text(mainFrm, "dateTxtBox"));
+                    mainFrm.pathTxtBox.Text = emptyTxt;
+                    Assert.Equal("Test Txt Quest", Ui.Text(mainFrm, "releaseNameTxtBox"));
+                });
+            }
+        }
+
+        [Fact]
         public void UnknownReleaseAsksForAFileToHashAndOpensTheSubmissionFormWithItsHash()
         {
             string folder = Games.Sci();
@@ -116,9 +146,9 @@ namespace SierraVersionTool.Tests
             string sci = Games.Sci();
             string sciHash = Games.Hash(Path.Combine(sci, "RESOURCE.MAP"));
             string bare = Games.Folder();
-            File.WriteAllBytes(Path.Combine(bare, "SCIV.EXE"), Games.Exe(string.Empty));
+            File.WriteAllBytes(Path.Combine(bare, "SCIV.EXE"), Games.DosProgram(string.Empty));
             string agi = Games.Agi();
-            string notFound = null;
+            string afterCancel = null;
             using (Games.Known(
                 Row("scitest", "Test SCI Quest", "SCI", "1.000.060", "RESOURCE.MAP", sciHash, ""),
                 Row("agitest", "Test AGI Quest", "AGI", "", "LOGDIR", Games.Hash(Path.Combine(agi, "LOGDIR")))))
@@ -134,6 +164,11 @@ namespace SierraVersionTool.Tests
                     Assert.Equal(string.Empty, Ui.Text(Application.OpenForms["SubmissionFrm"], "interpVerTxtBox"));
                     Assert.Equal(string.Empty, Ui.Text(mainFrm, "dateTxtBox"));
                     Assert.DoesNotContain(sciHash, Ui.Text(mainFrm, "notesRichTxtBox"));
+
+                    // Cancel in the hash dialog hashes and submits nothing.
+                    Application.OpenForms["SubmissionFrm"].Close();
+                    mainFrm.pathTxtBox.Text = Games.Sci();
+                    Assert.Null(Application.OpenForms["SubmissionFrm"]);
 
                     mainFrm.pathTxtBox.Text = agi;
                     Assert.Equal("Test AGI Quest", Ui.Text(mainFrm, "releaseNameTxtBox"));
@@ -161,10 +196,10 @@ namespace SierraVersionTool.Tests
                     Assert.False(MainFrm.isAGI);
                     Ui.Call(mainFrm, "FileMenu_DropDownOpening", mainFrm, System.EventArgs.Empty);
                     Assert.False(Ui.Get<ToolStripMenuItem>(mainFrm, "fileMenuExploreFolder").Enabled);
-                }, Ui.Cancel, Ui.Cancel, Ui.Read(box => notFound = Ui.Message(box)), Ui.Cancel);
+                }, Ui.Cancel, Ui.PickFile(Path.Combine(bare, "SCIV.EXE")), Ui.Cancel, Ui.Cancel, Ui.Read(box => afterCancel = Ui.Message(box)));
             }
 
-            Assert.Equal("File not found", notFound);
+            Assert.Equal("Release date is missing from database", afterCancel);
         }
     }
 }

@@ -43,6 +43,19 @@ namespace SierraVersionTool.Tests
         }
 
         [Fact]
+        public void PlatformOfAnAtariSTOrAppleIIgsFolderIsNotMSDOS()
+        {
+            string[] folders = { Games.Folder("SIERRA.PRG"), Games.Folder("KQ1.sys16"), Games.Folder("LOGDIR") };
+            string[] platforms = { "Atari ST", "Apple IIgs", "MS-DOS" };
+            for (int i = 0; i < folders.Length; i++)
+            {
+                GetAGIGame.gamePath = GetOtherGame.gamePath = folders[i];
+                Assert.Equal(platforms[i], GetAGIGame.Platform(folders[i]));
+                Assert.Equal(platforms[i], GetOtherGame.Platform(folders[i]));
+            }
+        }
+
+        [Fact]
         public void BrowseInterpreterPutsTheVersionOfThePickedExecutableInTheBox()
         {
             string folder = Games.Sci();
