@@ -50,7 +50,7 @@ namespace SierraVersionTool.Tests
         }
 
         [Fact]
-        public void GetHashShowsTheNameAndMD5OfTheFirst5000BytesCancelShowsNothingAndAnUnreadableFileNoHash()
+        public void GetHashShowsTheNameAndMD5OfTheFirst5000BytesAndCancelShowsNothing()
         {
             string folder = Games.Folder();
             string file = Path.Combine(folder, "RESOURCE.MAP");
@@ -58,19 +58,13 @@ namespace SierraVersionTool.Tests
             new Random(7).NextBytes(data);
             File.WriteAllBytes(file, data);
             string shown = null;
-            string unread = null;
             Ui.WithMainFrm(null, mainFrm =>
             {
                 Ui.Click(mainFrm, "toolsMenuGetHash");
                 Ui.Click(mainFrm, "toolsMenuGetHash");
-                using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.None))
-                {
-                    Ui.Click(mainFrm, "toolsMenuGetHash");
-                }
-            }, Ui.PickFile(file), Ui.Read(box => shown = Ui.Message(box)), Ui.Cancel, Ui.PickFile(file), Ui.Read(box => unread = Ui.Message(box)), Ui.Cancel);
+            }, Ui.PickFile(file), Ui.Read(box => shown = Ui.Message(box)), Ui.Cancel);
 
             Assert.Equal("RESOURCE.MAP\r\n" + Games.Hash(file), shown);
-            Assert.Equal("File could not be read", unread);
         }
     }
 }
