@@ -52,9 +52,9 @@ namespace SierraVersionTool
                 foreach (string filePath in files)
                 {
                     string fileName = Path.GetFileName(filePath);
-                    // ArrayList.Contains compares strings exactly, so the name must match the
+                    // ArrayList.Contains compares strings exactly, so the name is compared in the
                     // listed upper case.
-                    if (dosInterp.Contains(fileName))
+                    if (dosInterp.Contains(fileName.ToUpper()))
                     {
                         foundFile = filePath;
                         return foundFile;

@@ -67,9 +67,9 @@ namespace SierraVersionTool
                 {
                     string fileName = Path.GetFileName(file);
 
-                    // ArrayList.Contains is case-sensitive, so a lower-case "sci.exe" does not
-                    // match here, unlike GetSCIDOSTerp, which compares in upper case.
-                    if (dosCommandLauncherList.Contains(fileName))
+                    // Compared in upper case, like GetSCIDOSTerp, so a lower-case "sci.exe"
+                    // matches too.
+                    if (dosCommandLauncherList.Contains(fileName.ToUpper()))
                     {
                         sciWinEXE = file;
                         return sciWinEXE;                     
@@ -106,7 +106,7 @@ namespace SierraVersionTool
 
                     // The first match in enumeration order wins; GetFiles order is not guaranteed,
                     // so with several launchers the result can vary.
-                    if (launcherList.Contains(file2))
+                    if (launcherList.Contains(file2.ToUpper()))
                     {
                         sciWinEXE = file;
                         return sciWinEXE;
@@ -205,7 +205,6 @@ namespace SierraVersionTool
                 if (fileName == "SCIW.EXE" 
                     || fileName == "SCIWH.EXE"
                     || fileName == "SCIWV.EXE"
-                    || fileName == "SCIV256.EXE"
                     || fileName == "SCIW_V.EXE"
                     || fileName == "SIERRAW.EXE" 
                     || fileName == "SIERRAWH.EXE" 

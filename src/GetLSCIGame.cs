@@ -41,7 +41,7 @@ namespace SierraVersionTool
         }
 
         private static string appEXE = new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
-        private static string appPath = Path.GetDirectoryName(appEXE).Replace("%20", " ");
+        private static string appPath = Uri.UnescapeDataString(Path.GetDirectoryName(appEXE));
         public static string decompPath = string.Empty;
         private static string decompMssg = "LSCI Version Detection failed, It is packed and must be unpacked before it can be read.";
         private static string cantOpenEXE = "Could not open ";
@@ -158,15 +158,15 @@ namespace SierraVersionTool
 
                 if (gameExes != null)
                 {
-                    // Each DOS name is compared to every exe in the folder; the comparison is
-                    // case-sensitive, so a lower-case file name is not matched.
+                    // Each DOS name is compared to every exe in the folder, in upper case, so a
+                    // lower-case file name is matched too.
                     foreach (string e in intPathsDOS)
                     {
                         foreach (var t in gameExes)
                         {
                             dos = string.Empty;
 
-                            if (Path.GetFileName(t) == e)
+                            if (Path.GetFileName(t).ToUpper() == e)
                             {
                                 getDOSInterp = true;
 
@@ -205,7 +205,7 @@ namespace SierraVersionTool
                     {
                         foreach (var s in gameExes)
                         {
-                            if (Path.GetFileName(s) == f)
+                            if (Path.GetFileName(s).ToUpper() == f)
                             {
                                 getDOSInterp = false;
 
@@ -266,16 +266,15 @@ namespace SierraVersionTool
             // File.Exists check.
             DecompressInterp(fbd.FileName);
 
-            // The version just read goes into the submission form's box and is then cleared, so
-            // only the values already in lsciDOSInterpVersion and lsciWinInterpVersion are passed on.
+            // The version just read goes to the submission form and is then cleared; the main form
+            // keeps the values already in lsciDOSInterpVersion and lsciWinInterpVersion.
             SubmissionFrm submit = (SubmissionFrm)Application.OpenForms["SubmissionFrm"];
             submit.interpVerTxtBox.Text = lsciInterpVersion;
+            SubmissionFrm.interpVer = lsciInterpVersion;
             lsciInterpVersion = string.Empty;
 
             MainFrm.lsciDOSInterpVersion = lsciDOSInterpVersion;
             MainFrm.lsciWinInterpVersion = lsciWinInterpVersion;
-
-            SubmissionFrm.interpVer = lsciDOSInterpVersion;
         }
 
         public static void DecompressInterp(string interp)
@@ -307,9 +306,13 @@ namespace SierraVersionTool
 
             string appPath = Path.GetTempPath();
 
-            // The unpacker is looked for in the temp folder, not beside the tool, even though the
-            // message below says the tool's folder.
+            // The unpacker is extracted to the temp folder at start; a copy beside the tool, as the
+            // message below asks for, serves when that one is gone.
             string execUnlzPath = appPath + @"unlzexe.exe";
+            if (!File.Exists(execUnlzPath))
+            {
+                execUnlzPath = GetLSCIGame.appPath + @"\unlzexe.exe";
+            }
 
             // Unpacking is tried only when the version failure text equals decompMssg; a read or
             // header failure leaves a different message and skips unlzexe.
@@ -354,10 +357,10 @@ namespace SierraVersionTool
                 }
             }
 
-            // A failure message stored as a version is cleared so it is not shown or submitted;
-            // the case here differs from decompMssg's "Detection".
-            if (lsciDOSInterpVersion == "LSCI Version detection failed, It is packed and must be unpacked before it can be read.")
-                lsciDOSInterpVersion = String.Empty;
+            // A failure message read as the version is cleared before the caller stores it, so it
+            // is not shown or submitted; the case here differs from decompMssg's "Detection".
+            if (lsciInterpVersion == "LSCI Version detection failed, It is packed and must be unpacked before it can be read.")
+                lsciInterpVersion = String.Empty;
 
             if (lsciWinInterpVersion == "LSCI Version detection failed, It is packed and must be unpacked before it can be read.")
                 lsciWinInterpVersion = String.Empty;
@@ -608,13 +611,16 @@ namespace SierraVersionTool
                         {
                             if (invertconfig)
                             {
-                                // With invertconfig and a description at index 0, i - 1 is out of
-                                // range.
-                                configsList.Add(new Configs { option = tempConfigFlags[i - 1], notes = tempConfigFlags[i] });
+                                // A description at index 0 has no name before it and is not added.
+                                if (i >= 1)
+                                    configsList.Add(new Configs { option = tempConfigFlags[i - 1], notes = tempConfigFlags[i] });
                             }
                             else
                             {
-                                configsList.Add(new Configs { option = tempConfigFlags[i + 1], notes = tempConfigFlags[i] });
+                                // A description that is the last entry has no name after it and is
+                                // not added.
+                                if (i + 1 < tempConfigFlags.Count)
+                                    configsList.Add(new Configs { option = tempConfigFlags[i + 1], notes = tempConfigFlags[i] });
                             }
                             i++;
                         }

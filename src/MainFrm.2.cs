@@ -95,9 +95,9 @@ namespace SierraVersionTool
                         lsciDOSInterpVersion = lsciDOSInterpVersion.Replace("Int:", null);
                     }
 
-                    if (lsciDOSInterpVersion == "(from database)")
+                    if (lsciDOSInterpVersion == " (from database)")
                     {
-                        lsciDOSInterpVersion = lsciDOSInterpVersion.Replace("(from database)", null);
+                        lsciDOSInterpVersion = lsciDOSInterpVersion.Replace(" (from database)", null);
                     }
                 }
 
@@ -138,9 +138,9 @@ namespace SierraVersionTool
                         lsciWinInterpVersion = lsciWinInterpVersion.Replace("Int:", null);
                     }
 
-                    if (lsciWinInterpVersion == "(from database)")
+                    if (lsciWinInterpVersion == " (from database)")
                     {
-                        lsciWinInterpVersion = lsciWinInterpVersion.Replace("(from database)", null);
+                        lsciWinInterpVersion = lsciWinInterpVersion.Replace(" (from database)", null);
                     }
                 }
 
@@ -486,9 +486,9 @@ namespace SierraVersionTool
                         sciDOSInterpVersion = sciDOSInterpVersion.Replace("Int:", null);
                     }
 
-                    if (sciDOSInterpVersion == "(from database)")
+                    if (sciDOSInterpVersion == " (from database)")
                     {
-                        sciDOSInterpVersion = sciDOSInterpVersion.Replace("(from database)", null);
+                        sciDOSInterpVersion = sciDOSInterpVersion.Replace(" (from database)", null);
                     }
                 }
 
@@ -556,9 +556,9 @@ namespace SierraVersionTool
                         sciWinInterpVersion = sciWinInterpVersion.Replace("Int:", null);
                     }
 
-                    if (sciWinInterpVersion == "(from database)")
+                    if (sciWinInterpVersion == " (from database)")
                     {
-                        sciWinInterpVersion = sciWinInterpVersion.Replace("(from database)", null);
+                        sciWinInterpVersion = sciWinInterpVersion.Replace(" (from database)", null);
                     }
                 }
 
@@ -851,14 +851,13 @@ namespace SierraVersionTool
             if (string.IsNullOrEmpty(otherInterpVersion))
             {
                 otherInterpVersion = theGame.InterpVer + " (from database)";
-                if (otherInterpVersion == "(from database)")
+                if (otherInterpVersion == " (from database)")
                 {
-                    otherInterpVersion = otherInterpVersion.Replace("(from database)", null);
+                    otherInterpVersion = otherInterpVersion.Replace(" (from database)", null);
                 }
             }
 
-            // A null or empty InterpVer gives " (from database)" with a leading space. That does
-            // not match the check above, so it is caught here.
+            // A null or empty InterpVer leaves the value empty, and it is shown as unknown.
             if (string.IsNullOrEmpty(otherInterpVersion) || otherInterpVersion == " (from database)")
             {
                 otherInterpVersion = "Unknown Interpreter";

@@ -80,11 +80,11 @@ namespace SierraVersionTool
         private static List<string> databaseFiles;
 
         /// <summary>
-        /// CodeBase is a file URI, and AbsolutePath escapes spaces as %20, which the next line
-        /// turns back into spaces.
+        /// CodeBase is a file URI, and AbsolutePath escapes spaces as %20 and other characters
+        /// alike, which the next line turns back.
         /// </summary>
         private static string appEXE = new Uri(Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
-        private static string appPath = Path.GetDirectoryName(appEXE).Replace("%20", " ");
+        private static string appPath = Uri.UnescapeDataString(Path.GetDirectoryName(appEXE));
 
         public static string decompPath = String.Empty;
         private static string decompMssg = "SCI Version Detection failed, It is packed and must be unpacked before it can be read.";
@@ -224,9 +224,9 @@ namespace SierraVersionTool
                             foreach (string EXE in exeFiles)
                             {
                                 dos = string.Empty;
-                                // GetFileName keeps the on-disk case and == is case-sensitive, so
-                                // "sci.exe" in lower case does not match "SCI.EXE".
-                                if (Path.GetFileName(EXE) == KG)
+                                // GetFileName keeps the on-disk case, so it is compared in upper
+                                // case and "sci.exe" in lower case matches "SCI.EXE".
+                                if (Path.GetFileName(EXE).ToUpper() == KG)
                                 {
                                     getDOSInterp = true;
                                     getWinInterp = false;
@@ -258,7 +258,7 @@ namespace SierraVersionTool
                             foreach (string EXE in exeFiles)
                             {
                                
-                                    if (Path.GetFileName(EXE) == SG)
+                                    if (Path.GetFileName(EXE).ToUpper() == SG)
                                     {
                                         getDOSInterp = false;
                                         getWinInterp = true;
@@ -343,8 +343,13 @@ namespace SierraVersionTool
                 exeInvalid = interp + exeInvalid;
 
                 string dir = Path.GetTempPath();
-                // The decompressor is looked for in the temp folder, not the tool's own folder.
+                // The decompressor is extracted to the temp folder at start; a copy in the tool's
+                // own folder, as the message below asks for, serves when that one is gone.
                 string decompressor = dir + "unlzexe.exe";
+                if (!File.Exists(decompressor))
+                {
+                    decompressor = appPath + @"\unlzexe.exe";
+                }
                 // Check to see if it's packed
                 if (sciInterpVersion == decompMssg || string.IsNullOrEmpty(sciInterpVersion))
                 {
@@ -724,15 +729,21 @@ namespace SierraVersionTool
                             {
                                 if (parseBackwards == true) // CONFIG ORDER: notes then configs - To use with NOTES_FOLLOW_CONFIG
                                 {
-                                    // When i is 0 this reads index -1 and throws
-                                    // ArgumentOutOfRangeException.
-                                    configs.Add(new Configs { option = tokens[i - 1], notes = tokens[i] }); // configs added in reverse order
+                                    // A note that is the first token has no option before it and
+                                    // is not added.
+                                    if (i >= 1)
+                                    {
+                                        configs.Add(new Configs { option = tokens[i - 1], notes = tokens[i] }); // configs added in reverse order
+                                    }
                                 }
                                 else // CONFIG ORDER: configs then notes - To use with SCI_HEADER
                                 {
-                                    // When the note is the last token this reads past the end and
-                                    // throws ArgumentOutOfRangeException.
-                                    configs.Add(new Configs { option = tokens[i + 1], notes = tokens[i] });
+                                    // A note that is the last token has no option after it and is
+                                    // not added.
+                                    if (i + 1 < tokens.Count)
+                                    {
+                                        configs.Add(new Configs { option = tokens[i + 1], notes = tokens[i] });
+                                    }
                                 }
                                 i++;
                             }

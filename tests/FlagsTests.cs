@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -137,6 +138,23 @@ namespace SierraVersionTool.Tests
         {
             List<string> flags = ConfigTokens("(Game specific)\0memory\0Memory size\0joydrv\0Joystick driver\0Can't find config");
             Assert.Equal(new[] { "joydrv\t\tJoystick driver", "Memory\t\tMemory Size" }, flags);
+        }
+
+        [Fact]
+        public void ANoteWithNoOptionBesideItIsDroppedInEitherLayoutOfEitherEngine()
+        {
+            string forward = "\x20\x09\x3D\x3B\x2C\0videodrv\0Port of the card\0Out of configuration storage";
+            string backward = "(Game specific)\0Memory size\0joydrv\0Joystick driver\0Can't find config";
+            Assert.Equal(new[] { "videoDrv\t\t" }, ConfigTokens(forward));
+            Assert.Equal(new[] { "joydrv\t\tJoystick driver" }, ConfigTokens(backward));
+
+            MainFrm.isSCI = false;
+            MainFrm.isLSCI = true;
+            GetLSCIGame.flagList.Clear();
+            Assert.Equal(new[] { "videoDrv" }, GetLSCIGame.GetConfigTokens(forward).Select(flag => flag.Trim()));
+            GetLSCIGame.flagList.Clear();
+            Assert.Equal(new[] { "joydrv\t\tJoystick driver" }, GetLSCIGame.GetConfigTokens(backward).Select(flag => flag.Trim()));
+            MainFrm.isLSCI = false;
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -136,6 +137,40 @@ namespace SierraVersionTool.Tests
                     Assert.False(MainFrm.isLSCI);
                     Assert.Equal("Test Booter", Ui.Text(mainFrm, "releaseNameTxtBox"));
                     Assert.Equal("1.25 (from database)", Ui.Text(mainFrm, "interpVerTxtBox"));
+                });
+            }
+        }
+
+        [Fact]
+        public void InterpretersWithoutAVersionAreUnpackedByTheUnpackerBesideTheProgramAndShownAsUnknown()
+        {
+            string sci = Games.Folder("RESOURCE.MAP");
+            File.WriteAllBytes(Path.Combine(sci, "Sciv.EXE"), Games.DosProgram(string.Empty));
+            string lsci = Games.Folder("LSCIV.EXE", "RESOURCE.MAP");
+            File.WriteAllBytes(Path.Combine(lsci, "Tsnexec.EXE"), Games.DosProgram("TOKENS\r\nCOMMAND-LINE ARGUMENTS\r\n"));
+            string temp = Path.Combine(Path.GetTempPath(), "unlzexe.exe");
+            string beside = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "unlzexe.exe");
+            using (Games.Known(
+                Row("packedsci", "Packed Quest", "SCI", "", "RESOURCE.MAP", Games.Hash(Path.Combine(sci, "RESOURCE.MAP"))),
+                Row("packedlsci", "Packed Network", "LSCI", "", "RESOURCE.MAP", Games.Hash(Path.Combine(lsci, "RESOURCE.MAP")))))
+            {
+                Ui.WithMainFrm(null, mainFrm =>
+                {
+                    File.Copy(temp, beside, true);
+                    File.Delete(temp);
+                    try
+                    {
+                        mainFrm.pathTxtBox.Text = sci;
+                        Assert.Equal(Path.Combine(sci, "Sciv.EXE"), MainFrm.sciDOSInterp);
+                        Assert.Equal("Unknown Interpreter", Ui.Text(mainFrm, "interpVerTxtBox"));
+                        mainFrm.pathTxtBox.Text = lsci;
+                        Assert.Equal(Path.Combine(lsci, "Tsnexec.EXE"), MainFrm.lsciDOSInterp);
+                        Assert.Equal("Unknown Interpreter", Ui.Text(mainFrm, "interpVerTxtBox"));
+                    }
+                    finally
+                    {
+                        File.Delete(beside);
+                    }
                 });
             }
         }

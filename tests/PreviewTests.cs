@@ -35,13 +35,14 @@ namespace SierraVersionTool.Tests
         public void PreviewOfAnSCIReleaseRunsItsInterpreterWithTheDOSBoxSettings()
         {
             string folder = Games.Sci();
-            File.WriteAllBytes(Path.Combine(folder, "SCIV.EXE"), Games.DosProgram("SCI interpreter 1.000.060\r\n"));
+            File.Delete(Path.Combine(folder, "SCIV.EXE"));
+            File.WriteAllBytes(Path.Combine(folder, "Sciv.EXE"), Games.DosProgram("SCI interpreter 1.000.060\r\n"));
             string conf = Preview(folder, "SCI", true);
             Assert.Contains("[sdl]\r\nfulldouble= False\r\nfullresolution=original\r\nwindowresolution= 640x480\r\noutput= surface\r\n", conf);
             Assert.Contains("\r\n[dosbox]\r\nmachine = svga_s3\r\nmemsize = 16\r\n", conf);
             Assert.Contains("\r\n[render]\r\nframeskip = 0\r\naspect= False\r\nscaler= normal2x\r\n", conf);
             Assert.Contains("\r\n[cpu]\r\ncore = auto\r\ncputype = auto\r\ncycles = auto\r\ncycleup = 10\r\ncycledown = 20\r\n", conf);
-            Assert.EndsWith("\r\n[autoexec]\r\ncls\r\nmount c .\r\nc:\r\ncd \\\r\nSCIV.EXE\r\nexit\r\n", conf);
+            Assert.EndsWith("\r\n[autoexec]\r\ncls\r\nmount c .\r\nc:\r\ncd \\\r\nSciv.EXE\r\nexit\r\n", conf);
             Assert.DoesNotContain("[serial]", conf);
             Assert.DoesNotContain("[midi]", conf);
         }
@@ -50,10 +51,10 @@ namespace SierraVersionTool.Tests
         public void PreviewOfAnLSCIReleaseAddsTheModemLine()
         {
             string folder = Games.Folder("LSCIV.EXE", "RESOURCE.MAP");
-            File.WriteAllBytes(Path.Combine(folder, "TSNEXEC.EXE"), Games.DosProgram("LSCI 1.000.060\r\nTOKENS\r\nCOMMAND-LINE ARGUMENTS\r\n"));
+            File.WriteAllBytes(Path.Combine(folder, "Tsnexec.EXE"), Games.DosProgram("LSCI 1.000.060\r\nTOKENS\r\nCOMMAND-LINE ARGUMENTS\r\n"));
             string conf = Preview(folder, "LSCI", true);
             Assert.Contains("cycledown = 20\n\r\n\r[serial]\nserial1= modem\r\n", conf);
-            Assert.Contains("\r\nTSNEXEC.EXE\r\nexit\r\n", conf);
+            Assert.Contains("\r\nTsnexec.EXE\r\nexit\r\n", conf);
         }
 
         [Fact]

@@ -138,9 +138,8 @@ namespace SierraVersionTool.Classes
                 return; // This is not a GOB game;
 
 
-            // Set before any loader is found, so it is true for every folder that passes the
-            // checks above, even one without WLOADER.EXE.
-            hasDOSInt = true;
+            // Cleared before the search, and set only when the loader is found below.
+            hasDOSInt = false;
 
             // The only loader name searched for. The comparison below is exact and case-sensitive,
             // so the name must appear in this exact case.
