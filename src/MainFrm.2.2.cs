@@ -71,15 +71,14 @@ namespace SierraVersionTool
                     }
 
                     // Waits up to one minute for the captured file, checking once a second. If it
-                    // never appears, the whole application exits with code 0 rather than
-                    // continuing without output.
+                    // never appears, the read below finds nothing and the options are extracted.
                     DateTime expirationTime = DateTime.Now;
                     DateTime sixtySeconds = expirationTime.Add(TimeSpan.FromMinutes(1));
                     while (!File.Exists(sciDOSFlagsPath))
                     {
                         if (DateTime.Now > sixtySeconds)
                         {
-                            Environment.Exit(0);
+                            break;
                         }
 
                         Thread.Sleep(TimeSpan.FromSeconds(1));
@@ -165,7 +164,20 @@ namespace SierraVersionTool
 
                     if (peReader.Is32BitHeader == true)
                     {
-                        Process.Start(sciWinInterp, " - >WinFlags.TXT");
+                        // Run directly with "-"; what it prints is read back as the batch output is.
+                        Process process = new Process();
+                        try
+                        {
+                            process.StartInfo.FileName = sciWinInterp;
+                            process.StartInfo.Arguments = "-";
+                            process.StartInfo.WorkingDirectory = gamePath;
+                            process.StartInfo.UseShellExecute = false;
+                            process.StartInfo.RedirectStandardOutput = true;
+                            process.Start();
+                            sciWinFlagsTXT = process.StandardOutput.ReadToEnd();
+                            process.WaitForExit();
+                        }
+                        catch { }
                     }
 
                     if (!string.IsNullOrEmpty(sciWinFlagsTXT))
@@ -239,9 +251,11 @@ namespace SierraVersionTool
                             }
 
                             // Takes everything after the first COMMAND-LINE and puts the heading
-                            // back in front. The captured text must contain COMMAND-LINE, or
-                            // indexing [1] throws.
-                            winCOMMAND_LINE_ARGUMENTSTXT = "\r\nCOMMAND-LINE" + ((sciWinFlagsTXT.Split(new string[] { "COMMAND-LINE" }, StringSplitOptions.None)[1]));
+                            // back in front. Text without COMMAND-LINE leaves this part empty.
+                            if (sciWinFlagsTXT.Contains("COMMAND-LINE"))
+                            {
+                                winCOMMAND_LINE_ARGUMENTSTXT = "\r\nCOMMAND-LINE" + ((sciWinFlagsTXT.Split(new string[] { "COMMAND-LINE" }, StringSplitOptions.None)[1]));
+                            }
                             if (!string.IsNullOrEmpty(winCOMMAND_LINE_ARGUMENTSTXT))
                             {
                                 if (!string.IsNullOrEmpty(winSYSTEM_MEMORYTXT))
@@ -269,9 +283,11 @@ namespace SierraVersionTool
                             }
 
                             // Everything after the first TOKENS and before the next COMMAND-LINE
-                            // is taken as the token section. The text must contain TOKENS, or
-                            // indexing [1] throws.
-                            winTOKENSTXT = sciWinFlagsTXT.Split(new string[] { "TOKENS" }, StringSplitOptions.None)[1];
+                            // is taken as the token section. Text without TOKENS leaves it empty.
+                            if (sciWinFlagsTXT.Contains("TOKENS"))
+                            {
+                                winTOKENSTXT = sciWinFlagsTXT.Split(new string[] { "TOKENS" }, StringSplitOptions.None)[1];
+                            }
                             winTOKENSTXT = "TOKENS" + (winTOKENSTXT.Split(new string[] { "COMMAND-LINE" }, StringSplitOptions.None)[0]);
 
                             if (!string.IsNullOrEmpty(winSYSTEM_MEMORYTXT))
@@ -390,14 +406,14 @@ namespace SierraVersionTool
                         queryGameFlags.Query();
                     }
 
-                    // Same one-minute poll as the SCI DOS path. A timeout ends the application.
+                    // Same one-minute poll as the SCI DOS path. A timeout falls back to extraction.
                     DateTime expirationTime = DateTime.Now;
                     DateTime sixtySeconds = expirationTime.Add(TimeSpan.FromMinutes(1));
                     while (!File.Exists(lsciDOSFlagsPath))
                     {
                         if (DateTime.Now > sixtySeconds)
                         {
-                            Environment.Exit(0);
+                            break;
                         }
 
                         Thread.Sleep(TimeSpan.FromSeconds(1));
@@ -419,121 +435,121 @@ namespace SierraVersionTool
                     {
                         ExtractFlags(lsciDOSInterp);
                     }
+                }
 
-                    if ((inputEXE == lsciWinInterp))
+                if ((inputEXE == lsciWinInterp))
+                {
+                    // LSCI Windows interpreters with a version starting with 0 or 1, an
+                    // unknown version, or a failed detection are not run.
+                    if ((lsciWinInterpVersion.StartsWith("0") | lsciWinInterpVersion.StartsWith("1")))
                     {
-                        // LSCI Windows interpreters with a version starting with 0 or 1, an
-                        // unknown version, or a failed detection are not run.
-                        if ((lsciWinInterpVersion.StartsWith("0") | lsciWinInterpVersion.StartsWith("1")))
+                        return;
+                    }
+
+                    if ((lsciWinInterpVersion == "x.yyy.zzz") || (lsciWinInterpVersion == "LSCI Version detection failed"))
+                    {
+                        return;
+                    }
+
+                    RegistryKey Key = Registry.CurrentUser.CreateSubKey(
+                    @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers");
+                    Key.SetValue(lsciWinInterp, "~ 256COLOR");
+
+                    lsciWinFlagsPath = gamePath + @"\WinFlags.txt";
+
+                    PeHeaderReader peReader = new PeHeaderReader(inputEXE);
+                    if (peReader.Is32BitHeader == false)
+                    {
+                        batchFilePath = gamePath + @"\WinFlags.bat";
+
+                        batchContents = "path \"" + wineVDMPath + "\"" + "\r\n" + "otvdmw.exe " + Path.GetFileName(lsciWinInterp) + " - >WinFlags.txt";
+                        File.WriteAllText(batchFilePath, batchContents);
+
+                        Process process = new Process();
+                        try
                         {
-                            return;
-                        }
-
-                        if ((lsciWinInterpVersion == "x.yyy.zzz") || (lsciWinInterpVersion == "LSCI Version detection failed"))
-                        {
-                            return;
-                        }
-
-                        RegistryKey Key = Registry.CurrentUser.CreateSubKey(
-                        @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers");
-                        Key.SetValue(lsciWinInterp, "~ 256COLOR");
-
-                        lsciWinFlagsPath = gamePath + @"\WinFlags.txt";
-
-                        PeHeaderReader peReader = new PeHeaderReader(inputEXE);
-                        if (peReader.Is32BitHeader == false)
-                        {
-                            batchFilePath = gamePath + @"\WinFlags.bat";
-
-                            batchContents = "path \"" + wineVDMPath + "\"" + "\r\n" + "otvdmw.exe " + Path.GetFileName(lsciWinInterp) + " - >WinFlags.txt";
-                            File.WriteAllText(batchFilePath, batchContents);
-
-                            Process process = new Process();
-                            try
-                            {
-                                process.StartInfo.FileName = batchFilePath;
-                                process.StartInfo.LoadUserProfile = true;
-                                process.StartInfo.WorkingDirectory = gamePath;
-                                process.StartInfo.UseShellExecute = false;
-                                process.Start();
-                                process.WaitForExit();
-
-                                lsciWinFlagsTXT = File.ReadAllText(lsciWinFlagsPath);
-                            }
-                            catch { }
-                            finally
-                            {
-                                // The finally block removes the compatibility entry even when the
-                                // launch or the read throws.
-                                using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers", true))
-                                {
-                                    Key.DeleteValue(lsciWinInterp);
-                                }
-                            }
-                        }
-                        if (peReader.Is32BitHeader == true)
-                        {
-                            // The 32-bit interpreter is also run through a batch file, so that cmd
-                            // performs the redirect into WinFlags.txt. WaitForExit guarantees the
-                            // file is complete before it is read.
-                            batchFilePath = gamePath + @"\WinFlags.bat";
-
-                            batchContents = Path.GetFileName(lsciWinInterp) + " - >WinFlags.txt";
-                            File.WriteAllText(batchFilePath, batchContents);
-
-                            Process process = new Process();
-                            process.StartInfo.UseShellExecute = false;
                             process.StartInfo.FileName = batchFilePath;
+                            process.StartInfo.LoadUserProfile = true;
                             process.StartInfo.WorkingDirectory = gamePath;
-                            process.StartInfo.CreateNoWindow = true;
-                            process.EnableRaisingEvents = true;
+                            process.StartInfo.UseShellExecute = false;
                             process.Start();
                             process.WaitForExit();
 
-                            // This read is outside any try, so a missing WinFlags.txt throws here.
                             lsciWinFlagsTXT = File.ReadAllText(lsciWinFlagsPath);
                         }
-
-                        // Formats winFlagsTxtBox content
-                        if (!string.IsNullOrEmpty(lsciWinFlagsTXT))
+                        catch { }
+                        finally
                         {
-                            string PATHS_CLEANED = string.Empty;
-                            string flagsToken = string.Empty;
-
-                            // The split is on the exact "\r\n" pair, so blank lines are kept as
-                            // empty entries and appended as empty lines.
-                            foreach (string winFlaglines in System.Text.RegularExpressions.Regex.Split(lsciWinFlagsTXT, "\r\n"))
+                            // The finally block removes the compatibility entry even when the
+                            // launch or the read throws.
+                            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers", true))
                             {
-                                if (winFlaglines.StartsWith("PATHS:"))
-                                {
-                                    winFlaglines.Trim();
-                                    // Every space becomes a line break plus a two-space indent,
-                                    // and then the break after the heading is moved in front of
-                                    // it. For example, "PATHS: A B" becomes "\r\nPATHS:A\r\n  B".
-                                    PATHS_CLEANED = winFlaglines.Replace(" ", "\r\n  ");
-                                    PATHS_CLEANED = PATHS_CLEANED.Replace("PATHS:\r\n  ", "\r\nPATHS:");
-                                }
-                                else
-                                {
-                                    flagsToken = flagsToken + winFlaglines + Environment.NewLine;
-                                }
+                                Key.DeleteValue(lsciWinInterp);
                             }
-
-                            // Inserts a blank line before each known section heading.
-                            flagsToken = flagsToken.Replace("COMMAND-LINE ARGUMENTS", "\r\nCOMMAND-LINE ARGUMENTS");
-                            flagsToken = flagsToken.Replace("SYSTEM MEMORY", "\r\nSYSTEM MEMORY");
-                            flagsToken = flagsToken.Replace("INTERPRETER VERSION", "\r\nINTERPRETER VERSION");
-
-                            // Paths are always placed last in the LSCI Windows layout.
-                            flagsToken = flagsToken + PATHS_CLEANED;
-                            lsciWinFlagsTXT = flagsToken;
-                            winFlagsTxtBox.Text = flagsToken;
                         }
+                    }
+                    if (peReader.Is32BitHeader == true)
+                    {
+                        // The 32-bit interpreter is also run through a batch file, so that cmd
+                        // performs the redirect into WinFlags.txt. WaitForExit guarantees the
+                        // file is complete before it is read.
+                        batchFilePath = gamePath + @"\WinFlags.bat";
 
-                        if (string.IsNullOrEmpty(lsciWinFlagsTXT))
+                        batchContents = Path.GetFileName(lsciWinInterp) + " - >WinFlags.txt";
+                        File.WriteAllText(batchFilePath, batchContents);
+
+                        Process process = new Process();
+                        process.StartInfo.UseShellExecute = false;
+                        process.StartInfo.FileName = batchFilePath;
+                        process.StartInfo.WorkingDirectory = gamePath;
+                        process.StartInfo.CreateNoWindow = true;
+                        process.EnableRaisingEvents = true;
+                        process.Start();
+                        process.WaitForExit();
+
+                        // This read is outside any try, so a missing WinFlags.txt throws here.
+                        lsciWinFlagsTXT = File.ReadAllText(lsciWinFlagsPath);
+                    }
+
+                    // Formats winFlagsTxtBox content
+                    if (!string.IsNullOrEmpty(lsciWinFlagsTXT))
+                    {
+                        string PATHS_CLEANED = string.Empty;
+                        string flagsToken = string.Empty;
+
+                        // The split is on the exact "\r\n" pair, so blank lines are kept as
+                        // empty entries and appended as empty lines.
+                        foreach (string winFlaglines in System.Text.RegularExpressions.Regex.Split(lsciWinFlagsTXT, "\r\n"))
                         {
-                            ExtractFlags(lsciWinInterp);
+                            if (winFlaglines.StartsWith("PATHS:"))
+                            {
+                                winFlaglines.Trim();
+                                // Every space becomes a line break plus a two-space indent,
+                                // and then the break after the heading is moved in front of
+                                // it. For example, "PATHS: A B" becomes "\r\nPATHS:A\r\n  B".
+                                PATHS_CLEANED = winFlaglines.Replace(" ", "\r\n  ");
+                                PATHS_CLEANED = PATHS_CLEANED.Replace("PATHS:\r\n  ", "\r\nPATHS:");
+                            }
+                            else
+                            {
+                                flagsToken = flagsToken + winFlaglines + Environment.NewLine;
+                            }
                         }
+
+                        // Inserts a blank line before each known section heading.
+                        flagsToken = flagsToken.Replace("COMMAND-LINE ARGUMENTS", "\r\nCOMMAND-LINE ARGUMENTS");
+                        flagsToken = flagsToken.Replace("SYSTEM MEMORY", "\r\nSYSTEM MEMORY");
+                        flagsToken = flagsToken.Replace("INTERPRETER VERSION", "\r\nINTERPRETER VERSION");
+
+                        // Paths are always placed last in the LSCI Windows layout.
+                        flagsToken = flagsToken + PATHS_CLEANED;
+                        lsciWinFlagsTXT = flagsToken;
+                        winFlagsTxtBox.Text = flagsToken;
+                    }
+
+                    if (string.IsNullOrEmpty(lsciWinFlagsTXT))
+                    {
+                        ExtractFlags(lsciWinInterp);
                     }
                 }
             }
@@ -658,9 +674,8 @@ namespace SierraVersionTool
             // LSCI (Includes 68HC11) DOS and Windows interp(s)
             if (isLSCI)
             {
-                // Once LSCI DOS text exists, both LSCI branches are skipped, including the Windows
-                // one.
-                if (!(string.IsNullOrEmpty(lsciDOSFlagsTXT)))
+                // Once LSCI DOS text exists, the DOS branch is skipped; the Windows one still runs.
+                if ((inputEXE == lsciDOSInterp) && !(string.IsNullOrEmpty(lsciDOSFlagsTXT)))
                 {
                     return;
                 }

@@ -157,7 +157,7 @@ namespace SierraVersionTool
 
                 if (!string.IsNullOrEmpty(lsciWinInterpVersion))
                 {
-                    lsciWinInterpVersion = lsciWinInterpVersion.Replace(", It is packed and must be unpacked before it can be read.", xLsciDosInt + "LSCI Version detection failed");
+                    lsciWinInterpVersion = lsciWinInterpVersion.Replace("LSCI Version detection failed, It is packed and must be unpacked before it can be read.", xLsciDosInt + "LSCI Version detection failed");
                 }
             }
 
@@ -353,6 +353,7 @@ namespace SierraVersionTool
             wininterpLbl.Enabled = false;
             winInterpVerTxtBox.Enabled = false;
             winInterpVerTxtBox.Text = string.Empty;
+            winInterpNote = string.Empty;
 
             gameID = game.ID;
             variant = game.Variant;
@@ -531,7 +532,7 @@ namespace SierraVersionTool
                 }
 
                 // Without a DOS interpreter, no request for its version is made.
-                if (!hasDOS)
+                if (!GetSCIGame.hasDOSInt)
                 {
                     interpNote = string.Empty;
                 }
@@ -575,7 +576,7 @@ namespace SierraVersionTool
 
                 if (!string.IsNullOrEmpty(sciWinInterpVersion))
                 {
-                    sciWinInterpVersion = sciWinInterpVersion.Replace(", It is packed and must be unpacked before it can be read.", xSciDOS + "SCI Version detection failed");
+                    sciWinInterpVersion = sciWinInterpVersion.Replace("SCI Version detection failed, It is packed and must be unpacked before it can be read.", xSciDOS + "SCI Version detection failed");
                 }
 
                 winInterpVerTxtBox.Text = sciWinInterpVersion;
@@ -584,13 +585,13 @@ namespace SierraVersionTool
                 {
                     if (!string.IsNullOrWhiteSpace(locNote) || !string.IsNullOrWhiteSpace(platNote) || !string.IsNullOrWhiteSpace(mediaNote) || !string.IsNullOrWhiteSpace(gameVerNote) || !string.IsNullOrWhiteSpace(interpNote))
                     {
-                        interpNote = ", the Windows interpreter version of this game";
+                        winInterpNote = ", the Windows interpreter version of this game";
                         MessageBox.Show("is not null");
                     }
 
                     else
                     {
-                        interpNote = "the Windows interpreter version of this game";
+                        winInterpNote = "the Windows interpreter version of this game";
                     }
                 }
             }
@@ -624,9 +625,9 @@ namespace SierraVersionTool
             }
 
             string xReleaseDate = string.Empty;
-            // Whenever the database has no date, the file date of the hash target replaces any
-            // date found in the game's files.
-            if (string.IsNullOrEmpty(game.Date) || string.IsNullOrEmpty(releaseDate))
+            // Only when neither the game's files nor the database give a date, the file date of
+            // the hash target is used.
+            if (string.IsNullOrEmpty(game.Date) && string.IsNullOrEmpty(releaseDate))
             {
                 string xHashTarget = string.Empty;
                 GetResMapDate();

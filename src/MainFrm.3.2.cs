@@ -533,7 +533,7 @@ namespace SierraVersionTool
                 // after this call.
                 if (GetLSCIGame.hasWinInt)
                 {
-                    matchedWinGamesList = GetLSCIGame.GetKnownGames(lsciDOSInterpVersion, GameList);
+                    matchedWinGamesList = GetLSCIGame.GetKnownGames(lsciWinInterpVersion, GameList);
 
                     matchedOfficialWinGamesList = GetLSCIGame.matchedOfficialGamesList;
                     matchedFanWinGamesList = GetLSCIGame.matchedFanGamesList;
@@ -630,7 +630,7 @@ namespace SierraVersionTool
                 matchedGamesListTxtBox.Text = matchedGamesListTxtBox.Text.Replace("  ", " ");
                 // Removes this one title's line from the shown list and keeps the line break on
                 // either side.
-                matchedGamesListTxtBox.Text = matchedGamesListTxtBox.Text.Replace("\r\n  Castle of Dr. Brain 1.000" + "\r\n", "\r\n");
+                matchedGamesListTxtBox.Text = matchedGamesListTxtBox.Text.Replace("\r\n Castle of Dr. Brain 1.000" + "\r\n", "\r\n");
             }
         }
 

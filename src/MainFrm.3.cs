@@ -90,6 +90,7 @@ namespace SierraVersionTool
                             // Query runs.
                             QueryTokens.gamePath = gamePath;
                             sciDOSFlagsPath = gamePath + "\\Flags.txt";
+                            sciDOSFlagsTXT = string.Empty;
 
                             flagsTxtBox.Text = null;
                             batchFilePath = gamePath + "\\flags.bat";
@@ -109,7 +110,7 @@ namespace SierraVersionTool
                                 // ignored
                             }
 
-                            if (!File.Exists(sciDOSFlagsTXT))
+                            if (!File.Exists(sciDOSFlagsPath))
                             {
                                 gameEXEName = Path.GetFileName(GetSCIGame.sciDOSInterp);
                                 var interp = new QueryTokens();
@@ -123,7 +124,7 @@ namespace SierraVersionTool
                             try
                             {
                                 // A missing or locked file is swallowed and leaves sciDOSFlagsTXT
-                                // holding its previous value.
+                                // empty.
                                 sciDOSFlagsTXT = File.ReadAllText(sciDOSFlagsPath);
                             }
                             catch
@@ -181,11 +182,11 @@ namespace SierraVersionTool
                                     if (!string.IsNullOrEmpty(vrsString))
                                         cmdString = cmdString.Replace(vrsString, string.Empty);
 
-                                    // The output must contain "COMMAND-LINE", or Split returns one
-                                    // element and [1] throws. For "TOKENS\r\n -a\r\nCOMMAND-LINE
-                                    // ARGUMENTS\r\n -x", cmdString2 becomes "\r\nCOMMAND-LINE
-                                    // ARGUMENTS\r\n -x".
-                                    cmdString2 = "\r\nCOMMAND-LINE" +
+                                    // Output without "COMMAND-LINE" leaves cmdString2 empty. For
+                                    // "TOKENS\r\n -a\r\nCOMMAND-LINE ARGUMENTS\r\n -x", cmdString2
+                                    // becomes "\r\nCOMMAND-LINE ARGUMENTS\r\n -x".
+                                    if (sciDOSFlagsTXT.Contains("COMMAND-LINE"))
+                                        cmdString2 = "\r\nCOMMAND-LINE" +
                                                  sciDOSFlagsTXT.Split(new[] { "COMMAND-LINE" },
                                                      StringSplitOptions.None)[1];
 
@@ -208,9 +209,10 @@ namespace SierraVersionTool
 
                                     // Keeps the text between the first "TOKENS" and the next
                                     // "COMMAND-LINE", putting back the word TOKENS because Split
-                                    // drops the separator. The output must contain "TOKENS", or
-                                    // [1] throws.
-                                    cmdString = sciDOSFlagsTXT.Split(new[] { "TOKENS" }, StringSplitOptions.None)[1];
+                                    // drops the separator. Output without "TOKENS" keeps the text
+                                    // taken so far.
+                                    if (sciDOSFlagsTXT.Contains("TOKENS"))
+                                        cmdString = sciDOSFlagsTXT.Split(new[] { "TOKENS" }, StringSplitOptions.None)[1];
                                     cmdString = "TOKENS" + cmdString.Split(new[] { "COMMAND-LINE" }, StringSplitOptions.None)[0];
                                     if (!string.IsNullOrEmpty(memString))
                                         cmdString = cmdString.Replace(memString, string.Empty);
@@ -344,9 +346,21 @@ namespace SierraVersionTool
                         }
                         else
                         {
+                            // A 32-bit interpreter is run directly with "-", and what it prints
+                            // is read back as the batch above reads WinFlags.txt.
                             try
                             {
-                                Process.Start(sciWinInterp, " - >WinFlags.TXT");
+                                var p = new Process
+                                {
+                                    StartInfo =
+                                    {
+                                        FileName = sciWinInterp, Arguments = "-", WorkingDirectory = gamePath,
+                                        UseShellExecute = false, RedirectStandardOutput = true
+                                    }
+                                };
+                                p.Start();
+                                sciWinFlagsTXT = p.StandardOutput.ReadToEnd();
+                                p.WaitForExit();
                             }
                             catch
                             {
@@ -398,7 +412,8 @@ namespace SierraVersionTool
                                 if (!string.IsNullOrEmpty(vrsString))
                                     cmdString = cmdString.Replace(vrsString, string.Empty);
 
-                                cmdString2 = "\r\nCOMMAND-LINE" +
+                                if (sciWinFlagsTXT.Contains("COMMAND-LINE"))
+                                    cmdString2 = "\r\nCOMMAND-LINE" +
                                              sciWinFlagsTXT.Split(new[] { "COMMAND-LINE" },
                                                  StringSplitOptions.None)[1];
 
@@ -415,7 +430,8 @@ namespace SierraVersionTool
                                     sciWinFlagsTXT = sciWinFlagsTXT.Replace(cmdString2, string.Empty);
                                 }
 
-                                cmdString = sciWinFlagsTXT.Split(new[] { "TOKENS" }, StringSplitOptions.None)[1];
+                                if (sciWinFlagsTXT.Contains("TOKENS"))
+                                    cmdString = sciWinFlagsTXT.Split(new[] { "TOKENS" }, StringSplitOptions.None)[1];
                                 cmdString = "TOKENS" + cmdString.Split(new[] { "COMMAND-LINE" }, StringSplitOptions.None)[0];
 
                                 if (!string.IsNullOrEmpty(memString))
@@ -506,7 +522,7 @@ namespace SierraVersionTool
                             // ignored
                         }
 
-                        if (!File.Exists(lsciDOSFlagsTXT))
+                        if (!File.Exists(lsciDOSFlagsPath))
                         {
                             gameEXEName = Path.GetFileName(GetLSCIGame.lsciDOSInterp);
                             var interp = new QueryTokens();
@@ -598,8 +614,8 @@ namespace SierraVersionTool
                             batchContents = Path.GetFileName(lsciWinInterp) + " - >WinFlags.txt";
                             File.WriteAllText(batchFilePath, batchContents);
 
-                            // The batch runs hidden and is waited for. The read below is outside
-                            // any try, so a missing WinFlags.txt throws out of the method.
+                            // The batch runs hidden and is waited for. A failure to run it or a
+                            // missing WinFlags.txt is swallowed, as in the branch above.
                             var p = new Process
                             {
                                 StartInfo =
@@ -610,10 +626,17 @@ namespace SierraVersionTool
                                 EnableRaisingEvents = true
                             };
 
-                            p.Start();
-                            p.WaitForExit();
+                            try
+                            {
+                                p.Start();
+                                p.WaitForExit();
 
-                            lsciWinFlagsTXT = File.ReadAllText(lsciWinFlagsPath);
+                                lsciWinFlagsTXT = File.ReadAllText(lsciWinFlagsPath);
+                            }
+                            catch
+                            {
+                                // ignored
+                            }
 
                             #endregion
                         }
@@ -633,11 +656,11 @@ namespace SierraVersionTool
                             {
                                 if (win.StartsWith("PATHS:"))
                                 {
-                                    win.Trim();
+                                    patString = win.Trim();
                                     // Each space becomes a line break plus a two-space indent, and
                                     // then the first break after "PATHS:" is moved in front of it.
                                     // For example, "PATHS: A B" becomes "\r\nPATHS:A\r\n  B".
-                                    patString = win.Replace(" ", "\r\n  ");
+                                    patString = patString.Replace(" ", "\r\n  ");
                                     patString = patString.Replace("PATHS:\r\n  ", "\r\nPATHS:");
                                 }
                                 else
@@ -709,7 +732,7 @@ namespace SierraVersionTool
                     var intersect = KnownFlags.knownFlagsList.Intersect(copyList);
                     var outersect = copyList.Except(KnownFlags.knownFlagsList);
                     flagList = intersect.Concat(outersect).ToList();
-                    var rgx = new Regex("[^a-zA-Z0-9 -()]");
+                    var rgx = new Regex("[^a-zA-Z0-9 \\-()]");
 
                     foreach (var flag in flagList)
                     {
@@ -889,9 +912,9 @@ namespace SierraVersionTool
 
             if (isLSCI)
             {
-                // Whenever lsciDOSFlagsTXT already holds text, all LSCI extraction is skipped,
-                // including the Windows branch.
-                if (!string.IsNullOrEmpty(lsciDOSFlagsTXT))
+                // Whenever lsciDOSFlagsTXT already holds text, DOS extraction is skipped; the
+                // Windows branch still runs.
+                if (inputEXE == lsciDOSInterp && !string.IsNullOrEmpty(lsciDOSFlagsTXT))
                     return;
 
                 #region - LSCI DOS

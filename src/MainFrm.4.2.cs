@@ -18,11 +18,10 @@ namespace SierraVersionTool {
         /// </summary>
         static String assemblyEXE = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
         /// <summary>
-        /// Only "%20" is decoded back to a space. Any other escaped character in the install path
-        /// stays encoded, and the bundled tool paths built from this one would then point at the
-        /// wrong folder.
+        /// Every escape is decoded, "%20" back to a space and the rest alike, so the bundled tool
+        /// paths built from this one point at the install folder.
         /// </summary>
-        static String assemblyPath = Path.GetDirectoryName(assemblyEXE).Replace("%20", " ");
+        static String assemblyPath = Uri.UnescapeDataString(Path.GetDirectoryName(assemblyEXE));
         static String appTitle = "Sierra Version Tool";
         /// <summary>
         /// This path is resolved relative to the running executable, not the working directory, so

@@ -19,10 +19,10 @@ namespace SierraVersionTool
         static string docsFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         static string assemblyEXE = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
         /// <summary>
-        /// CodeBase is a file URI, and Uri.AbsolutePath leaves spaces escaped as %20. This Replace
-        /// turns them back into spaces so the folder can be used as a file-system path.
+        /// CodeBase is a file URI, and Uri.AbsolutePath leaves spaces escaped as %20 and other
+        /// characters alike. These are undone so the folder can be used as a file-system path.
         /// </summary>
-        static string assemblyPath = Path.GetDirectoryName(assemblyEXE).Replace("%20", " ");
+        static string assemblyPath = Uri.UnescapeDataString(Path.GetDirectoryName(assemblyEXE));
         internal static string appTitle = "Sierra Version Tool";
         /// <summary>
         /// Built from the executable's own folder, so the Tools\WineVDM tree must sit next to the

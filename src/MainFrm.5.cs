@@ -329,9 +329,8 @@ namespace SierraVersionTool
 		{
 			NullCheck();
 
-			// When the path does not exist, neither branch runs and the Write item keeps whatever
-			// state it had last.
-			if ((Directory.Exists(gamePath)) && (areFieldsNull == true))
+			// When the path does not exist, the Write item is disabled as well.
+			if ((!Directory.Exists(gamePath)) || (areFieldsNull == true))
 			{
 				editMenuWriteVerFile.Enabled = false;
 			}

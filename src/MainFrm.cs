@@ -399,6 +399,10 @@ namespace SierraVersionTool
                     editMenuWriteVerFile.Enabled = true;
                 }
             }
+            else
+            {
+                editMenuWriteVerFile.Enabled = false;
+            }
 
             // The file is looked up on every opening, so a version file written or deleted since
             // loading is picked up.
@@ -837,6 +841,8 @@ namespace SierraVersionTool
                 GetGameVer.gamePath = gamePath;
                 GetAGIGame.gamePath = gamePath;
                 GetSCIGame.gamePath = gamePath;
+                GetLSCIGame.gamePath = gamePath;
+                GetOtherGame.gamePath = gamePath;
                 GetSelectedGame();
             }
         }

@@ -20,7 +20,11 @@ namespace SierraVersionTool.Tests
             string folder = Games.Folder("RESOURCE.MAP");
             File.WriteAllBytes(Path.Combine(folder, "SCIV.EXE"), Games.DosProgram(
                 "PATHS: C:\\GAME C:\\SAVE\r\nSYSTEM MEMORY 640K\r\nTOKENS\r\n -a  option a\r\nCOMMAND-LINE ARGUMENTS\r\n -x  do x\r\nINTERPRETER VERSION 2.000.123 VERSION STAMP: 1234\r\n"));
-            using (Games.Known(Row("querytest", "Query Quest", "SCI", "2.000.123", "RESOURCE.MAP", Games.Hash(Path.Combine(folder, "RESOURCE.MAP")))))
+            string bare = Games.Folder("RESOURCE.MAP");
+            File.WriteAllBytes(Path.Combine(bare, "SCIV.EXE"), Games.DosProgram("TOKENS\r\n -a  option a\r\nINTERPRETER VERSION 2.000.123\r\n"));
+            using (Games.Known(
+                Row("querytest", "Query Quest", "SCI", "2.000.123", "RESOURCE.MAP", Games.Hash(Path.Combine(folder, "RESOURCE.MAP"))),
+                Row("baretest", "Bare Quest", "SCI", "2.000.123", "RESOURCE.MAP", Games.Hash(Path.Combine(bare, "RESOURCE.MAP")))))
             {
                 Ui.WithMainFrm(folder, mainFrm =>
                 {
@@ -28,6 +32,10 @@ namespace SierraVersionTool.Tests
                     Assert.Equal(
                         "TOKENS\r\n -a  option a\r\n\r\nPATHS:\r\n  C:\\GAME\r\n  C:\\SAVE\r\n\r\nCOMMAND-LINE ARGUMENTS\r\n -x  do x\r\n\r\nINTERPRETER VERSION 2.000.123\r\n\r\nVERSION STAMP: 1234\r\n\r\nSYSTEM MEMORY 640K",
                         Ui.Text(mainFrm, "flagsTxtBox"));
+
+                    // Output without a COMMAND-LINE section is laid out all the same.
+                    mainFrm.pathTxtBox.Text = bare;
+                    Assert.Equal("TOKENS\r\n -a  option a\r\n\r\n\r\nINTERPRETER VERSION 2.000.123", Ui.Text(mainFrm, "flagsTxtBox"));
                 });
             }
         }
@@ -40,7 +48,7 @@ namespace SierraVersionTool.Tests
             {
                 Ui.WithMainFrm(folder, mainFrm =>
                 {
-                    string expected = " videoDrv\r\n soundDrv\r\n custom\r\n minmemoryMinimum memory  (in K)\r\n";
+                    string expected = " videoDrv\r\n soundDrv\r\n custom\r\n minmemoryReal-mode memory  (in K)\r\n";
                     Assert.False(File.Exists(Path.Combine(folder, "flags.bat")));
                     Assert.Equal(expected, Ui.Text(mainFrm, "flagsTxtBox"));
 
@@ -61,9 +69,7 @@ namespace SierraVersionTool.Tests
         {
             string folder = Games.Sci();
             string sciw = Path.Combine(folder, "SCIW.EXE");
-            byte[] pe32 = Games.Exe("PE\0\0" + new string('\0', 20) + "\x0B\x01SCI 2.100.002\0\x20\x09\x3D\x3B\x2C\0winaudiosize\0videodrv\0Out of configuration storage");
-            pe32[0x3C] = 0x40;
-            File.WriteAllBytes(sciw, pe32);
+            File.WriteAllBytes(sciw, Games.Pe32("SCI 2.100.002\0\x20\x09\x3D\x3B\x2C\0winaudiosize\0videodrv\0Out of configuration storage"));
             string[] row = Row("wintest", "Windows Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(folder, "RESOURCE.MAP")));
             row[11] = "2.100.002";
             using (Games.Known(row))
@@ -71,7 +77,7 @@ namespace SierraVersionTool.Tests
                 Ui.WithMainFrm(folder, mainFrm =>
                 {
                     Assert.Equal("2.100.002", Ui.Text(mainFrm, "winInterpVerTxtBox"));
-                    Assert.Equal(" videoDrv\r\n soundDrv\r\n custom\r\n minmemoryMinimum memory  (in K)\r\n", Ui.Text(mainFrm, "flagsTxtBox"));
+                    Assert.Equal(" videoDrv\r\n soundDrv\r\n custom\r\n minmemoryReal-mode memory  (in K)\r\n", Ui.Text(mainFrm, "flagsTxtBox"));
                     Assert.Equal(" videoDrv\r\n winaudioSize\r\n", Ui.Text(mainFrm, "winFlagsTxtBox"));
 
                     Ui.Get<TabControl>(mainFrm, "mainTabCntrl").SelectedIndex = 2;

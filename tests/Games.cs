@@ -61,13 +61,13 @@ namespace SierraVersionTool.Tests
 
         /// <summary>
         /// An SCI folder whose SCIV.EXE holds the version text 1.000.060 and a configuration block
-        /// with two known options, a note before its option and an unknown option.
+        /// with two known options, a hyphenated note before its option and an unknown option.
         /// </summary>
         public static string Sci()
         {
             string folder = Folder("RESOURCE.MAP", "RESOURCE.000");
             File.WriteAllText(Path.Combine(folder, "VERSION"), "1.100\r\n");
-            File.WriteAllBytes(Path.Combine(folder, "SCIV.EXE"), Exe("SCI interpreter 1.000.060\0\x20\x09\x3D\x3B\x2C\0videodrv\0sounddrv\0Minimum memory (in K)\0minmemory\0custom\0Out of configuration storage"));
+            File.WriteAllBytes(Path.Combine(folder, "SCIV.EXE"), Exe("SCI interpreter 1.000.060\0\x20\x09\x3D\x3B\x2C\0videodrv\0sounddrv\0Real-mode memory (in K)\0minmemory\0custom\0Out of configuration storage"));
             return folder;
         }
 
@@ -77,6 +77,16 @@ namespace SierraVersionTool.Tests
         public static byte[] Exe(string text)
         {
             return Encoding.GetEncoding(28591).GetBytes("MZ" + new string('\0', 62) + text);
+        }
+
+        /// <summary>
+        /// Bytes of a 32-bit Windows image (PE32) that holds text.
+        /// </summary>
+        public static byte[] Pe32(string text)
+        {
+            byte[] pe32 = Exe("PE\0\0" + new string('\0', 20) + "\x0B\x01" + text);
+            pe32[0x3C] = 0x40;
+            return pe32;
         }
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace SierraVersionTool.Tests
         }
 
         [Fact]
-        public void VersionsComeFromAQaFileDatesWithTheirMonthNamedAndALockedReadmeOrEmptyVersionTxtStopsNothing()
+        public void VersionsAndDatesComeFromTheGameFilesAndALockedReadmeOrEmptyVersionTxtStopsNothing()
         {
             string qa = Games.Agi();
             File.WriteAllText(Path.Combine(qa, "KQ5.qa"), "\r\n1.000\r\n");
@@ -65,7 +65,7 @@ namespace SierraVersionTool.Tests
             File.WriteAllText(Path.Combine(emptyTxt, "VERSION.TXT"), string.Empty);
             using (Games.Known(
                 Row("qatest", "Test QA Quest", "AGI", "", "LOGDIR", Games.Hash(Path.Combine(qa, "LOGDIR"))),
-                Row("datetest", "Test Dated Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(dated, "RESOURCE.MAP"))),
+                Row("datetest", "Test Dated Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(dated, "RESOURCE.MAP")), string.Empty),
                 Row("txttest", "Test Txt Quest", "SCI", "1.000.060", "RESOURCE.MAP", Games.Hash(Path.Combine(emptyTxt, "RESOURCE.MAP")))))
             {
                 Ui.WithMainFrm(qa, mainFrm =>
@@ -79,7 +79,7 @@ namespace SierraVersionTool.Tests
                     Assert.Equal("1992/08/04", Ui.Text(mainFrm, "dateTxtBox"));
                     mainFrm.pathTxtBox.Text = emptyTxt;
                     Assert.Equal("Test Txt Quest", Ui.Text(mainFrm, "releaseNameTxtBox"));
-                });
+                }, Ui.Cancel);
             }
         }
 
@@ -171,6 +171,43 @@ namespace SierraVersionTool.Tests
                     {
                         File.Delete(beside);
                     }
+                });
+            }
+        }
+
+        [Fact]
+        public void MissingDOSAndWindowsInterpreterVersionsAreBothAskedFor()
+        {
+            string folder = Games.Sci();
+            File.WriteAllBytes(Path.Combine(folder, "SCIW.EXE"), Games.Pe32("SCI 2.100.002\0"));
+            string notes = null;
+            string[] row = Row("bothtest", "Both Quest", "SCI", "", "RESOURCE.MAP", Games.Hash(Path.Combine(folder, "RESOURCE.MAP")));
+            row[15] = "Boxed";
+            using (Games.Known(row))
+            {
+                Ui.WithMainFrm(folder, mainFrm => notes = Ui.Text(mainFrm, "notesRichTxtBox"), Ui.Cancel, Ui.Cancel);
+            }
+
+            Assert.Contains("Please report the interpreter version of this game, the Windows interpreter version of this game and any", notes);
+        }
+
+        [Fact]
+        public void AnLSCIWindowsInterpreterIsMatchedByItsOwnVersion()
+        {
+            string folder = Games.Folder("LSCIV.EXE", "RESOURCE.MAP");
+            File.WriteAllBytes(Path.Combine(folder, "TSNEXEC.EXE"), Games.DosProgram("LSCI 1.000.200\r\nTOKENS\r\nCOMMAND-LINE ARGUMENTS\r\n"));
+            File.WriteAllBytes(Path.Combine(folder, "SCIW.EXE"), Games.Pe32("LSCI 2.100.002\0\x20\x09\x3D\x3B\x2C\0winaudiosize\0videodrv\0Out of configuration storage"));
+            string[] row = Row("winlscitest", "Test Network", "LSCI", "1.000.200", "RESOURCE.MAP", Games.Hash(Path.Combine(folder, "RESOURCE.MAP")));
+            row[11] = "2.100.002";
+            using (Games.Known(row, Row("dosmate", "Dos Mate", "LSCI", "1.000.200", "", ""), Row("winmate", "Win Mate", "LSCI", "2.100.002", "", "")))
+            {
+                Ui.WithMainFrm(folder, mainFrm =>
+                {
+                    string official = "Official Sierra Games: \r\n~~~~~~~~~~~~~~~~~~~~~\r\n ";
+                    Assert.Equal(
+                        "Games using this DOS interpreter\r\n" + official + "Dos Mate 1.0 (German)\r\n\r\n\r\nGames using this Win interpreter\r\n" + official + "Win Mate 1.0 (German)\r\n\r\n",
+                        Ui.Text(mainFrm, "matchedGamesListTxtBox"));
+                    Assert.Equal(" videoDrv\r\n winaudioSize\r\n", Ui.Text(mainFrm, "winFlagsTxtBox"));
                 });
             }
         }
