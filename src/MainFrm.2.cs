@@ -125,6 +125,7 @@ namespace SierraVersionTool
             {
                 wininterpLbl.Enabled = true;
                 winInterpVerTxtBox.Enabled = true;
+                queryWinBtn.Enabled = extractWinBtn.Enabled = true;
                 lsciWinInterpVersion = GetLSCIGame.lsciWinInterpVersion;
 
                 if (string.IsNullOrEmpty(lsciWinInterpVersion) ||

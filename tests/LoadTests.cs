@@ -208,6 +208,7 @@ namespace SierraVersionTool.Tests
                         "Games using this DOS interpreter\r\n" + official + "Dos Mate 1.0 (German)\r\n\r\n\r\nGames using this Win interpreter\r\n" + official + "Win Mate 1.0 (German)\r\n\r\n",
                         Ui.Text(mainFrm, "matchedGamesListTxtBox"));
                     Assert.Equal(" videoDrv\r\n winaudioSize\r\n", Ui.Text(mainFrm, "winFlagsTxtBox"));
+                    Assert.True(Ui.Get<Button>(mainFrm, "queryWinBtn").Enabled);
                 });
             }
         }
