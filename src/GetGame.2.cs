@@ -152,7 +152,6 @@ namespace SierraVersionTool
                         if ((numFileLoops > numFiles))
                         {
                             noMatch = true;
-                            hashTargetPath = null;
                             BrowseHashTarget(directory);
                             // If the dialog was cancelled, there is nothing to hash or submit.
                             if (hashTargetPath == null)
@@ -231,9 +230,12 @@ namespace SierraVersionTool
                 ValidateNames = true
             };
 
-            // On cancel, hashTargetPath, hashTarget and fileHash keep their previous values.
+            // On cancel, hashTargetPath is null; hashTarget and fileHash keep their previous values.
             if (openFileDialog1.ShowDialog() == DialogResult.Cancel)
+            {
+                hashTargetPath = null;
                 return;
+            }
 
             hashTargetPath = openFileDialog1.FileName;
             hashTarget = Path.GetFileName(hashTargetPath);

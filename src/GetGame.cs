@@ -156,7 +156,6 @@ namespace SierraVersionTool
                     {
                         
                         noMatch = true;
-                        hashTargetPath = null;
                         BrowseHashTarget(directory);
                         // Cancel picks no file, so there is nothing to hash or submit.
                         if (hashTargetPath == null)
@@ -210,7 +209,8 @@ namespace SierraVersionTool
         }
 
         /// <summary>
-        /// Asks the user which file to fingerprint. On Cancel nothing is stored.
+        /// Asks the user which file to fingerprint. On Cancel hashTargetPath is null and nothing
+        /// else is stored.
         /// </summary>
         public static void BrowseHashTarget(string directory)
         {
@@ -228,6 +228,7 @@ namespace SierraVersionTool
             getFilePath.ValidateNames = true;
             if(getFilePath.ShowDialog() == DialogResult.Cancel)
             { 
+                hashTargetPath = null;
                 return;
             }
             hashTargetPath = getFilePath.FileName;

@@ -466,8 +466,7 @@ namespace SierraVersionTool
         private void ToolsMenuGetHash_Click(object sender, EventArgs e)
         {
             string gameTarget = gamePath;
-            // BrowseHashTarget sets the path only when a file is picked, so Cancel shows nothing.
-            GetGame.hashTargetPath = null;
+            // BrowseHashTarget leaves the path null on Cancel, so Cancel shows nothing.
             GetGame.BrowseHashTarget(gameTarget);
             if (GetGame.hashTargetPath != null)
             {
