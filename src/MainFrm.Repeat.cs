@@ -828,7 +828,7 @@ namespace SierraVersionTool
 		{
 			lastBrowsePath = Settings.Default.lastBrowsePath;
 
-			using (var fbd = new FolderSelectionDialog())
+			using (var fbd = new FolderBrowserDialog())
 			{
 				fbd.ShowNewFolderButton = false;
 				fbd.Description = "";

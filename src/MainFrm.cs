@@ -892,25 +892,25 @@ namespace SierraVersionTool
         private void BrowseBtn_Click(object sender, EventArgs e)
         {
             lastBrowsePath = Settings.Default.lastBrowsePath;
-            using (FolderSelectionDialog folderSelectionDialog = new FolderSelectionDialog())
+            using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
-                folderSelectionDialog.ShowNewFolderButton = false;
-                folderSelectionDialog.Description = "";
+                folderBrowserDialog.ShowNewFolderButton = false;
+                folderBrowserDialog.Description = "";
                 // The folder the tool runs from counts as no previous choice, so the dialog starts
                 // on the desktop.
                 if (!Directory.Exists(Settings.Default.lastBrowsePath) || Settings.Default.lastBrowsePath == assemblyPath)
                 {
 
-                    folderSelectionDialog.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                    folderBrowserDialog.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 }
                 else
                 {
-                    folderSelectionDialog.SelectedPath = Properties.Settings.Default.lastBrowsePath;
+                    folderBrowserDialog.SelectedPath = Properties.Settings.Default.lastBrowsePath;
                 }
 
                 // The dialog is shown modal to this form. Cancel returns before anything is
                 // unloaded, leaving the current release in place.
-                if (folderSelectionDialog.ShowDialog(Control.FromHandle(Handle)) == DialogResult.Cancel)
+                if (folderBrowserDialog.ShowDialog(Control.FromHandle(Handle)) == DialogResult.Cancel)
                 {
                     return;
                 }
@@ -920,7 +920,7 @@ namespace SierraVersionTool
                 // is picked again.
                 pathTxtBox.Text = string.Empty;
                 UnloadGame();
-                gamePath = folderSelectionDialog.SelectedPath;
+                gamePath = folderBrowserDialog.SelectedPath;
                 // Each detector class keeps its own static copy of the path.
                 GetGame.gamePath = gamePath;
                 GetAGIGame.gamePath = gamePath;
@@ -936,7 +936,7 @@ namespace SierraVersionTool
                 // GetFiles counts only files directly in the folder, so one that holds only
                 // subfolders is rejected. On this return the text stays empty, so nothing is
                 // loaded.
-                if (new DirectoryInfo(folderSelectionDialog.SelectedPath).GetFiles().Count() == 0)
+                if (new DirectoryInfo(folderBrowserDialog.SelectedPath).GetFiles().Count() == 0)
                 {
                     MessageBox.Show("No files found in selected directory.", "No Files Found",
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -945,7 +945,7 @@ namespace SierraVersionTool
                 }
                 else
                 {
-                    target = folderSelectionDialog.SelectedPath;
+                    target = folderBrowserDialog.SelectedPath;
 
                     target = Settings.Default.lastBrowsePath;
                     // This assignment raises TextChanged, which does the actual loading.
