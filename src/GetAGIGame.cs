@@ -98,7 +98,7 @@ namespace SierraVersionTool
         {
             List<string> gamesList = GameDefs.matchedGamesList;
            
-            GetMachedGames();
+            GetMatchedGames();
 
             var GAMELIST = GameDefs.gameList;
 
@@ -339,7 +339,7 @@ namespace SierraVersionTool
         /// Fills the four match lists with every AGI definition whose interpreter version equals
         /// the detected one, sorted by column 0.
         /// </summary>
-        public static void GetMachedGames()
+        public static void GetMatchedGames()
         {
             matchedOfficialGamesList.Clear();
             matchedFanGamesList.Clear();

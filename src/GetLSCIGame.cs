@@ -110,7 +110,7 @@ namespace SierraVersionTool
                 return gameMatches;
 
             lsciInterpVersion = interpVer;
-            GetMachedGames();
+            GetMatchedGames();
 
             List<Game> gamelist = GameDefs.gameList;
 
@@ -689,7 +689,7 @@ namespace SierraVersionTool
 
         #region GET KNOWN GAMES ---------------------------
 
-        public static void GetMachedGames()
+        public static void GetMatchedGames()
         {
             matchedOfficialGamesList.Clear();
             matchedFanGamesList.Clear();

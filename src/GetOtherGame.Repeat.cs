@@ -51,7 +51,7 @@ namespace SierraVersionTool
         private static Boolean noMatch = false;
 
         /// <summary>
-        /// Holds the detected game. GetMachedGames reads its Localization and Hash, so it must be
+        /// Holds the detected game. GetMatchedGames reads its Localization and Hash, so it must be
         /// set before matches are listed.
         /// </summary>
         public static Game game = new Game();
@@ -83,10 +83,10 @@ namespace SierraVersionTool
         public static List<string> GetKnownGames(string interpVer, List<Game> GameList)
         {
             // Returns the shared GameDefs list object, not the per-category lists that
-            // GetMachedGames fills. The interpVer and GameList arguments are not read.
+            // GetMatchedGames fills. The interpVer and GameList arguments are not read.
             List<string> mg = GameDefs.matchedGamesList;
             
-            GetMachedGames();
+            GetMatchedGames();
 
             List<Game> gl = GameDefs.gameList;
 
@@ -331,7 +331,7 @@ namespace SierraVersionTool
         /// interpreter version, reduced to digits and dots, equals the detected one, and whose hash
         /// differs from the detected game.
         /// </summary>
-        public static void GetMachedGames()
+        public static void GetMatchedGames()
         {
             matchedOfficialGamesList.Clear();
             matchedFanGamesList.Clear();

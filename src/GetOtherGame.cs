@@ -28,13 +28,13 @@ namespace SierraVersionTool
         private static List<string> currentFiles = new List<string>();
 
         /// <summary>
-        /// Refreshes the four category lists through GetMachedGames. The list handed back is
+        /// Refreshes the four category lists through GetMatchedGames. The list handed back is
         /// GameDefs.matchedGamesList, not one of those four lists.
         /// </summary>
         public static List<string> GetKnownGames(string interpVer, List<Game> GameList)
         {
             var listMatchedGames = GameDefs.matchedGamesList;
-            GetMachedGames();
+            GetMatchedGames();
             var gameName = GameDefs.gameList;
             return listMatchedGames;
         }
@@ -266,7 +266,7 @@ namespace SierraVersionTool
         /// four lists with rows whose engine column is PreAGI or Other and whose interpreter
         /// version equals the detected one. Rows with the detected game's own hash are left out.
         /// </summary>
-        public static void GetMachedGames()
+        public static void GetMatchedGames()
         {
             matchedOfficialGamesList.Clear();
             matchedFanGamesList.Clear();

@@ -160,7 +160,7 @@ namespace SierraVersionTool
                 return knownGamesList;
             }
             sciInterpVersion = interpVer;
-            GetMachedGames();
+            GetMatchedGames();
             List<Game> SCIGamesList = GameDefs.gameList;
             return knownGamesList;
         }
@@ -821,7 +821,7 @@ namespace SierraVersionTool
         #endregion
 
         #region get games methods
-        public static void GetMachedGames()
+        public static void GetMatchedGames()
         {
             // All result lists are emptied first so each lookup starts fresh.
             matchedOfficialGamesList.Clear();

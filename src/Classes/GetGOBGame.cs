@@ -94,12 +94,12 @@ namespace SierraVersionTool.Classes
         public static List<string> matchedTemplateWinGamesList = new List<string>();
         /// <summary>
         /// Rebuilds this class's categorised match lists, then returns GameDefs.matchedGamesList,
-        /// which GetMachedGames does not fill.
+        /// which GetMatchedGames does not fill.
         /// </summary>
         public static List<string> GetKnownGames(string interpVer, List<Game> GameList)
         {
             List<string> matchedGamesList = GameDefs.matchedGamesList;
-            GetMachedGames();
+            GetMatchedGames();
                         
             List<Game> games = GameDefs.gameList;
 
@@ -196,7 +196,7 @@ namespace SierraVersionTool.Classes
 
 
         /* =============== Determine if it's a game that we have and fill the lists of matches  ======== based on interpreter version and Hash ======== */
-        public static void GetMachedGames()
+        public static void GetMatchedGames()
         {
 
             // Cleared first so that repeated calls do not add duplicates.
