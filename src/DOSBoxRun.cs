@@ -112,34 +112,34 @@ namespace SierraVersionTool
             const string nl = "\r\n";
             string resourceFile = string.Empty;
             string tempSoundDriver = string.Empty;
-            string mountCMD = string.Empty;
+            string serialConfig = string.Empty;
             dosboxconfPath = MainFrm.gamePath + @"\dosbox.conf";
 
             if (isLSCI == true)
             {
                 // Joined onto the cycledown line further down, so it starts with line breaks to
                 // move the [serial] section onto lines of its own.
-                mountCMD = "\n\r\n\r[serial]\nserial1= modem";
+                serialConfig = "\n\r\n\r[serial]\nserial1= modem";
             }
 
             if (Directory.Exists(MainFrm.gamePath))
             {
-                string[] rFiles = Directory.GetFiles(MainFrm.gamePath, "*.CFG");
+                string[] cfgFiles = Directory.GetFiles(MainFrm.gamePath, "*.CFG");
 
-                foreach (string rFile in rFiles)
+                foreach (string cfgFile in cfgFiles)
                 {
-                    if (Path.GetFileName(rFile) == "RESOURCE.CFG")
+                    if (Path.GetFileName(cfgFile) == "RESOURCE.CFG")
                     {
-                        resourceFile = rFile;
+                        resourceFile = cfgFile;
                     }
                 }
 
                 // Runs after the RESOURCE.CFG pass, so when both files are present LSCI.CFG wins.
-                foreach (string rFile in rFiles)
+                foreach (string cfgFile in cfgFiles)
                 {
-                    if (Path.GetFileName(rFile) == "LSCI.CFG")
+                    if (Path.GetFileName(cfgFile) == "LSCI.CFG")
                     {
-                        resourceFile = rFile;
+                        resourceFile = cfgFile;
                     }
                 }
             }
@@ -306,7 +306,7 @@ namespace SierraVersionTool
                 + "cputype = " + cpuType + nl
                 + "cycles = " + cycles + nl
                 + "cycleup = " + cycleUp + nl
-                + "cycledown = " + cycleDown + midiConfigSetting + mountCMD + nl
+                + "cycledown = " + cycleDown + midiConfigSetting + serialConfig + nl
                 + nl
                 + "[autoexec]" + nl
                 + "cls" + nl

@@ -395,32 +395,32 @@ namespace SierraVersionTool
 
                         // A definition without a localization leaves a trailing space, which
                         // TrimEnd removes, e.g. "Title 1.0 " becomes "Title 1.0".
-                        string fullGameTitle1 = GameDefs.GameDefinitions[i, 2] + " " + GameDefs.GameDefinitions[i, 3]
+                        string fullGameTitle = GameDefs.GameDefinitions[i, 2] + " " + GameDefs.GameDefinitions[i, 3]
                                                + " " + gameLocalization;
 
-                        if (!string.IsNullOrEmpty(fullGameTitle1))
+                        if (!string.IsNullOrEmpty(fullGameTitle))
                         {                      
-                            fullGameTitle1 = fullGameTitle1.TrimEnd();              
+                            fullGameTitle = fullGameTitle.TrimEnd();              
                         }
 
                         if (GameDefs.GameDefinitions[i, 0] == "fanGame")
                         {
-                            matchedFanGamesList.Add(fullGameTitle1);
+                            matchedFanGamesList.Add(fullGameTitle);
                         }
 
                         else if (GameDefs.GameDefinitions[i, 0] == "techDemo")
                         {
-                            matchedTechDemoGamesList.Add(fullGameTitle1);
+                            matchedTechDemoGamesList.Add(fullGameTitle);
                         }
 
                         else if (GameDefs.GameDefinitions[i, 0] == "template")
                         {
-                            matchedTemplateGamesList.Add(fullGameTitle1);
+                            matchedTemplateGamesList.Add(fullGameTitle);
                         }
 
                         else
                         {
-                            matchedOfficialGamesList.Add(fullGameTitle1);
+                            matchedOfficialGamesList.Add(fullGameTitle);
                         }
                     }
                 }

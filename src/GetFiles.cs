@@ -59,7 +59,7 @@ namespace SierraVersionTool
             winCommandLauncherList.Add("SCIKQ5.EXE");
             winCommandLauncherList.Add("SQ6W.EXE");
 
-            string sciWinEXE = null;
+            string launcher = null;
 
             if (Directory.Exists(path))
             {
@@ -71,13 +71,13 @@ namespace SierraVersionTool
                     // matches too.
                     if (dosCommandLauncherList.Contains(fileName.ToUpper()))
                     {
-                        sciWinEXE = file;
-                        return sciWinEXE;                     
+                        launcher = file;
+                        return launcher;                     
                     }
                 }
             }
 
-            return sciWinEXE;
+            return launcher;
         }
 
         public static string LSCIGameEXE(string path)
@@ -92,7 +92,7 @@ namespace SierraVersionTool
             winCommandLauncherList.Add("SIERW.EXE");
             winCommandLauncherList.Add("SCIW.EXE");
 
-            string sciWinEXE = null;
+            string launcher = null;
 
             if (Directory.Exists(path))
             {
@@ -102,27 +102,27 @@ namespace SierraVersionTool
                 // "*.exe,*.bat", so an empty extension also passes.
                 foreach (var file in Directory.GetFiles(path, "*.*", System.IO.SearchOption.AllDirectories).Where(s => supportedExtensions.Contains(Path.GetExtension(s).ToLower())))
                 {
-                    string file2 = Path.GetFileName(file);
+                    string fileName = Path.GetFileName(file);
 
                     // The first match in enumeration order wins; GetFiles order is not guaranteed,
                     // so with several launchers the result can vary.
-                    if (launcherList.Contains(file2.ToUpper()))
+                    if (launcherList.Contains(fileName.ToUpper()))
                     {
-                        sciWinEXE = file;
-                        return sciWinEXE;
+                        launcher = file;
+                        return launcher;
                     }
 
                     foreach (string item in launcherList)
                     {
                         if (file == item)
                         {
-                            sciWinEXE = file;
+                            launcher = file;
                         }
                     }
                 }
             }
 
-            return sciWinEXE;
+            return launcher;
         }
 
         /// <summary>

@@ -260,9 +260,9 @@ namespace SierraVersionTool
                 {
                     // FileShare.ReadWrite lets the file be read while another process holds it
                     // open for writing.
-                    using (BinaryReader sizeOfFile = new BinaryReader(new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    using (BinaryReader reader = new BinaryReader(new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     {
-                        sizeOfFile.Read(data, 0, blockSize);
+                        reader.Read(data, 0, blockSize);
                     }
                 }
                 catch

@@ -374,23 +374,23 @@ namespace SierraVersionTool
 
             getVerNotes = string.Empty;
 
-            var game1 = game.Title ?? string.Empty;
+            var normalizedTitle = game.Title ?? string.Empty;
 
-            if (!string.IsNullOrEmpty(game1))
+            if (!string.IsNullOrEmpty(normalizedTitle))
             {
                 // For example, "The Black Cauldron" becomes "black cauldron".
-                game1 = game.Title.ToLower();
-                game1 = game1.Replace("the ", string.Empty);
-                game1 = game1.Replace("of ", string.Empty);
-                game1 = game1.Replace("with ", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
-                game1 = game1.Replace(":", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
-                game1 = game1.Replace("-", string.Empty); // Production: 386/486 â??? Part Two of the ???Real-life Adventure Series
-                game1 = game1.Replace("  ", " ");
+                normalizedTitle = game.Title.ToLower();
+                normalizedTitle = normalizedTitle.Replace("the ", string.Empty);
+                normalizedTitle = normalizedTitle.Replace("of ", string.Empty);
+                normalizedTitle = normalizedTitle.Replace("with ", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
+                normalizedTitle = normalizedTitle.Replace(":", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
+                normalizedTitle = normalizedTitle.Replace("-", string.Empty); // Production: 386/486 â??? Part Two of the ???Real-life Adventure Series
+                normalizedTitle = normalizedTitle.Replace("  ", " ");
             }
 
             var releaseVersionByLine = string.Empty;
             // Limits the block it guards to one run per call.
-            var new_lineByLine = 0;
+            var versionLineCount = 0;
             // Starts true so the first line can be read as a version; the end of each line sets it
             // again.
             bool getVersion = true;
@@ -479,7 +479,7 @@ namespace SierraVersionTool
 												// always counts as naming the title. Otherwise the
 												// version goes into the notes only when no word of
 												// the line occurs in the normalized title.
-												if (ModuleReleaseVer.ToLower().Split(' ').Any(game1.Contains) == false)
+												if (ModuleReleaseVer.ToLower().Split(' ').Any(normalizedTitle.Contains) == false)
 												{
 													getVerNotes = getVerNotes + Environment.NewLine + gameVERSION;
                                                 }
@@ -493,10 +493,10 @@ namespace SierraVersionTool
 									/* Check if we have not got version number yet or line contains the version again. If so, overwrite value of releaseVersionByLine and parse that value until we no longer have a version number. Filter out some unnecessary characters also */
 									if ((getVersion == true || (releaseVersionByLine.ToLower().Contains("version"))))
                                     {
-                                        // Runs at most once per call because new_lineByLine is
+                                        // Runs at most once per call because versionLineCount is
                                         // never reset inside the loop. The first line that reaches
                                         // here overwrites gameVERSION, even one parsed just above.
-                                        if (new_lineByLine < 1)  // Lets this 'if' statement only occur ONCE.
+                                        if (versionLineCount < 1)  // Lets this 'if' statement only occur ONCE.
                                         {
                                             /* Does nothing, just continues this Method's code. This is failsafe to make sure the version says 'version' FIRST before parsing releaseVersion (issue otherwise: it parses version first number sequence value or more first instead of version number . Such as 1.62 would have version: # which np). '.Contains' is case sensitive for some reason */
                                             getVersion = true; // Replaces the earlier false to true so that standard non version files can read again.
@@ -514,7 +514,7 @@ namespace SierraVersionTool
 
 											if (gotVersion == false)
 											{
-												if (ModuleReleaseVer.ToLower().Split(' ').Any(game1.Contains) == false)
+												if (ModuleReleaseVer.ToLower().Split(' ').Any(normalizedTitle.Contains) == false)
 												{
 													getVerNotes = getVerNotes + Environment.NewLine + gameVERSION;
 												}
@@ -523,7 +523,7 @@ namespace SierraVersionTool
 											gotVersion = true;
 											getVersion = false;
 
-                                            new_lineByLine++;
+                                            versionLineCount++;
                                         }
                                     }
 
@@ -559,7 +559,7 @@ namespace SierraVersionTool
                                                 releaseVersionByLine = line.Trim(); // Let it still add each line not including version info (empty space). Eliminates white space at beginning or end of string
                                             }
 
-											if (string.IsNullOrEmpty(releaseVersionByLine) && (releaseVersionByLine.Contains(gameVERSION) || (ModuleReleaseVer.ToLower().Split(' ').Any(game1.Contains))))
+											if (string.IsNullOrEmpty(releaseVersionByLine) && (releaseVersionByLine.Contains(gameVERSION) || (ModuleReleaseVer.ToLower().Split(' ').Any(normalizedTitle.Contains))))
 											{
 												// Attaching strings caused duplication. I fixed this by converting string gameVERSION and string line to lowercase and moved this up here
 											}
@@ -628,7 +628,7 @@ namespace SierraVersionTool
                                             }
                                         }
 
-                                        if (ModuleReleaseVer.ToLower().Split(' ').Any(game1.Contains))
+                                        if (ModuleReleaseVer.ToLower().Split(' ').Any(normalizedTitle.Contains))
                                         {
                                             getVersion = false; // We got a date from the line, filter out this line from being added to version string (don't do anything then)
                                         }
@@ -725,17 +725,17 @@ namespace SierraVersionTool
                 verFilePath = infFile;
             }
 
-            var game1 = game.Title;
+            var normalizedTitle = game.Title;
 
-            if (!string.IsNullOrEmpty(game1))
+            if (!string.IsNullOrEmpty(normalizedTitle))
             {
-                game1 = game.Title.ToLower();
-                game1 = game1.Replace("the ", string.Empty);
-                game1 = game1.Replace("of ", string.Empty);
-                game1 = game1.Replace("with ", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
-                game1 = game1.Replace(":", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
-                game1 = game1.Replace("-", string.Empty); // Production: 386/486 ?ï¿½?ï¿½?ï¿½Part Two of the ?ï¿½?ï¿½?ï¿½Real-life Adventure Series
-                game1 = game1.Replace("  ", " ");
+                normalizedTitle = game.Title.ToLower();
+                normalizedTitle = normalizedTitle.Replace("the ", string.Empty);
+                normalizedTitle = normalizedTitle.Replace("of ", string.Empty);
+                normalizedTitle = normalizedTitle.Replace("with ", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
+                normalizedTitle = normalizedTitle.Replace(":", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
+                normalizedTitle = normalizedTitle.Replace("-", string.Empty); // Production: 386/486 ?ï¿½?ï¿½?ï¿½Part Two of the ?ï¿½?ï¿½?ï¿½Real-life Adventure Series
+                normalizedTitle = normalizedTitle.Replace("  ", " ");
             }
 
             string relAndName = String.Empty;
@@ -831,17 +831,17 @@ namespace SierraVersionTool
         {
             getVerNotes = string.Empty;
 
-            var game1 = game.Title;
+            var normalizedTitle = game.Title;
 
-            if (!string.IsNullOrEmpty(game1))
+            if (!string.IsNullOrEmpty(normalizedTitle))
             {
-                game1 = game.Title.ToLower();
-                game1 = game1.Replace("the ", string.Empty);
-                game1 = game1.Replace("of ", string.Empty);
-                game1 = game1.Replace("with ", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
-                game1 = game1.Replace(":", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
-                game1 = game1.Replace("-", string.Empty); // Production: 386/486 ?ï¿½?ï¿½?ï¿½Part Two of the ?ï¿½?ï¿½?ï¿½Real-life Adventure Series
-                game1 = game1.Replace("  ", " ");
+                normalizedTitle = game.Title.ToLower();
+                normalizedTitle = normalizedTitle.Replace("the ", string.Empty);
+                normalizedTitle = normalizedTitle.Replace("of ", string.Empty);
+                normalizedTitle = normalizedTitle.Replace("with ", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
+                normalizedTitle = normalizedTitle.Replace(":", string.Empty); // For Sierra Classics, The Black Cauldron, The Colonel's Bequest, EGA Space Quest 1
+                normalizedTitle = normalizedTitle.Replace("-", string.Empty); // Production: 386/486 ?ï¿½?ï¿½?ï¿½Part Two of the ?ï¿½?ï¿½?ï¿½Real-life Adventure Series
+                normalizedTitle = normalizedTitle.Replace("  ", " ");
             }
 
             var releaseVerString = String.Empty;

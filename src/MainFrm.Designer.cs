@@ -52,7 +52,7 @@ namespace SierraVersionTool
             this.viewMenuOpenGameFolder = new System.Windows.Forms.ToolStripMenuItem();
             this.viewMenuOpenREADME = new System.Windows.Forms.ToolStripMenuItem();
             this.viewMenuOpenVERSIONFile = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.viewMenuImportFile = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenuGetHash = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsMenuSubmission = new System.Windows.Forms.ToolStripMenuItem();
@@ -115,7 +115,7 @@ namespace SierraVersionTool
             this.queryWinBtn = new System.Windows.Forms.Button();
             this.extractWinBtn = new System.Windows.Forms.Button();
             this.matchedGamesTabPg = new System.Windows.Forms.TabPage();
-            this.label2 = new System.Windows.Forms.Label();
+            this.matchedGamesLbl = new System.Windows.Forms.Label();
             this.matchedGamesListTxtBox = new System.Windows.Forms.TextBox();
             this.getGamesBtn = new System.Windows.Forms.Button();
             this.btmSplitCntnr = new System.Windows.Forms.SplitContainer();
@@ -338,7 +338,7 @@ namespace SierraVersionTool
             this.viewMenuOpenGameFolder,
             this.viewMenuOpenREADME,
             this.viewMenuOpenVERSIONFile,
-            this.toolStripMenuItem1});
+            this.viewMenuImportFile});
             this.viewMenu.Name = "viewMenu";
             this.viewMenu.Text = "&View";
             // 
@@ -363,12 +363,12 @@ namespace SierraVersionTool
             this.viewMenuOpenVERSIONFile.Enabled = false;
             this.viewMenuOpenVERSIONFile.Click += new System.EventHandler(this.ViewMenuOpenVERSIONFile_Click);
             // 
-            // toolStripMenuItem1
+            // viewMenuImportFile
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Text = "View &Import File";
-            this.toolStripMenuItem1.Enabled = false;
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.ViewImportFileBtn_Click);
+            this.viewMenuImportFile.Name = "viewMenuImportFile";
+            this.viewMenuImportFile.Text = "View &Import File";
+            this.viewMenuImportFile.Enabled = false;
+            this.viewMenuImportFile.Click += new System.EventHandler(this.ViewImportFileBtn_Click);
             // 
             // toolsMenu
             // 
@@ -928,18 +928,18 @@ namespace SierraVersionTool
             this.matchedGamesTabPg.Size = new System.Drawing.Size(632, 254);
             this.matchedGamesTabPg.TabIndex = 3;
             this.matchedGamesTabPg.Text = "Matched Games";
-            this.matchedGamesTabPg.Controls.Add(this.label2);
+            this.matchedGamesTabPg.Controls.Add(this.matchedGamesLbl);
             this.matchedGamesTabPg.Controls.Add(this.matchedGamesListTxtBox);
             this.matchedGamesTabPg.Controls.Add(this.getGamesBtn);
             // 
-            // label2
+            // matchedGamesLbl
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(6, 6);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(200, 15);
-            this.label2.TabIndex = 0;
-            this.label2.Text = "Games that use this interpreter:";
+            this.matchedGamesLbl.AutoSize = true;
+            this.matchedGamesLbl.Location = new System.Drawing.Point(6, 6);
+            this.matchedGamesLbl.Name = "matchedGamesLbl";
+            this.matchedGamesLbl.Size = new System.Drawing.Size(200, 15);
+            this.matchedGamesLbl.TabIndex = 0;
+            this.matchedGamesLbl.Text = "Games that use this interpreter:";
             // 
             // matchedGamesListTxtBox
             // 

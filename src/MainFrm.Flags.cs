@@ -136,7 +136,7 @@ namespace SierraVersionTool
                             {
                                 var patString = string.Empty;
                                 var cmdString = string.Empty;
-                                var cmdString2 = string.Empty;
+                                var cmdLineString = string.Empty;
                                 var memString = string.Empty;
                                 var intString = string.Empty;
                                 var vrsString = string.Empty;
@@ -150,9 +150,9 @@ namespace SierraVersionTool
                                 // Splitting on CR and LF as separate characters with
                                 // RemoveEmptyEntries keeps a "\r\n" pair from producing empty
                                 // entries, so each entry is one output line.
-                                var lines0 = sciDOSFlagsTXT.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                var lines = sciDOSFlagsTXT.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
-                                foreach (var dosBits in lines0)
+                                foreach (var dosBits in lines)
                                 {
                                     if (!string.IsNullOrEmpty(dosBits))
                                     {
@@ -182,29 +182,29 @@ namespace SierraVersionTool
                                     if (!string.IsNullOrEmpty(vrsString))
                                         cmdString = cmdString.Replace(vrsString, string.Empty);
 
-                                    // Output without "COMMAND-LINE" leaves cmdString2 empty. For
-                                    // "TOKENS\r\n -a\r\nCOMMAND-LINE ARGUMENTS\r\n -x", cmdString2
+                                    // Output without "COMMAND-LINE" leaves cmdLineString empty. For
+                                    // "TOKENS\r\n -a\r\nCOMMAND-LINE ARGUMENTS\r\n -x", cmdLineString
                                     // becomes "\r\nCOMMAND-LINE ARGUMENTS\r\n -x".
                                     if (sciDOSFlagsTXT.Contains("COMMAND-LINE"))
-                                        cmdString2 = "\r\nCOMMAND-LINE" +
+                                        cmdLineString = "\r\nCOMMAND-LINE" +
                                                  sciDOSFlagsTXT.Split(new[] { "COMMAND-LINE" },
                                                      StringSplitOptions.None)[1];
 
-                                    if (!string.IsNullOrEmpty(cmdString2))
+                                    if (!string.IsNullOrEmpty(cmdLineString))
 
                                     {
                                         if (!string.IsNullOrEmpty(memString))
-                                            cmdString2 = cmdString2.Replace(memString, string.Empty);
+                                            cmdLineString = cmdLineString.Replace(memString, string.Empty);
                                         if (!string.IsNullOrEmpty(intString))
-                                            cmdString2 = cmdString2.Replace(intString, string.Empty);
+                                            cmdLineString = cmdLineString.Replace(intString, string.Empty);
                                         if (!string.IsNullOrEmpty(vrsString))
-                                            cmdString2 = cmdString2.Replace(vrsString, string.Empty);
+                                            cmdLineString = cmdLineString.Replace(vrsString, string.Empty);
 
-                                        cmdString2 = cmdString2.TrimEnd();
+                                        cmdLineString = cmdLineString.TrimEnd();
                                         // The command-line section is taken out of the full text
-                                        // so it shows up only once, in cmdString2, in the final
+                                        // so it shows up only once, in cmdLineString, in the final
                                         // layout.
-                                        sciDOSFlagsTXT = sciDOSFlagsTXT.Replace(cmdString2, string.Empty);
+                                        sciDOSFlagsTXT = sciDOSFlagsTXT.Replace(cmdLineString, string.Empty);
                                     }
 
                                     // Keeps the text between the first "TOKENS" and the next
@@ -230,23 +230,23 @@ namespace SierraVersionTool
                                 // example, "PATHS: C:\GAME C:\SAVE" becomes "\r\nPATHS:\r\n
                                 // C:\GAME\r\n  C:\SAVE".
                                 var patArray = patString.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                                var patString2 = string.Empty;
+                                var pathsString = string.Empty;
 
                                 foreach (var pat in patArray)
                                 {
                                     if (!string.IsNullOrEmpty(pat))
                                     {
                                         if (!pat.Contains("PATHS"))
-                                            patString2 = patString2 + "  " + pat + "\r\n";
+                                            pathsString = pathsString + "  " + pat + "\r\n";
                                     }
                                 }
 
-                                if (!string.IsNullOrEmpty(patString2))
-                                    patString2 = "\r\nPATHS:\r\n" + patString2.TrimEnd();
+                                if (!string.IsNullOrEmpty(pathsString))
+                                    pathsString = "\r\nPATHS:\r\n" + pathsString.TrimEnd();
                                 // Separators are added only to parts that have text, so a missing
                                 // section leaves no stray blank lines.
-                                if (!string.IsNullOrEmpty(cmdString2))
-                                    cmdString2 = "\r\n" + cmdString2;
+                                if (!string.IsNullOrEmpty(cmdLineString))
+                                    cmdLineString = "\r\n" + cmdLineString;
                                 if (!string.IsNullOrEmpty(intString))
                                     intString = "\r\n\r\n" + intString;
                                 if (!string.IsNullOrEmpty(vrsString))
@@ -256,7 +256,7 @@ namespace SierraVersionTool
 
                                 // The final order is TOKENS, PATHS, COMMAND-LINE, INTERPRETER
                                 // VERSION, VERSION STAMP, then SYSTEM MEMORY.
-                                sciDOSFlagsTXT = cmdString + "\r\n" + patString2 + cmdString2 + intString + vrsString + memString;
+                                sciDOSFlagsTXT = cmdString + "\r\n" + pathsString + cmdLineString + intString + vrsString + memString;
                                 flagsTxtBox.Text = sciDOSFlagsTXT;
                             }
 
@@ -375,7 +375,7 @@ namespace SierraVersionTool
 
                             var patString = string.Empty;
                             var cmdString = string.Empty;
-                            var cmdString2 = string.Empty;
+                            var cmdLineString = string.Empty;
                             var memString = string.Empty;
                             var intString = string.Empty;
                             var vrsString = string.Empty;
@@ -383,20 +383,20 @@ namespace SierraVersionTool
                             sciWinFlagsTXT = sciWinFlagsTXT.Replace("VERSION STAMP:", "\r\nVERSION STAMP:");
                             sciWinFlagsTXT = sciWinFlagsTXT.TrimEnd();
 
-                            var lines0 = sciWinFlagsTXT.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                            var lines = sciWinFlagsTXT.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
-                            for (var c = 0; c < lines0.Length; ++c)
+                            for (var c = 0; c < lines.Length; ++c)
                             {
-                                if (!string.IsNullOrEmpty(lines0[c]))
+                                if (!string.IsNullOrEmpty(lines[c]))
                                 {
-                                    if (lines0[c].StartsWith("PATHS"))
-                                        patString = lines0[c].TrimEnd();
-                                    if (lines0[c].StartsWith("SYSTEM MEMORY"))
-                                        memString = lines0[c].TrimEnd();
-                                    if (lines0[c].StartsWith("INTERPRETER VERSION"))
-                                        intString = lines0[c].TrimEnd();
-                                    if (lines0[c].StartsWith("VERSION STAMP"))
-                                        vrsString = lines0[c].TrimEnd();
+                                    if (lines[c].StartsWith("PATHS"))
+                                        patString = lines[c].TrimEnd();
+                                    if (lines[c].StartsWith("SYSTEM MEMORY"))
+                                        memString = lines[c].TrimEnd();
+                                    if (lines[c].StartsWith("INTERPRETER VERSION"))
+                                        intString = lines[c].TrimEnd();
+                                    if (lines[c].StartsWith("VERSION STAMP"))
+                                        vrsString = lines[c].TrimEnd();
 
                                 }
                             }
@@ -413,21 +413,21 @@ namespace SierraVersionTool
                                     cmdString = cmdString.Replace(vrsString, string.Empty);
 
                                 if (sciWinFlagsTXT.Contains("COMMAND-LINE"))
-                                    cmdString2 = "\r\nCOMMAND-LINE" +
+                                    cmdLineString = "\r\nCOMMAND-LINE" +
                                              sciWinFlagsTXT.Split(new[] { "COMMAND-LINE" },
                                                  StringSplitOptions.None)[1];
 
-                                if (!string.IsNullOrEmpty(cmdString2))
+                                if (!string.IsNullOrEmpty(cmdLineString))
                                 {
                                     if (!string.IsNullOrEmpty(memString))
-                                        cmdString2 = cmdString2.Replace(memString, string.Empty);
+                                        cmdLineString = cmdLineString.Replace(memString, string.Empty);
                                     if (!string.IsNullOrEmpty(intString))
-                                        cmdString2 = cmdString2.Replace(intString, string.Empty);
+                                        cmdLineString = cmdLineString.Replace(intString, string.Empty);
                                     if (!string.IsNullOrEmpty(vrsString))
-                                        cmdString2 = cmdString2.Replace(vrsString, string.Empty);
+                                        cmdLineString = cmdLineString.Replace(vrsString, string.Empty);
 
-                                    cmdString2 = cmdString2.TrimEnd();
-                                    sciWinFlagsTXT = sciWinFlagsTXT.Replace(cmdString2, string.Empty);
+                                    cmdLineString = cmdLineString.TrimEnd();
+                                    sciWinFlagsTXT = sciWinFlagsTXT.Replace(cmdLineString, string.Empty);
                                 }
 
                                 if (sciWinFlagsTXT.Contains("TOKENS"))
@@ -444,7 +444,7 @@ namespace SierraVersionTool
                                 cmdString = cmdString.TrimEnd();
                             }
 
-                            var patString2 = string.Empty;
+                            var pathsString = string.Empty;
                             var patArray = patString.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
                             foreach (var pat in patArray)
@@ -452,14 +452,14 @@ namespace SierraVersionTool
                                 if (!string.IsNullOrEmpty(pat))
                                 {
                                     if (!pat.Contains("PATHS"))
-                                        patString2 = patString2 + "  " + pat + "\r\n";
+                                        pathsString = pathsString + "  " + pat + "\r\n";
                                 }
                             }
 
-                            if (!string.IsNullOrEmpty(patString2))
-                                patString2 = "\r\nPATHS:\r\n" + patString2.TrimEnd();
-                            if (!string.IsNullOrEmpty(cmdString2))
-                                cmdString2 = "\r\n" + cmdString2;
+                            if (!string.IsNullOrEmpty(pathsString))
+                                pathsString = "\r\nPATHS:\r\n" + pathsString.TrimEnd();
+                            if (!string.IsNullOrEmpty(cmdLineString))
+                                cmdLineString = "\r\n" + cmdLineString;
                             if (!string.IsNullOrEmpty(intString))
                                 intString = "\r\n\r\n" + intString;
                             if (!string.IsNullOrEmpty(vrsString))
@@ -467,7 +467,7 @@ namespace SierraVersionTool
                             if (!string.IsNullOrEmpty(memString))
                                 memString = "\r\n\r\n" + memString;
 
-                            sciWinFlagsTXT = cmdString + "\r\n" + patString2 + cmdString2 + intString + vrsString + memString;
+                            sciWinFlagsTXT = cmdString + "\r\n" + pathsString + cmdLineString + intString + vrsString + memString;
                             winFlagsTxtBox.Text = sciWinFlagsTXT;
 
                             #endregion
@@ -729,9 +729,9 @@ namespace SierraVersionTool
                     // Intersect keeps knownFlagsList order and drops duplicates. Except then adds
                     // the unknown tokens in found order, also de-duplicated. For example, known
                     // {-a,-b,-c} with found {-c,-x,-a,-x} gives -a, -c, -x.
-                    var intersect = KnownFlags.knownFlagsList.Intersect(copyList);
-                    var outersect = copyList.Except(KnownFlags.knownFlagsList);
-                    flagList = intersect.Concat(outersect).ToList();
+                    var knownFlags = KnownFlags.knownFlagsList.Intersect(copyList);
+                    var unknownFlags = copyList.Except(KnownFlags.knownFlagsList);
+                    flagList = knownFlags.Concat(unknownFlags).ToList();
                     var rgx = new Regex("[^a-zA-Z0-9 \\-()]");
 
                     foreach (var flag in flagList)
@@ -758,7 +758,7 @@ namespace SierraVersionTool
                     {
                         var patString = string.Empty;
                         var cmdString = string.Empty;
-                        var cmdString2 = string.Empty;
+                        var cmdLineString = string.Empty;
                         var memString = string.Empty;
                         var intString = string.Empty;
                         var vrsString = string.Empty;
@@ -766,9 +766,9 @@ namespace SierraVersionTool
                         sciWinFlagsTXT = sciWinFlagsTXT.Replace("VERSION STAMP:", "\r\nVERSION STAMP:");
                         sciWinFlagsTXT = sciWinFlagsTXT.TrimEnd();
 
-                        var lines0 = sciWinFlagsTXT.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                        var lines = sciWinFlagsTXT.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
-                        foreach (var flagbits in lines0)
+                        foreach (var flagbits in lines)
                         {
                             if (!string.IsNullOrEmpty(flagbits))
                             {
@@ -796,23 +796,23 @@ namespace SierraVersionTool
                                 cmdString = cmdString.Replace(vrsString, string.Empty);
 
                             // This checks for the heading first, so a missing COMMAND-LINE section
-                            // leaves cmdString2 empty instead of throwing.
+                            // leaves cmdLineString empty instead of throwing.
                             if (sciWinFlagsTXT.Contains("COMMAND-LINE"))
-                                cmdString2 = "\r\nCOMMAND-LINE" +
+                                cmdLineString = "\r\nCOMMAND-LINE" +
                                              sciWinFlagsTXT.Split(new[] { "COMMAND-LINE" },
                                                  StringSplitOptions.None)[1];
 
-                            if (!string.IsNullOrEmpty(cmdString2))
+                            if (!string.IsNullOrEmpty(cmdLineString))
                             {
                                 if (!string.IsNullOrEmpty(memString))
-                                    cmdString2 = cmdString2.Replace(memString, string.Empty);
+                                    cmdLineString = cmdLineString.Replace(memString, string.Empty);
                                 if (!string.IsNullOrEmpty(intString))
-                                    cmdString2 = cmdString2.Replace(intString, string.Empty);
+                                    cmdLineString = cmdLineString.Replace(intString, string.Empty);
                                 if (!string.IsNullOrEmpty(vrsString))
-                                    cmdString2 = cmdString2.Replace(vrsString, string.Empty);
+                                    cmdLineString = cmdLineString.Replace(vrsString, string.Empty);
 
-                                cmdString2 = cmdString2.TrimEnd();
-                                sciWinFlagsTXT = sciWinFlagsTXT.Replace(cmdString2, string.Empty);
+                                cmdLineString = cmdLineString.TrimEnd();
+                                sciWinFlagsTXT = sciWinFlagsTXT.Replace(cmdLineString, string.Empty);
                             }
                             if (!string.IsNullOrEmpty(memString))
                                 cmdString = cmdString.Replace(memString, string.Empty);
@@ -824,7 +824,7 @@ namespace SierraVersionTool
                             cmdString = cmdString.TrimEnd();
                         }
 
-                        var patString2 = string.Empty;
+                        var pathsString = string.Empty;
                         var patArray = patString.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
                         foreach (var pat in patArray)
@@ -832,14 +832,14 @@ namespace SierraVersionTool
                             if (!string.IsNullOrEmpty(pat))
                             {
                                 if (!pat.Contains("PATHS"))
-                                    patString2 = patString2 + "  " + pat + "\r\n";
+                                    pathsString = pathsString + "  " + pat + "\r\n";
                             }
                         }
 
-                        if (!string.IsNullOrEmpty(patString2))
-                            patString2 = "\r\nPATHS:\r\n" + patString2.TrimEnd();
-                        if (!string.IsNullOrEmpty(cmdString2))
-                            cmdString2 = "\r\n" + cmdString2;
+                        if (!string.IsNullOrEmpty(pathsString))
+                            pathsString = "\r\nPATHS:\r\n" + pathsString.TrimEnd();
+                        if (!string.IsNullOrEmpty(cmdLineString))
+                            cmdLineString = "\r\n" + cmdLineString;
                         if (!string.IsNullOrEmpty(intString))
                             intString = "\r\n\r\n" + intString;
                         if (!string.IsNullOrEmpty(vrsString))
@@ -848,7 +848,7 @@ namespace SierraVersionTool
                             memString = "\r\n\r\n" + memString;
 
                         // The result is stored only. winFlagsTxtBox is not updated in this branch.
-                        sciWinFlagsTXT = cmdString + "\r\n" + patString2 + cmdString2 + intString + vrsString + memString;
+                        sciWinFlagsTXT = cmdString + "\r\n" + pathsString + cmdLineString + intString + vrsString + memString;
 
                     }
 
@@ -884,9 +884,9 @@ namespace SierraVersionTool
                         if (!string.IsNullOrEmpty(flag))
                             copyList.Add(flag);
                     }
-                    var intersect = KnownFlags.knownFlagsList.Intersect(copyList);
-                    var outersect = copyList.Except(KnownFlags.knownFlagsList);
-                    flagList = intersect.Concat(outersect).ToList();
+                    var knownFlags = KnownFlags.knownFlagsList.Intersect(copyList);
+                    var unknownFlags = copyList.Except(KnownFlags.knownFlagsList);
+                    flagList = knownFlags.Concat(unknownFlags).ToList();
                     foreach (var flag in flagList)
                     {
                         var newFlag = flag;
@@ -936,9 +936,9 @@ namespace SierraVersionTool
                             copyList.Add(flag.Trim());
                     }
 
-                    var intersect = KnownFlags.knownFlagsList.Intersect(copyList);
-                    var outersect = copyList.Except(KnownFlags.knownFlagsList);
-                    flagList = intersect.Concat(outersect).ToList();
+                    var knownFlags = KnownFlags.knownFlagsList.Intersect(copyList);
+                    var unknownFlags = copyList.Except(KnownFlags.knownFlagsList);
+                    flagList = knownFlags.Concat(unknownFlags).ToList();
                     foreach (var flag in flagList)
                     {
                         var newFlag = flag;
@@ -974,9 +974,9 @@ namespace SierraVersionTool
                             copyList.Add(flag);
                     }
 
-                    var intersect = KnownFlags.knownFlagsList.Intersect(copyList);
-                    var outersect = copyList.Except(KnownFlags.knownFlagsList);
-                    flagList = intersect.Concat(outersect).ToList();
+                    var knownFlags = KnownFlags.knownFlagsList.Intersect(copyList);
+                    var unknownFlags = copyList.Except(KnownFlags.knownFlagsList);
+                    flagList = knownFlags.Concat(unknownFlags).ToList();
 
                     foreach (var flag in flagList)
                     {

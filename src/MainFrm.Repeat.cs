@@ -82,7 +82,7 @@ namespace SierraVersionTool
 		public TextBox flagsTxtBox;
 		private TabPage matchedGamesTabPg;
 		private TextBox matchedGamesListTxtBox;
-		private Label label2;
+		private Label matchedGamesLbl;
 		private TabPage winFlagsTabPg;
 		private Button extractWinBtn;
 		private Button queryWinBtn;
@@ -108,7 +108,7 @@ namespace SierraVersionTool
 		private ToolStripMenuItem searchMenuWikipedia;
 		private ToolStripMenuItem searchMenuGoogle;
 		private ToolStripMenuItem searchMenu;
-		private ToolStripMenuItem toolStripMenuItem1;
+		private ToolStripMenuItem viewMenuImportFile;
 		private SplitContainer btmSplitCntnr;
 		private ToolStripMenuItem viewMenuOpenREADME;
 		private ToolStripMenuItem viewMenuOpenVERSIONFile;

@@ -74,7 +74,7 @@ namespace SierraVersionTool
         public TextBox flagsTxtBox;
         private TabPage matchedGamesTabPg;
         private TextBox matchedGamesListTxtBox;
-        private Label label2;
+        private Label matchedGamesLbl;
         private TabPage winFlagsTabPg;
         private Button extractWinBtn;
         private Button queryWinBtn;
@@ -100,7 +100,7 @@ namespace SierraVersionTool
         private ToolStripMenuItem searchMenuWikipedia;
         private ToolStripMenuItem searchMenuGoogle;
         private ToolStripMenuItem searchMenu;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem viewMenuImportFile;
         private SplitContainer btmSplitCntnr;
         private ToolStripMenuItem viewMenuOpenREADME;
         private ToolStripMenuItem viewMenuOpenVERSIONFile;
@@ -1318,7 +1318,7 @@ namespace SierraVersionTool
             queryDOSBtn.Enabled = extractDOSBtn.Enabled = enabled && GetGame.hasDOSInt;
             queryWinBtn.Enabled = extractWinBtn.Enabled = enabled && GetGame.hasWinInt;
 
-            foreach (ToolStripItem item in new ToolStripItem[] { fileMenuUnload, unloadGameBtn, openGameFolderBtn, openREADMEBtn, openVerFileBtn, previewGameBtn, viewImportFileBtn, viewMenuOpenGameFolder, viewMenuOpenREADME, viewMenuOpenVERSIONFile, toolStripMenuItem1, toolsMenuPreview, toolsMenuSubmission, submissionBtn, editMenuOpenSubmissionsEditor, editMenuWriteVerFile })
+            foreach (ToolStripItem item in new ToolStripItem[] { fileMenuUnload, unloadGameBtn, openGameFolderBtn, openREADMEBtn, openVerFileBtn, previewGameBtn, viewImportFileBtn, viewMenuOpenGameFolder, viewMenuOpenREADME, viewMenuOpenVERSIONFile, viewMenuImportFile, toolsMenuPreview, toolsMenuSubmission, submissionBtn, editMenuOpenSubmissionsEditor, editMenuWriteVerFile })
             {
                 item.Enabled = enabled;
             }

@@ -39,11 +39,11 @@ namespace SierraVersionTool
         {
             string resourceConfig = string.Empty;
             string sfxDrv = string.Empty;
-            string isLSCIconfig = string.Empty;
+            string serialConfig = string.Empty;
 
             // LSCI games get a [serial] section with a modem on serial1.
             if (GetGame.game.Engine == "LSCI")
-                isLSCIconfig = "\n\r\n\r[serial]\nserial1= modem";
+                serialConfig = "\n\r\n\r[serial]\nserial1= modem";
 
             if (Directory.Exists(MainFrm.gamePath))
             {
@@ -67,10 +67,10 @@ namespace SierraVersionTool
             if (File.Exists(resourceConfig))
             {
                 using (var fs = File.OpenRead(resourceConfig))
-                using (var resourceConfigString = new StreamReader(fs, Encoding.UTF8, true, 128))
+                using (var reader = new StreamReader(fs, Encoding.UTF8, true, 128))
                 {
                 string str;
-                while ((str = resourceConfigString.ReadLine()) != null)
+                while ((str = reader.ReadLine()) != null)
                 {
                     if (str.ToUpper().Contains("soundDrv".ToUpper()))
                     {
@@ -163,7 +163,7 @@ scaler= none
 [cpu]
 core = normal
 cputype = auto
-cycles = 15000" + midi + isLSCIconfig +
+cycles = 15000" + midi + serialConfig +
 @"
 
 [autoexec]

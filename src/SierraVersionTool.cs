@@ -218,22 +218,22 @@ namespace SierraVersionTool
                     if (exeFiles != null)
                     {
                         
-                        foreach (string KG in DOSExecutables)
+                        foreach (string dosExecutable in DOSExecutables)
                         {
                              
-                            foreach (string EXE in exeFiles)
+                            foreach (string exeFile in exeFiles)
                             {
                                 dos = string.Empty;
                                 // GetFileName keeps the on-disk case, so it is compared in upper
                                 // case and "sci.exe" in lower case matches "SCI.EXE".
-                                if (Path.GetFileName(EXE).ToUpper() == KG)
+                                if (Path.GetFileName(exeFile).ToUpper() == dosExecutable)
                                 {
                                     getDOSInterp = true;
                                     getWinInterp = false;
                                     hasDOSInt = true;
                                     dos = "DOS - ";
-                                    sciDOSInterp = EXE;
-                                    MainFrm.sciDOSInterp = EXE;
+                                    sciDOSInterp = exeFile;
+                                    MainFrm.sciDOSInterp = exeFile;
                                     DecompressInterp(sciDOSInterp);
                                     GetConfigTokens(str);
                                     // The config scan reads str, which GetSCIVersion fills during
@@ -252,19 +252,19 @@ namespace SierraVersionTool
                                 }
                             }
                         }
-                        foreach (string SG in WinExecutables)
+                        foreach (string winExecutable in WinExecutables)
                         {
 
-                            foreach (string EXE in exeFiles)
+                            foreach (string exeFile in exeFiles)
                             {
                                
-                                    if (Path.GetFileName(EXE).ToUpper() == SG)
+                                    if (Path.GetFileName(exeFile).ToUpper() == winExecutable)
                                     {
                                         getDOSInterp = false;
                                         getWinInterp = true;
                                         hasWinInt = true;
-                                        sciWinInterp = EXE;
-                                        MainFrm.sciWinInterp = EXE;
+                                        sciWinInterp = exeFile;
+                                        MainFrm.sciWinInterp = exeFile;
                                         // Windows interpreters only get a version read;
                                         // GetConfigTokens is not called for them, so flagList
                                         // holds only DOS options.
@@ -869,21 +869,21 @@ namespace SierraVersionTool
                             {
                                 // if interp versions match.
                                 currTitle = GameDefinitions[i, 2];
-                                string GDLocalization = GameDefinitions[i, 4];
-                                if (GDLocalization == "English")
-                                    GDLocalization = String.Empty;
+                                string gameLocalization = GameDefinitions[i, 4];
+                                if (gameLocalization == "English")
+                                    gameLocalization = String.Empty;
                                 // Skips the row whose hash equals the scanned game, so the game
                                 // does not list itself.
                                 if (GameDefinitions[i, 13] != game.Hash) // not the same game by language, AGIMO/GAME_ID/VGA hash
                                 {
-                                    if (!string.IsNullOrEmpty(GDLocalization))
+                                    if (!string.IsNullOrEmpty(gameLocalization))
                                     {
-                                        GDLocalization = " (" + GDLocalization + ")";
+                                        gameLocalization = " (" + gameLocalization + ")";
                                     }
-                                    if (GDLocalization == "()")
-                                    GDLocalization = string.Empty;
+                                    if (gameLocalization == "()")
+                                    gameLocalization = string.Empty;
 
-                                    string localizedTitle = GameDefinitions[i, 2] + " " + GameDefinitions[i, 3] + " " + GDLocalization;
+                                    string localizedTitle = GameDefinitions[i, 2] + " " + GameDefinitions[i, 3] + " " + gameLocalization;
                                     if (!string.IsNullOrEmpty(localizedTitle))
                                     {
                                         localizedTitle = localizedTitle.Replace("  ", " ");
@@ -924,19 +924,19 @@ namespace SierraVersionTool
                             {
                                 // if interp versions match.
                                 currTitle = GameDefinitions[i, 2];
-                                string GDLocalization = GameDefinitions[i, 4];
-                                if (GDLocalization == "English")
-                                    GDLocalization = String.Empty;
+                                string gameLocalization = GameDefinitions[i, 4];
+                                if (gameLocalization == "English")
+                                    gameLocalization = String.Empty;
                                 if (GameDefinitions[i, 13] != game.Hash) // not the same game by language, AGIMO/GAME_ID/VGA hash
                                 {
-                                    if (!string.IsNullOrEmpty(GDLocalization))
+                                    if (!string.IsNullOrEmpty(gameLocalization))
                                     {
-                                        GDLocalization = " (" + GDLocalization + ")";
+                                        gameLocalization = " (" + gameLocalization + ")";
                                     }
-                                    if (GDLocalization == "()")
-                                        GDLocalization = string.Empty;
+                                    if (gameLocalization == "()")
+                                        gameLocalization = string.Empty;
 
-                                    string localizedTitle = GameDefinitions[i, 2] + " " + GameDefinitions[i, 3] + " " + GDLocalization;
+                                    string localizedTitle = GameDefinitions[i, 2] + " " + GameDefinitions[i, 3] + " " + gameLocalization;
                                     if (!string.IsNullOrEmpty(localizedTitle))
                                     {
                                         localizedTitle = localizedTitle.TrimEnd();

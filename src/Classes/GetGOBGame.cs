@@ -266,23 +266,23 @@ namespace SierraVersionTool.Classes
                                     // With an empty version or localization this gives double or
                                     // trailing spaces. For example, "Title" + " " + "" + " " + "
                                     // (French)" collapses to "Title (French)".
-                                    string Str = GameDefs.GameDefinitions[i, 2] + " " + GameDefs.GameDefinitions[i, 3] + " " + gameLocalization;
+                                    string localizedTitle = GameDefs.GameDefinitions[i, 2] + " " + GameDefs.GameDefinitions[i, 3] + " " + gameLocalization;
 
-                                    if (!string.IsNullOrEmpty(Str))
+                                    if (!string.IsNullOrEmpty(localizedTitle))
                                     {
-                                        Str = Str.Replace("  ", " ");
-                                        Str = Str.TrimEnd();
+                                        localizedTitle = localizedTitle.Replace("  ", " ");
+                                        localizedTitle = localizedTitle.TrimEnd();
                                        
                                         // Any category other than these three tags counts as
                                         // official.
                                         if (GameDefs.GameDefinitions[i, 0] == "fanGame")
-                                            matchedFanGamesList.Add(Str);
+                                            matchedFanGamesList.Add(localizedTitle);
                                         else if ((GameDefs.GameDefinitions[i, 0]) == "techDemo")
-                                            matchedTechDemoGamesList.Add(Str);
+                                            matchedTechDemoGamesList.Add(localizedTitle);
                                         else if ((GameDefs.GameDefinitions[i, 0]) == "template")
-                                            matchedTemplateGamesList.Add(Str);
+                                            matchedTemplateGamesList.Add(localizedTitle);
                                         else
-                                            matchedOfficialGamesList.Add(Str);
+                                            matchedOfficialGamesList.Add(localizedTitle);
                                     }
                                 }
 
@@ -327,20 +327,20 @@ namespace SierraVersionTool.Classes
                                         if (gameLocalization == "()")
                                             gameLocalization = string.Empty;
 
-                                        string Str = GameDefs.GameDefinitions[i, 2] + " " + GameDefs.GameDefinitions[i, 3] + " " + gameLocalization;
+                                        string localizedTitle = GameDefs.GameDefinitions[i, 2] + " " + GameDefs.GameDefinitions[i, 3] + " " + gameLocalization;
                                     // Only the end is trimmed here. Unlike the DOS branch, double
                                     // spaces inside the name stay.
-                                    if (!string.IsNullOrEmpty(Str))
-                                        Str = Str.TrimEnd();
+                                    if (!string.IsNullOrEmpty(localizedTitle))
+                                        localizedTitle = localizedTitle.TrimEnd();
 
                                     if (GameDefs.GameDefinitions[i, 0] == "fanGame")
-                                            matchedFanWinGamesList.Add(Str);
+                                            matchedFanWinGamesList.Add(localizedTitle);
                                         else if ((GameDefs.GameDefinitions[i, 0]) == "techDemo")
-                                            matchedTechDemoWinGamesList.Add(Str);
+                                            matchedTechDemoWinGamesList.Add(localizedTitle);
                                         else if ((GameDefs.GameDefinitions[i, 0]) == "template")
-                                            matchedTemplateWinGamesList.Add(Str);
+                                            matchedTemplateWinGamesList.Add(localizedTitle);
                                         else
-                                            matchedOfficialWinGamesList.Add(Str);
+                                            matchedOfficialWinGamesList.Add(localizedTitle);
                                     }                                
                             }
                         }
