@@ -100,8 +100,6 @@ namespace SierraVersionTool
            
             GetMatchedGames();
 
-            var GAMELIST = GameDefs.gameList;
-
             return gamesList;
         }
 
@@ -297,9 +295,7 @@ namespace SierraVersionTool
 
             if (fileList != null)
             {
-                int sys16Counter = fileList.Count();
-
-                if (sys16Counter > 0)
+                if (fileList.Count() > 0)
                 {
                     platform = "Apple IIgs";
                     return platform;
@@ -371,7 +367,6 @@ namespace SierraVersionTool
                 {
                     currTitle = GameDefs.GameDefinitions[i, 2];
                     
-                    string matchedGame      = string.Empty;
                     string gameLocalization = GameDefs.GameDefinitions[i, 4];
 
                     if (gameLocalization == "English")

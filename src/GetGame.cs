@@ -252,7 +252,7 @@ namespace SierraVersionTool
                 var fileInfo = new FileInfo(filePath);
                 long fileSize = fileInfo.Length;
                 int blockSize = 5 * 1000;
-                if (fileSize < 5000) blockSize = (int)fileSize;
+                if (fileSize < blockSize) blockSize = (int)fileSize;
                 
                 Byte[] data = new Byte[blockSize];
 

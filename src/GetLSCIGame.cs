@@ -112,8 +112,6 @@ namespace SierraVersionTool
             lsciInterpVersion = interpVer;
             GetMatchedGames();
 
-            List<Game> gamelist = GameDefs.gameList;
-
             return gameMatches;
         }
 
@@ -144,10 +142,6 @@ namespace SierraVersionTool
             ArrayList intPathsWin = new ArrayList();
             intPathsWin.Add("SIERW.EXE");
             intPathsWin.Add("SCIW.EXE");
-
-            int dosCnt = 0;
-
-            int winCnt = 0;
 
             if (Directory.Exists(gamePath))
             {
@@ -194,9 +188,6 @@ namespace SierraVersionTool
                                 // lsciInterpVersion is cleared after each interpreter so a later
                                 // one cannot inherit its version.
                                 lsciInterpVersion = String.Empty;
-
-                                // Adding the count to itself keeps it at zero.
-                                dosCnt += dosCnt;
                             }
                         }
                     }
@@ -227,8 +218,6 @@ namespace SierraVersionTool
                                 }
 
                                 lsciInterpVersion = String.Empty;
-
-                                winCnt += winCnt;
                             }
                         }
                     }

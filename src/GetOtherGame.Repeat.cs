@@ -88,8 +88,6 @@ namespace SierraVersionTool
             
             GetMatchedGames();
 
-            List<Game> gl = GameDefs.gameList;
-
             return mg;
         }
         

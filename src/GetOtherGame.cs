@@ -35,7 +35,6 @@ namespace SierraVersionTool
         {
             var listMatchedGames = GameDefs.matchedGamesList;
             GetMatchedGames();
-            var gameName = GameDefs.gameList;
             return listMatchedGames;
         }
 

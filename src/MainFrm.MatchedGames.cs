@@ -59,7 +59,6 @@ namespace SierraVersionTool
                     agiInterpVersion = agiInterpVersion.Replace(" (from database)", null);
                 }
 
-                matchedAGIGamesList = new List<string>();
                 // Distinct keeps only the first copy of each name and keeps list order.
                 matchedAGIGamesList = GetAGIGame.GetKnownGames(agiInterpVersion, GameList).Distinct().ToList();
 

@@ -710,7 +710,7 @@ namespace SierraVersionTool
 			UnloadGame();
 
 			//strip invalid characters from input
-			this.pathTxtBox.Text = pathTxtBox.Text.Replace("\"", (string)null);
+			this.pathTxtBox.Text = pathTxtBox.Text.Replace("\"", null);
 
 			//load game folder if valid
 			if (Directory.Exists(pathTxtBox.Text))

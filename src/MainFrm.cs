@@ -349,10 +349,6 @@ namespace SierraVersionTool
         private void FileMenuOpenConf_Click(object sender, EventArgs e)
         {
             xmlEditor = Properties.Settings.Default.xmlEditor;
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
-            // The path is built from the directory of the per-user configuration at the
-            // roaming-and-local level, with the file named user.config.
-            string configFile = Path.GetDirectoryName(config.FilePath) + @"\user.config";
 
             if (!File.Exists(Properties.Settings.Default.xmlEditor))
             {
@@ -465,9 +461,8 @@ namespace SierraVersionTool
 
         private void ToolsMenuGetHash_Click(object sender, EventArgs e)
         {
-            string gameTarget = gamePath;
             // BrowseHashTarget leaves the path null on Cancel, so Cancel shows nothing.
-            GetGame.BrowseHashTarget(gameTarget);
+            GetGame.BrowseHashTarget(gamePath);
             if (GetGame.hashTargetPath != null)
             {
                 MessageBox.Show(GetGame.hashTarget + "\r\n" + GetGame.fileHash, "Hash", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -501,8 +496,6 @@ namespace SierraVersionTool
                 searchString = searchString.Split(new string[] { "("}, StringSplitOptions.None)[0];
                 searchString = searchString.Replace(" ", "+");
                 string URL = "http://agiwiki.sierrahelp.com/index.php?title=Special%3ASearch&search=" + searchString + "&fulltext=Search";
-                Uri uri = new Uri(URL);
-
                 try
                 {
                     // Any failure to start the browser is ignored.
@@ -531,8 +524,6 @@ namespace SierraVersionTool
                 searchString = searchString.Split(new string[] { "(" }, StringSplitOptions.None)[0];
                 searchString = searchString.Replace(" ", "+");
                 string URL = "http://sciwiki.sierrahelp.com/index.php?title=Special%3ASearch&search=" + searchString + "&fulltext=Search";
-                Uri uri = new Uri(URL);
-
                 try
                 {
                     Process.Start(URL);
@@ -560,8 +551,6 @@ namespace SierraVersionTool
                 searchString = searchString.Split(new string[] { "(" }, StringSplitOptions.None)[0];
                 searchString = searchString.Replace(" ", "+");
                 string URL = "http://wiki.sierrahelp.com/index.php?title=Special%3ASearch&search=" + searchString + "&fulltext=Search";
-                Uri uri = new Uri(URL);
-
                 try
                 {
                     Process.Start(URL);
@@ -589,8 +578,6 @@ namespace SierraVersionTool
                 searchString = searchString.Split(new string[] { "(" }, StringSplitOptions.None)[0];
                 searchString = searchString.Replace(" ", "+");
                 string URL = "https://www.mobygames.com/search/?q=" + searchString;
-                Uri uri = new Uri(URL);
-
                 try
                 {
                     Process.Start(URL);
@@ -620,8 +607,6 @@ namespace SierraVersionTool
                 // "Space+Quest site:sierrachest.com", and Google limits the results to that site.
                 searchString = searchString + " site:sierrachest.com";
                 string URL = "http://google.com/search?q=" + searchString;
-                Uri uri = new Uri(URL);
-
                 try
                 {
                     Process.Start(URL);
@@ -649,8 +634,6 @@ namespace SierraVersionTool
                 searchString = searchString.Split(new string[] { "(" }, StringSplitOptions.None)[0];
                 searchString = searchString.Replace(" ", "+");
                 string URL = "https://en.wikipedia.org/w/index.php?title=Special%3ASearch&search=" + searchString + "&fulltext=Search";
-                Uri uri = new Uri(URL);
-
                 try
                 {
                     Process.Start(URL);
@@ -678,8 +661,6 @@ namespace SierraVersionTool
                 searchString = searchString.Split(new string[] { "(" }, StringSplitOptions.None)[0];
                 searchString = searchString.Replace(" ", "+");
                 string URL = "http://google.com/search?q=" + searchString;
-                Uri uri = new Uri(URL);
-
                 try
                 {
                     Process.Start(URL);

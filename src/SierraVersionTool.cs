@@ -161,7 +161,6 @@ namespace SierraVersionTool
             }
             sciInterpVersion = interpVer;
             GetMatchedGames();
-            List<Game> SCIGamesList = GameDefs.gameList;
             return knownGamesList;
         }
         #endregion
@@ -209,7 +208,6 @@ namespace SierraVersionTool
                 WinExecutables.Add("SQ6W.EXE");
                 WinExecutables.Add("RSHIVERS.EXE");
 
-                int i = 0, j = 0;
                 // Find the DOS and Window interpreters, if present.
                 if (Directory.Exists(gamePath))
                 {
@@ -247,8 +245,6 @@ namespace SierraVersionTool
                                     // inherit this version. When several names match, the last one
                                     // found with a version wins.
                                     sciInterpVersion = String.Empty;
-                                    i += i;
-
                                 }
                             }
                         }
@@ -274,7 +270,6 @@ namespace SierraVersionTool
                                             sciWinInterpVersion = sciInterpVersion;
                                         }
                                         sciInterpVersion = String.Empty;
-                                        j += j;
                                     }
                                 
                             }

@@ -101,8 +101,6 @@ namespace SierraVersionTool.Classes
             List<string> matchedGamesList = GameDefs.matchedGamesList;
             GetMatchedGames();
                         
-            List<Game> games = GameDefs.gameList;
-
             return matchedGamesList;
         }
 
@@ -146,7 +144,6 @@ namespace SierraVersionTool.Classes
             ArrayList matches = new ArrayList();
             matches.Add("WLOADER.EXE");            
 
-            int intNum = 0;
             // If the folder is missing, the search is skipped but the versions below are still
             // published.
             if (Directory.Exists(GetGOBGame.gamePath))
@@ -177,10 +174,6 @@ namespace SierraVersionTool.Classes
                                     gobDOSInterpVersion = gobInterpVersion;
 
                                 gobInterpVersion = string.Empty;                               
-                                
-
-                                intNum = intNum + intNum;
-
                             }
                         }
                     }
