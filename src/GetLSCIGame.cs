@@ -154,13 +154,13 @@ namespace SierraVersionTool
                 {
                     // Each DOS name is compared to every exe in the folder, in upper case, so a
                     // lower-case file name is matched too.
-                    foreach (string e in intPathsDOS)
+                    foreach (string dosExecutable in intPathsDOS)
                     {
-                        foreach (var t in gameExes)
+                        foreach (var exeFile in gameExes)
                         {
                             dos = string.Empty;
 
-                            if (Path.GetFileName(t).ToUpper() == e)
+                            if (Path.GetFileName(exeFile).ToUpper() == dosExecutable)
                             {
                                 getDOSInterp = true;
 
@@ -170,9 +170,9 @@ namespace SierraVersionTool
 
                                 dos = "DOS - ";
 
-                                lsciDOSInterp = t;
+                                lsciDOSInterp = exeFile;
 
-                                MainFrm.lsciDOSInterp = t;
+                                MainFrm.lsciDOSInterp = exeFile;
 
                                 DecompressInterp(lsciDOSInterp);
                                 // Config tokens are read right after DecompressInterp because it
@@ -192,11 +192,11 @@ namespace SierraVersionTool
                         }
                     }
 
-                    foreach (string f in intPathsWin)
+                    foreach (string winExecutable in intPathsWin)
                     {
-                        foreach (var s in gameExes)
+                        foreach (var exeFile in gameExes)
                         {
-                            if (Path.GetFileName(s).ToUpper() == f)
+                            if (Path.GetFileName(exeFile).ToUpper() == winExecutable)
                             {
                                 getDOSInterp = false;
 
@@ -204,9 +204,9 @@ namespace SierraVersionTool
 
                                 hasWinInt = true;
 
-                                lsciWinInterp = s;
+                                lsciWinInterp = exeFile;
 
-                                MainFrm.lsciWinInterp = s;
+                                MainFrm.lsciWinInterp = exeFile;
 
                                 // Windows interpreters get a version only; GetConfigTokens is not
                                 // called for them.
@@ -233,7 +233,7 @@ namespace SierraVersionTool
 
         public static void BrowseInterpEXE()
         {
-            OpenFileDialog fbd = new OpenFileDialog
+            OpenFileDialog openEXE = new OpenFileDialog
             {
                 InitialDirectory = gamePath,
                 CheckFileExists = true,
@@ -249,11 +249,11 @@ namespace SierraVersionTool
                 ValidateNames = true,
             };
 
-            fbd.ShowDialog();
+            openEXE.ShowDialog();
 
             // If the dialog is cancelled FileName is empty and DecompressInterp returns at the
             // File.Exists check.
-            DecompressInterp(fbd.FileName);
+            DecompressInterp(openEXE.FileName);
 
             // The version just read goes to the submission form and is then cleared; the main form
             // keeps the values already in lsciDOSInterpVersion and lsciWinInterpVersion.
@@ -289,18 +289,16 @@ namespace SierraVersionTool
             // processed.
             cantOpenEXE = cantOpenEXE + interp;
 
-            string interpFN = Path.GetFileName(interp);
-
             exeInvalid = interp + exeInvalid;
 
-            string appPath = Path.GetTempPath();
+            string tempPath = Path.GetTempPath();
 
             // The unpacker is extracted to the temp folder at start; a copy beside the tool, as the
             // message below asks for, serves when that one is gone.
-            string execUnlzPath = appPath + @"unlzexe.exe";
+            string execUnlzPath = tempPath + @"unlzexe.exe";
             if (!File.Exists(execUnlzPath))
             {
-                execUnlzPath = GetLSCIGame.appPath + @"\unlzexe.exe";
+                execUnlzPath = appPath + @"\unlzexe.exe";
             }
 
             // Unpacking is tried only when the version failure text equals decompMssg; a read or
@@ -316,7 +314,7 @@ namespace SierraVersionTool
                 Process proc = new Process();
                 // The unpacked copy goes to the temp folder as the file name plus "NEW.EXE", for
                 // example TSNEXEC.EXE becomes TSNEXECNEW.EXE.
-                decompPath = appPath + Path.GetFileNameWithoutExtension(interp) + "NEW.EXE";
+                decompPath = tempPath + Path.GetFileNameWithoutExtension(interp) + "NEW.EXE";
                 try
                 {
                     proc.StartInfo.FileName = execUnlzPath;

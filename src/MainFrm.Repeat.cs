@@ -873,12 +873,12 @@ namespace SierraVersionTool
 					Settings.Default.Save();
 
 					//no files - do nothing
-					var filess = Directory.GetFiles(fbd.SelectedPath);
+					var files = Directory.GetFiles(fbd.SelectedPath);
 
-					var counts = filess.Count();
+					var fileCount = files.Count();
 					// A folder holding only subfolders counts as empty, since GetFiles does not
 					// search deeper. The path is already stored and the textbox stays blank.
-					if (counts == 0)
+					if (fileCount == 0)
 					{
 						MessageBox.Show("No files found in selected directory.", "No Files Found",
 							MessageBoxButtons.OK, MessageBoxIcon.Hand);
