@@ -118,7 +118,7 @@ namespace SierraVersionTool
 
                 string line;
 
-                using (StreamReader allLines = new StreamReader(@directory))
+                using (StreamReader allLines = new StreamReader(directory))
                 while ((line = allLines.ReadLine()) != null)
                 {
                     if (line.Contains("Version"))
@@ -147,7 +147,7 @@ namespace SierraVersionTool
                     // .sys16 path when nothing matched.
                     directory = sys16;
                     string line;
-                    using (StreamReader allLines = new StreamReader(@directory))
+                    using (StreamReader allLines = new StreamReader(directory))
                     while ((line = allLines.ReadLine()) != null)
                     {
                         if (line.Contains("Version"))
@@ -231,7 +231,7 @@ namespace SierraVersionTool
             {
                 string line;
 
-                using (StreamReader allLines = new StreamReader(@directory))
+                using (StreamReader allLines = new StreamReader(directory))
                 while ((line = allLines.ReadLine()) != null)
                 {
                     if (line.Contains("Version"))
@@ -255,11 +255,11 @@ namespace SierraVersionTool
                     && !File.Exists(directory + @"\DDPG.IMG"))
                 {
                     // Throws FileNotFoundException if a DOS folder has no AGIDATA.OVL.
-                    using (var fs = new StreamReader(directory + @"\AGIDATA.OVL"))
+                    using (var reader = new StreamReader(directory + @"\AGIDATA.OVL"))
                     {
                         string line = null;
 
-                        while ((line = fs.ReadLine()) != null)
+                        while ((line = reader.ReadLine()) != null)
                         {
                             if (line.Contains("Version"))
                             {                            

@@ -215,10 +215,6 @@ namespace SierraVersionTool
 							while ((line = reader.ReadLine()) != null)
 							{
 								lineContents = line;
-								
-								string compareToUpperLine = line;
-
-								compareToUpperLine.ToUpper();
 
 								// Lines holding "/", "INT" and the substitute character together
 								// are dropped entirely, from both the version and the collected
@@ -771,7 +767,7 @@ namespace SierraVersionTool
                             relAndName = relAndName.Trim();
                         }
 
-                        var compareToUpperRelAndName = relAndName.ToLower();
+                        var compareToLowerRelAndName = relAndName.ToLower();
 
                         cleanDate = string.Empty;
 
@@ -787,7 +783,7 @@ namespace SierraVersionTool
                         // was found before, so the last date in the section wins.
                         foreach (string s in relAndName.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries))
                         {
-                            if (((!compareToUpperRelAndName.Contains("version")) || (!s.ToLower().Contains("disk"))) || (CheckDate(cleanDate)))
+                            if (((!compareToLowerRelAndName.Contains("version")) || (!s.ToLower().Contains("disk"))) || (CheckDate(cleanDate)))
                             {
                                 if (cleanDate.Length > 7)
                                 {
@@ -891,8 +887,6 @@ namespace SierraVersionTool
 							catch { }
 
 							releaseVerString = releaseVerString.Trim();
-
-							var compareToUpperString = releaseVerString.ToLower();
 
 							/* Check for date in the first lines of read.me file */
 

@@ -423,15 +423,15 @@ namespace SierraVersionTool
             GetGameVer.gameVERSION = gameVERSION = string.Empty;
             GetGameVer.GetGameVersion();
 
-            int j = 0;
+            int lineCount = 0;
             if (!string.IsNullOrEmpty(GetGameVer.gameVERSION))
             {
                 // A count above 1 means the result holds a line break, so it is raw file text
                 // rather than a single version. It is then parsed like an empty result.
-                j = GetGameVer.gameVERSION.Split('\n').Length;
+                lineCount = GetGameVer.gameVERSION.Split('\n').Length;
             }
 
-            if (string.IsNullOrEmpty(GetGameVer.gameVERSION) || j > 1)
+            if (string.IsNullOrEmpty(GetGameVer.gameVERSION) || lineCount > 1)
             {
                 GetGameVer.ParseVerFile();
             }
@@ -822,20 +822,18 @@ namespace SierraVersionTool
             winInterpVerTxtBox.Enabled = false;
             winInterpVerTxtBox.Text = null;
 
-            Game theGame = game;
-
-            gameID = theGame.ID;
-            variant = theGame.Variant;
-            gameName = theGame.Title;
-            localization = theGame.Localization;
-            platform = theGame.Platform;
+            gameID = game.ID;
+            variant = game.Variant;
+            gameName = game.Title;
+            localization = game.Localization;
+            platform = game.Platform;
 
             GetGameVer.GetGameVersion();
             gameVERSION = GetGameVer.gameVERSION?.TrimEnd((char)0x0D, (char)0x0A);
 
             if (string.IsNullOrEmpty(gameVERSION))
             {
-                gameVERSION = theGame.GameVer;
+                gameVERSION = game.GameVer;
                 // Only an empty GameVer becomes "Unknown". A null one stays null.
                 if (gameVERSION == string.Empty)
                 {
@@ -843,7 +841,7 @@ namespace SierraVersionTool
                 }
             }
 
-            mediaType = theGame.Media;
+            mediaType = game.Media;
             if (mediaType == string.Empty)
             {
                 mediaType = "Media type missing from database";
@@ -852,7 +850,7 @@ namespace SierraVersionTool
             // The database interpreter version is used only when none has been set yet.
             if (string.IsNullOrEmpty(otherInterpVersion))
             {
-                otherInterpVersion = theGame.InterpVer + " (from database)";
+                otherInterpVersion = game.InterpVer + " (from database)";
                 if (otherInterpVersion == " (from database)")
                 {
                     otherInterpVersion = otherInterpVersion.Replace(" (from database)", null);
@@ -867,16 +865,16 @@ namespace SierraVersionTool
 
             GameDefs.interpVersion = otherInterpVersion;
 
-            releaseDate = theGame.Date;
+            releaseDate = game.Date;
             string xReleaseDate = null;
             if (string.IsNullOrEmpty(releaseDate))
             {
                 string xHashTarget = null;
                 // GetDIRFileDate sets dirDate, which serves as the fallback release date.
                 GetDIRFileDate();
-                if (!string.IsNullOrEmpty(theGame.HashTarget))
+                if (!string.IsNullOrEmpty(game.HashTarget))
                 {
-                    xHashTarget = theGame.HashTarget.ToLower();
+                    xHashTarget = game.HashTarget.ToLower();
                 }
 
                 xReleaseDate = "  (" + xHashTarget + " file date)";
@@ -908,7 +906,7 @@ namespace SierraVersionTool
 
             dateTxtBox.Text = releaseDate;
 
-            designer = theGame.Designer;
+            designer = game.Designer;
             if (string.IsNullOrEmpty(designer) && string.IsNullOrEmpty(designer))
             {
                 designer = "Designer missing from database";
@@ -924,21 +922,21 @@ namespace SierraVersionTool
                     "of this game is on and any other missing fields you can supply. ";
             }
 
-            hashTarget = theGame.HashTarget;
+            hashTarget = game.HashTarget;
 
-            if (!string.IsNullOrEmpty(theGame.Hash))
+            if (!string.IsNullOrEmpty(game.Hash))
             {
-                hash = theGame.Hash.ToLower();
+                hash = game.Hash.ToLower();
             }
 
-            notes = theGame.Notes;
-            editorNotes = theGame.Notes;
+            notes = game.Notes;
+            editorNotes = game.Notes;
 
             string gameBottomInfo = null;
 
-            if (!string.IsNullOrEmpty(theGame.HashTarget) && !string.IsNullOrEmpty(theGame.Hash))
+            if (!string.IsNullOrEmpty(game.HashTarget) && !string.IsNullOrEmpty(game.Hash))
             {
-                gameBottomInfo = theGame.HashTarget.ToLower() + " hash:  " + theGame.Hash.ToLower() + "\r\n";
+                gameBottomInfo = game.HashTarget.ToLower() + " hash:  " + game.Hash.ToLower() + "\r\n";
             }
 
             else
@@ -949,18 +947,18 @@ namespace SierraVersionTool
                     GetGame.checkedFile + ": " + GetGame.fileHash;
             }
 
-            if (theGame.HashTarget != null)
+            if (game.HashTarget != null)
             {
-                hashTarget = theGame.HashTarget.ToLower();
+                hashTarget = game.HashTarget.ToLower();
             }
 
-            if (theGame.Hash != null)
+            if (game.Hash != null)
             {
-                hash = theGame.Hash.ToLower();
+                hash = game.Hash.ToLower();
             }
 
-            editorNotes = theGame.Notes;
-            string xDatabaseNotes = theGame.Notes;
+            editorNotes = game.Notes;
+            string xDatabaseNotes = game.Notes;
             // The notes box holds whatever missing-data request was written above, and it is
             // folded into the notes here.
             string xRichTextOnlyNotes = notesRichTxtBox.Text;
@@ -972,7 +970,7 @@ namespace SierraVersionTool
 
             else
             {
-                xDatabaseNotes = theGame.Notes + "\r\n\r\n";
+                xDatabaseNotes = game.Notes + "\r\n\r\n";
             }
 
             if (!string.IsNullOrEmpty(notesRichTxtBox.Text))
