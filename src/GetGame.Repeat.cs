@@ -525,10 +525,7 @@ namespace SierraVersionTool
                     isOther = true;
                 }
             }
-            catch (Exception eX)
-            {
-                string er = eX.Message;
-            }
+            catch { }
 
         }
 
@@ -666,9 +663,6 @@ namespace SierraVersionTool
 
                 foreach (string f in files)
                 {
-                    string fileName = Path.GetFileName(f).ToUpper();
-                    string fileExt = Path.GetExtension(f).ToUpper();
-
                     // These file checks do not depend on f, so the loop only repeats the same
                     // test. The result is the same as checking once.
                     if (!isLSCI)

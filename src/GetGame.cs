@@ -656,10 +656,7 @@ namespace SierraVersionTool
                     isOther = true;
                 }
             }
-            catch (Exception ex)
-            {
-                var errMsg = ex.Message;
-            }
+            catch { }
         }
 
         /// <summary>
@@ -699,18 +696,18 @@ namespace SierraVersionTool
                 var files = System.IO.Directory.GetFiles(gamePath, "*.EXE");
                 foreach (var item in files)
                 {
-                    var otherFileName = Path.GetFileName(item).ToUpper();
+                    var fileName = Path.GetFileName(item).ToUpper();
                     // DOS and Windows interpreter names are checked independently, so a folder
                     // holding both kinds sets both flags. winTerp keeps the path of the last
                     // Windows interpreter found.
-                    if (otherFileName == "SCI.EXE" || otherFileName == "SCIV.EXE" || otherFileName == "SCIV256.EXE" || otherFileName == "SCIDUV.EXE" || otherFileName == "SCIDHUV.EXE" || otherFileName == "SIERRA.EXE" || otherFileName == "SIERRADZ.EXE" || otherFileName == "SIERRAH.EXE" || otherFileName == "SIER.EXE" || otherFileName == "GAME.EXE" || otherFileName == "ROBIN.EXE")
+                    if (fileName == "SCI.EXE" || fileName == "SCIV.EXE" || fileName == "SCIV256.EXE" || fileName == "SCIDUV.EXE" || fileName == "SCIDHUV.EXE" || fileName == "SIERRA.EXE" || fileName == "SIERRADZ.EXE" || fileName == "SIERRAH.EXE" || fileName == "SIER.EXE" || fileName == "GAME.EXE" || fileName == "ROBIN.EXE")
                     {
                         isSCI = true;
                         engine = "SCI";
                         isDOS = true;
                         hasDOSInt = true;
                     }
-                    if (otherFileName == "SCIW.EXE" || otherFileName == "SCIWH.EXE" || otherFileName == "SCIWV.EXE" || otherFileName == "SCIW_V.EXE" || otherFileName == "SIERRAW.EXE" || otherFileName == "SIERRAWH.EXE" || otherFileName == "SIERW.EXE" || otherFileName == "SIERW5.EXE" || otherFileName == "SCIJONES.EXE" || otherFileName == "GOOSE.EXE" || otherFileName == "SCIGOOSE.EXE" || otherFileName == "SCIKQ5.EXE" || otherFileName == "SQ6W.EXE")
+                    if (fileName == "SCIW.EXE" || fileName == "SCIWH.EXE" || fileName == "SCIWV.EXE" || fileName == "SCIW_V.EXE" || fileName == "SIERRAW.EXE" || fileName == "SIERRAWH.EXE" || fileName == "SIERW.EXE" || fileName == "SIERW5.EXE" || fileName == "SCIJONES.EXE" || fileName == "GOOSE.EXE" || fileName == "SCIGOOSE.EXE" || fileName == "SCIKQ5.EXE" || fileName == "SQ6W.EXE")
                     {
                         winTerp = item;
                         isSCI = true;
@@ -753,8 +750,6 @@ namespace SierraVersionTool
                 var files = System.IO.Directory.GetFiles(gamePath, "*.*");
                 foreach (var item in files)
                 {
-                    var fileName = Path.GetFileName(item).ToUpper();
-                    var extension = Path.GetExtension(item).ToUpper();
                     if (!(isLSCI) && File.Exists(gamePath + "\\LSCIV.EXE") || File.Exists(gamePath + "\\LSCITV.EXE") || File.Exists(gamePath + "\\login.lst") || File.Exists(gamePath + "\\SierraNW.dll"))
                     {
                         isLSCI = true;
